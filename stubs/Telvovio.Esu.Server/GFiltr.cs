@@ -1,0 +1,102 @@
+// Stand-in for the ESU application server: the one evaluator of GFilter conditions over stored rows.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Telvovio.General;
+using Telvovio.General.ApplicationClient;
+
+namespace Telvovio.Esu.Server
+{
+	public static class GFiltr
+	{
+		/// <summary>
+		/// Řádky tabulky, které splňují všechny filtry. Sloupec filtru je jméno jeho členu výčtu, nebo co vrátí mapování.
+		/// </summary>
+		public static List<DataRow> Vyber<T>(DataTable tabulka, GFilter<T>[] filtry, Func<T, string> sloupec = null)
+		{
+			return tabulka.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted && Vyhovuje(r, filtry, sloupec)).ToList();
+		}
+
+		/// <summary>Kopie tabulky jen s řádky, které splňují filtry</summary>
+		public static TTable VyberKopii<TTable, T>(TTable tabulka, GFilter<T>[] filtry, Func<T, string> sloupec = null) where TTable : DataTable
+		{
+			TTable vysledek = (TTable)tabulka.Clone();
+			foreach (DataRow r in Vyber((DataTable)tabulka, filtry, sloupec))
+				vysledek.ImportRow(r);
+			return vysledek;
+		}
+
+		public static bool Vyhovuje<T>(DataRow radek, GFilter<T>[] filtry, Func<T, string> sloupec = null)
+		{
+			foreach (GFilter<T> filtr in filtry ?? new GFilter<T>[0])
+			{
+				if (filtr == null)
+					continue;
+				string jmeno = sloupec != null ? sloupec(filtr.FilterId) : filtr.FilterId.ToString();
+				if (jmeno == null)
+					continue;
+				if (!radek.Table.Columns.Contains(jmeno))
+					throw new GException("Filtr " + filtr.FilterId + ": tabulka " + radek.Table.TableName + " nemá sloupec " + jmeno);
+				object hodnota = radek[jmeno];
+				if (filtr.OperatorValueList.Length == 0)
+				{
+					if (!Pravdive(hodnota))
+						return false;
+				}
+				else if (!filtr.OperatorValueList.Any(ov => Splnuje(hodnota, ov.Operator, ov.Value == null ? DBNull.Value : ((GDbType)ov.Value).DbValue)))
+					return false;
+			}
+			return true;
+		}
+
+		private static bool Pravdive(object hodnota)
+		{
+			if (hodnota == DBNull.Value)
+				return false;
+			if (hodnota is bool)
+				return (bool)hodnota;
+			if (hodnota is string)
+				return ((string)hodnota).Trim() != "" && ((string)hodnota).Trim() != "0";
+			return Convert.ToDecimal(hodnota, CultureInfo.InvariantCulture) != 0;
+		}
+
+		private static bool Splnuje(object hodnota, OperatorEnum op, object pozadovana)
+		{
+			switch (op)
+			{
+				case OperatorEnum.NotEqual:
+					return !Rovno(hodnota, pozadovana);
+				case OperatorEnum.Contains:
+					return Text(hodnota).IndexOf(Text(pozadovana), StringComparison.CurrentCultureIgnoreCase) >= 0;
+				case OperatorEnum.LikeIgnoreCase:
+					string vzor = "^" + Regex.Escape(Text(pozadovana)).Replace("%", ".*").Replace("_", ".") + "$";
+					return Regex.IsMatch(Text(hodnota), vzor, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+				case OperatorEnum.In:
+					return Text(pozadovana).Split(',').Any(p => Rovno(hodnota, p.Trim().Trim('\'')));
+				default:
+					return Rovno(hodnota, pozadovana);
+			}
+		}
+
+		private static string Text(object hodnota)
+		{
+			return hodnota == DBNull.Value ? "" : Convert.ToString(hodnota, CultureInfo.InvariantCulture).Trim();
+		}
+
+		private static bool Rovno(object hodnota, object pozadovana)
+		{
+			if (hodnota == DBNull.Value || pozadovana == DBNull.Value)
+				return hodnota == DBNull.Value && pozadovana == DBNull.Value;
+			if (hodnota is string || pozadovana is string)
+				return Text(hodnota) == Text(pozadovana);
+			if (hodnota is DateTime || pozadovana is DateTime)
+				return Convert.ToDateTime(hodnota) == Convert.ToDateTime(pozadovana);
+			if (hodnota is bool || pozadovana is bool)
+				return Convert.ToBoolean(hodnota) == Convert.ToBoolean(pozadovana);
+			return Convert.ToDecimal(hodnota, CultureInfo.InvariantCulture) == Convert.ToDecimal(pozadovana, CultureInfo.InvariantCulture);
+		}
+	}
+}
