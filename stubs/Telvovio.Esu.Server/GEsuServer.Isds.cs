@@ -1,0 +1,35 @@
+// Stand-in for the ESU application server: the outside registers ISDS (with PDS) reached by the client, the Gin module's tables
+// and the code lists of the ControlsLogic readers (postcodes GINSPSC, types of organisation GINCTYO), which a caller fills.
+using Telvovio.ControlsLogic.Interface;
+using Telvovio.General;
+using Telvovio.General.ApplicationClient;
+using Telvovio.Gin.Interface;
+using Telvovio.Ids2.Client;
+
+namespace Telvovio.Esu.Server
+{
+	public partial class GEsuServer : IGGinspsc, IGGinctyo
+	{
+		/// <summary>Datové schránky ISDS a jejich podschránky (PDS)</summary>
+		public GIsdsRegistr Isds { get; } = new GIsdsRegistr();
+
+		/// <summary>Tabulky modulu GIN (stavy a aktivita DS, cookie ISDS, rozdělovníky, GINSARE)</summary>
+		public GGinDatabaze Gin { get; } = new GGinDatabaze();
+
+		/// <summary>Číselník PSČ</summary>
+		public GGinspscDataSet.SeznamDataTable Ginspsc { get; } = new GGinspscDataSet.SeznamDataTable();
+
+		/// <summary>Číselník typů organizace s typem subjektu</summary>
+		public GGinctyoDataSet.SeznamDataTable Ginctyo { get; } = new GGinctyoDataSet.SeznamDataTable();
+
+		GGinspscDataSet.SeznamDataTable IGGinspsc.ReadData(GFilter<FilterGinspsc>[] filters)
+		{
+			return GFiltr.VyberKopii(Ginspsc, filters, f => f.ToString().ToLower());
+		}
+
+		GGinctyoDataSet.SeznamDataTable IGGinctyo.ReadData(GInt16 typOrg)
+		{
+			return GFiltr.VyberKopii(Ginctyo, new[] { new GFilter<string>("typ_org", typOrg) });
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for the namespace Telvovio.Documents.Interface: GEsuClientDb.cs imports it, but uses no type of it.
+namespace Telvovio.Documents.Interface
+{
+	internal static class GJmennyProstor { }
+}
