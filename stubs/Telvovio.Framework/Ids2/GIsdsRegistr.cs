@@ -127,7 +127,8 @@ namespace Telvovio.Ids2.Client
 			return schranka.dbState >= 4;
 		}
 
-		private static tDbOwnerInfo Majitel(GIsdsSchranka schranka)
+		/// <summary>Majitel schránky, jak ho ISDS vydá (kopie bez údajů registru)</summary>
+		public static tDbOwnerInfo Majitel(GIsdsSchranka schranka)
 		{
 			tDbOwnerInfo majitel = new tDbOwnerInfo();
 			foreach (PropertyInfo p in typeof(tDbOwnerInfo).GetProperties())
