@@ -73,8 +73,8 @@ namespace Telvovio.Esu.Client
         /// <param name="EsuReg"></param>
         /// <param name="GinPolozka"></param>
         /// <param name="hodnota_ginis"></param>
-        /// <param name="ignorujMaleRozdily"> true - ignoruji small rozdily, false - hlaseni vsechny rozdily (rozdily i v parametru hodnota) </param>
-        public static void ExtRegZapisNovyRadek(ref DataTable myDataTable, DataRow dr, EsuRegistry EsuReg, ColGinsesu GinPolozka, string hodnota_ginis, bool ignorujMaleRozdily = false, bool ignorujZaverecnaCisla = false)
+        /// <param name="showValue"> true - ignoruji small rozdily, false - hlaseni vsechny rozdily (rozdily i v parametru hodnota) </param>
+        public static void ExtRegZapisNovyRadek(ref DataTable myDataTable, DataRow dr, EsuRegistry EsuReg, ColGinsesu GinPolozka, string hodnota_ginis, bool showValue = false, bool showText = false)
         {
             GEsuPolozkaConverter polozkaConv = new GEsuPolozkaConverter();
             Int16 rozdil;
@@ -96,18 +96,20 @@ namespace Telvovio.Esu.Client
                     hodnota_ext = (dr[columnName]).ToString() + " " + (dr["pnMiddleName"]).ToString();
                     hodnota_ext = hodnota_ext.Trim();
                 }
+                else
+                    hodnota_ext = (dr[columnName]).ToString();
             }
             else
                 hodnota_ext = (dr[columnName]).ToString();
 
             newRow = myDataTable.NewRow();
-            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, ignorujMaleRozdily, ignorujZaverecnaCisla);
+            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, showValue, showText);
             ExtRegZapisRadek(ref newRow, ginPolozka, polozkaRegistru, hodnota_ginis, hodnota_ext, rozdil, rozdil_txt);
             myDataTable.Rows.Add(newRow);
         }
 
         //overloading pro List<GExtRegRozdilyDto>        
-        public static void ExtRegZapisNovyRadek(ref List<GExtRegRozdilyDto> myList, GISDSSubjektDto dr, EsuRegistry EsuReg, ColGinsesu GinPolozka, string hodnota_ginis, bool ignorujMaleRozdily = false)
+        public static void ExtRegZapisNovyRadek(ref List<GExtRegRozdilyDto> myList, GISDSSubjektDto dr, EsuRegistry EsuReg, ColGinsesu GinPolozka, string hodnota_ginis, bool gocasti = false)
         {
             GEsuPolozkaConverter polozkaConv = new GEsuPolozkaConverter();
             Int16 rozdil;
@@ -130,7 +132,7 @@ namespace Telvovio.Esu.Client
             else
                 hodnota_ext = (dr.GetPropValue(columnName)).ToString();
 
-            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, ignorujMaleRozdily);
+            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, gocasti);
             ExtRegZapisRadek(ref newRow, ginPolozka, polozkaRegistru, hodnota_ginis, hodnota_ext, rozdil, rozdil_txt);
             myList.Add(newRow);
         }
@@ -164,7 +166,7 @@ namespace Telvovio.Esu.Client
             myList.Add(newRow);
         }
 
-        public static DataRow ExtRegZapisNovyRadek(ref DataTable myDataTable, string polozka, string hodnota_ginis, string hodnota_ext, bool ignorujMaleRozdily = false)
+        public static DataRow ExtRegZapisNovyRadek(ref DataTable myDataTable, string polozka, string hodnota_ginis, string hodnota_ext, bool showValue = false)
         {
             string rozdil_txt;
             Int16 rozdil;
@@ -172,21 +174,21 @@ namespace Telvovio.Esu.Client
             string polozka_txt = IDetGinsesu.DejNazevDBSloupceTxt(polozka);
             newRow = myDataTable.NewRow();
 
-            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, ignorujMaleRozdily);
+            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, showValue);
             ExtRegZapisRadek(ref newRow, polozka, polozka_txt, hodnota_ginis, hodnota_ext, rozdil, rozdil_txt);
             myDataTable.Rows.Add(newRow);
             return newRow;
         }
 
         //overloading pro List<GExtRegRozdilyDto>  
-        public static void ExtRegZapisNovyRadek(ref List<GExtRegRozdilyDto> myList, string polozka, string hodnota_ginis, string hodnota_ext, bool ignorujMaleRozdily = false)
+        public static void ExtRegZapisNovyRadek(ref List<GExtRegRozdilyDto> myList, string polozka, string hodnota_ginis, string hodnota_ext, bool showValue = false)
         {
             string rozdil_txt;
             Int16 rozdil;
             string polozka_txt = IDetGinsesu.DejNazevDBSloupceTxt(polozka);
             GExtRegRozdilyDto newRow = new GExtRegRozdilyDto();
 
-            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, ignorujMaleRozdily);
+            IGEsuCommon.ExtRegShodnostPolozek(hodnota_ginis, hodnota_ext, out rozdil, out rozdil_txt, showValue);
             ExtRegZapisRadek(ref newRow, polozka, polozka_txt, hodnota_ginis, hodnota_ext, rozdil, rozdil_txt);
             myList.Add(newRow);
 
@@ -501,7 +503,7 @@ namespace Telvovio.Esu.Client
                         nasledTypOrg = detGin.GetTypOrgDleKodPrFormy(kodPrFormy, GInt16.Null);   // v kumulaci nemam kod typorg, proto brat default
                     if (nasledTypOrg != null && !nasledTypOrg.IsNull)
                         if (typEsu == null || typEsu.IsNull)
-                            detGin.GetTypEsuDleTypuOrg(nasledTypOrg);
+                            typEsu = detGin.GetTypEsuDleTypuOrg(nasledTypOrg);
                 }
             }
             return nasledTypOrg;

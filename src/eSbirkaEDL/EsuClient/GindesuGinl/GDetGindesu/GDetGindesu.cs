@@ -175,7 +175,7 @@ namespace Telvovio.Esu.Client
 
       if (AutomatickeNacteniDetailu)
       {
-        ReadGindesuDetail(IxsEsu, Lic, Poradi);
+        ReadGindesuDetail(ixsEsu, lic, poradi);
       }
     }
 
