@@ -361,6 +361,92 @@ namespace Telvovio.Esu.Client
       }
     }
 
+    #region Obálková adresa
+    private const int DelkaRadkuObalky = 50;
+
+    /// <summary>Řádek obálky zkrácený na délku řádku; zkrácení se poznamená</summary>
+    private string RadekObalky(string text)
+    {
+      text = text.Trim();
+      if (text.Length <= DelkaRadkuObalky)
+        return text;
+      m_bDosloKOriznutiObalkoveAdresy = true;
+      return text.Substring(0, DelkaRadkuObalky).TrimEnd();
+    }
+
+    private static string Spoj(string oddelovac, params GString[] casti)
+    {
+      return string.Join(oddelovac, Array.ConvertAll(Array.FindAll(casti, c => c != null && !c.IsBlank(true)), c => c.BaseValueTrimmed));
+    }
+
+    /// <summary>Jméno osoby s tituly (bez titulů, když se nevejde), jinak název subjektu. Je prvním řádkem obálky, proto začíná nové sledování zkrácení.</summary>
+    private string ObalkaJmeno
+    {
+      get
+      {
+        m_bDosloKOriznutiObalkoveAdresy = false;
+        if (m_sPrijmeni.IsBlank(true))
+          return RadekObalky(m_sNazev.BaseValue);
+        string jmeno = Spoj(" ", m_sTitulPred, m_sJmeno, m_sPrijmeni);
+        jmeno = m_sTitulZa.IsBlank(true) ? jmeno : jmeno + ", " + m_sTitulZa.BaseValueTrimmed;
+        return RadekObalky(jmeno.Length <= DelkaRadkuObalky ? jmeno : Spoj(" ", m_sJmeno, m_sPrijmeni));
+      }
+    }
+
+    /// <summary>Ulice (bez ní část obce nebo obec) s číslem popisným/orientačním</summary>
+    private string ObalkaUliceCislo
+    {
+      get
+      {
+        GString misto = !m_sUlice.IsBlank(true) ? m_sUlice : !m_sCastObce.IsBlank(true) ? m_sCastObce : m_sObec;
+        string cislo = Spoj("/", m_sCisloPopisne, m_sCisloOrientacni);
+        return RadekObalky(Spoj(" ", misto, cislo));
+      }
+    }
+
+    /// <summary>Obec, s částí obce, liší-li se a je-li uvedena ulice</summary>
+    private string ObalkaObec
+    {
+      get
+      {
+        bool sCasti = !m_sUlice.IsBlank(true) && !m_sCastObce.IsBlank(true) && m_sCastObce.BaseValueTrimmed != m_sObec.BaseValueTrimmed;
+        return RadekObalky(sCasti ? Spoj(" - ", m_sObec, m_sCastObce) : m_sObec.BaseValueTrimmed);
+      }
+    }
+
+    private string ObalkaUliceCisloObec
+    {
+      get { return RadekObalky(Spoj(", ", ObalkaUliceCislo, ObalkaObec)); }
+    }
+
+    /// <summary>PSČ bez mezer</summary>
+    private string ObalkaPsc
+    {
+      get { return RadekObalky(m_sPsc.BaseValue.Replace(" ", "")); }
+    }
+
+    /// <summary>Dodací pošta podle číselníku PSČ, bez ní obec</summary>
+    private string ObalkaPouzePosta
+    {
+      get { return RadekObalky(!Posta.IsBlank(true) ? Posta.BaseValueTrimmed : m_sObec.BaseValueTrimmed); }
+    }
+
+    private string ObalkaPosta
+    {
+      get { return RadekObalky(Spoj(" ", ObalkaPsc, ObalkaPouzePosta)); }
+    }
+
+    /// <summary>Stát jen u zahraniční adresy (jiný stát, než je výchozí podle kultury databáze)</summary>
+    private string ObalkaStat
+    {
+      get
+      {
+        short domaci = (short)(UserProcess.Configuration.DbCulture == 10 ? 235 : 42);
+        return m_nStat.IsNull || m_nStat.BaseValue == domaci ? "" : RadekObalky(m_sStatString.BaseValue);
+      }
+    }
+    #endregion
+
     #region ISDS
     
 

@@ -140,6 +140,7 @@ namespace Telvovio.Esu.Client
         private GString m_sPosta = new GString(50, true);
         protected bool m_bWriteToVisualFormLocked = false;
         private IGDetGinsesu m_oAppLogic;
+        private static readonly IGLogger Log = GLogManager.CurrentClassLogger();
         protected bool m_bInitialised;
         #endregion
 

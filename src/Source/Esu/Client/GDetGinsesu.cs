@@ -300,7 +300,7 @@ namespace Telvovio.Esu.Client {
         /// <param name="st7">Doplňující údaje</param>
         [Obsolete("použijte přetížení s Ixp a duvodUcel, kvůli GDPR")]
         public void OpravObalkovouAdresu(GString ixsEsu, GString st0, GString st1, GString st2, GString st3, GString st4, GString st5, GString st6, GString st7) {
-            m_oAppLogic.OpravObalkovouAdresu(GString.Null, GString.Null, ixsEsu, st0, st1, st2, st3, st4, st5, st6, st7);
+            m_oAppLogic.OpravObalkovouAdresu(ixsEsu, GString.Null, GString.Null, st0, st1, st2, st3, st4, st5, st6, st7);
         }
 
 
@@ -465,7 +465,7 @@ namespace Telvovio.Esu.Client {
                 GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.Typ_esu, OperatorEnum.Equals, esuAdresa.typ_esu));
             }
             if (!esuAdresa.id_ds.IsNullOrEmpty) {  // pokud mám dle čeho hledat   
-                GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.Cpop, OperatorEnum.Contains, esuAdresa.id_ds));
+                GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.IdDs, OperatorEnum.Contains, esuAdresa.id_ds));
             }
             var row = m_oAppLogic.SeznamExternichSubjektu(false, ixp, "", false, FavouriteCriteria.NotFavourite, GFCol.ToArray()).SeznamExternichSubjektu;
             if (row.Rows.Count > 0) {

@@ -76,7 +76,7 @@ namespace Telvovio.Esu.Client
 			MarkAsUnchanged();
 			if (m_nTypOrganizace == 60)
 				this.WriteEkovbicDetail(ixsEsu);
-			if (AutomatickeNacteniDetailu) ReadGinsesuDetail(IxsEsu);
+			if (AutomatickeNacteniDetailu) ReadGinsesuDetail(ixsEsu);
 			return ixsEsu;
 		}
 
@@ -119,7 +119,7 @@ namespace Telvovio.Esu.Client
 			MarkAsUnchanged();
 			if (m_nTypOrganizace == 60)
 				this.WriteEkovbicDetail(ixsEsu);
-			if (AutomatickeNacteniDetailu) ReadGinsesuDetail(IxsEsu);
+			if (AutomatickeNacteniDetailu) ReadGinsesuDetail(ixsEsu);
 			return ixsEsu;
 		}
 
