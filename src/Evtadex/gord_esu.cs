@@ -600,7 +600,7 @@ namespace Telvovio.Esu.Client
             if (dotaz_slozeny.Length >= 254)
             {
                 dotaz_1 = (string)GString.Left(dotaz_1, (ushort)254);
-                dotaz_2 = dotaz_slozeny.Substring(254, dotaz_slozeny.Length - 254);
+                dotaz_2 = dotaz_slozeny.Substring(254, Math.Min(254, dotaz_slozeny.Length - 254));
             }
             if (dotaz_slozeny.Length >= (2 * 254))
             {

@@ -74,6 +74,9 @@ namespace Telvovio.Esu.Server
 				case OperatorEnum.LikeIgnoreCase:
 					string vzor = "^" + Regex.Escape(Text(pozadovana)).Replace("%", ".*").Replace("_", ".") + "$";
 					return Regex.IsMatch(Text(hodnota), vzor, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+				case OperatorEnum.OpGe:
+					return hodnota != DBNull.Value && pozadovana != DBNull.Value
+						&& Comparer<object>.Default.Compare(hodnota, Convert.ChangeType(pozadovana, hodnota.GetType(), CultureInfo.InvariantCulture)) >= 0;
 				case OperatorEnum.In:
 					return Text(pozadovana).Split(',').Any(p => Rovno(hodnota, p.Trim().Trim('\'')));
 				default:

@@ -89,6 +89,7 @@ namespace Telvovio.General.ApplicationClient
 		public TRow this[int index] { get { return (TRow)m_oRows[index]; } }
 		public int Count { get { return m_oRows.Count; } }
 		public void Add(DataRow row) { m_oRows.Add(row); }
+		public void Clear() { m_oRows.Clear(); }
 
 		public IEnumerator<TRow> GetEnumerator()
 		{

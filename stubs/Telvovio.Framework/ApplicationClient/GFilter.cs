@@ -14,7 +14,8 @@ namespace Telvovio.General.ApplicationClient
 		NotEquals = NotEqual,
 		Contains,
 		In,
-		LikeIgnoreCase
+		LikeIgnoreCase,
+		OpGe
 	}
 
 	public class GOperatorValue<T>

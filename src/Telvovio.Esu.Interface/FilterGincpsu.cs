@@ -1,0 +1,11 @@
+namespace Telvovio.Esu.Interface
+{
+	/// <summary>
+	/// Sloupce filtru číselníku GINCPSU
+	/// </summary>
+	public enum FilterGincpsu
+	{
+		kod,
+		nazev
+	}
+}
