@@ -1,7 +1,6 @@
 // Stand-in for the ESU application server: the VAT-payer register of MFČR (CRPDPH) as records the caller fills, and the payers (EKOSDIC) and published accounts (EKOSDUC) taken over from it.
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Globalization;
 using System.Linq;
 using Telvovio.Esu.Interface;
@@ -78,7 +77,7 @@ namespace Telvovio.Esu.Server
 				platce.dic_cz = dicCz;
 				platce.dat_dotazu = DateTime.Now;
 				foreach (GEkosducDataSet.SeznamRow ucet in m_oEkosduc.Where(r => (decimal)r.dic_cz == (decimal)dicCz).ToList())
-					((DataTable)m_oEkosduc).Rows.Remove(ucet);
+					m_oEkosduc.Rows.Remove(ucet);
 
 				GrozhraniCRPDPHTypes.InformaceOPlatciType registr = NajdiPlatce(dic);
 				if (registr == null)

@@ -90,6 +90,7 @@ namespace Telvovio.General.ApplicationClient
 		public int Count { get { return m_oRows.Count; } }
 		public void Add(DataRow row) { m_oRows.Add(row); }
 		public void Clear() { m_oRows.Clear(); }
+		public void Remove(DataRow row) { m_oRows.Remove(row); }
 
 		public IEnumerator<TRow> GetEnumerator()
 		{
