@@ -103,6 +103,8 @@ namespace Telvovio.Esu.Interface
 			public GString url_autority { get { return Get<GString>(); } set { Set(value); } }
 			public GDateTime dat_akt_szr { get { return Get<GDateTime>(); } set { Set(value); } }
 			public GInt16 aktualizovano { get { return Get<GInt16>(); } set { Set(value); } }
+			public GDateTime dat_zal { get { return Get<GDateTime>(); } set { Set(value); } }
+			public GDate dat_vzniku { get { return Get<GDate>(); } set { Set(value); } }
 		}
 	}
 
@@ -246,39 +248,6 @@ namespace Telvovio.Esu.Interface
 			public GString hodnota_ext { get { return Get<GString>(); } set { Set(value); } }
 			public GInt16 rozdil { get { return Get<GInt16>(); } set { Set(value); } }
 			public GInt16 prevzit { get { return Get<GInt16>(); } set { Set(value); } }
-		}
-	}
-
-	/// <summary>Detail adresy subjektu, z něhož se zakládá adresní subjekt</summary>
-	public class DetailEsuDataSet : DataSet
-	{
-		public DetailEsuDataSet()
-		{
-			Tables.Add(DetailEsu = new DetailEsuDataTable());
-		}
-
-		public DetailEsuDataTable DetailEsu { get; private set; }
-
-		public class DetailEsuDataTable : GDataTable<DetailEsuRow> { }
-
-		public class DetailEsuRow : GDataRow
-		{
-			public DetailEsuRow(DataRowBuilder b) : base(b) { }
-			public GString nazev { get { return Get<GString>(); } set { Set(value); } }
-			public GInt16 typ_esu { get { return Get<GInt16>(); } set { Set(value); } }
-			public GInt16 typ_adr { get { return Get<GInt16>(); } set { Set(value); } }
-			public GString ixs_eko { get { return Get<GString>(); } set { Set(value); } }
-			public GString ixs_nad { get { return Get<GString>(); } set { Set(value); } }
-			public GString ulice { get { return Get<GString>(); } set { Set(value); } }
-			public GString obec { get { return Get<GString>(); } set { Set(value); } }
-			public GString cast_obce { get { return Get<GString>(); } set { Set(value); } }
-			public GString cor { get { return Get<GString>(); } set { Set(value); } }
-			public GString cpop { get { return Get<GString>(); } set { Set(value); } }
-			public GString psc { get { return Get<GString>(); } set { Set(value); } }
-			public GString id_ds { get { return Get<GString>(); } set { Set(value); } }
-			public GString tel { get { return Get<GString>(); } set { Set(value); } }
-			public GString fax { get { return Get<GString>(); } set { Set(value); } }
-			public GString mail { get { return Get<GString>(); } set { Set(value); } }
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the ESU application server: subjects (GINSESU), their addresses, links, favourites, history, bank details, code lists and the verification log (IGDetGinsesu).
+// Stand-in for the ESU application server: the subjects (GINSESU, one store for every part of the server), their addresses, links, favourites, history, bank details, code lists and the verification log (IGDetGinsesu).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +15,7 @@ namespace Telvovio.Esu.Server
 {
 	public partial class GEsuServer : IGDetGinsesu
 	{
-		private const string NovySubjekt = "0000SE00000M";
+		private const string IxsNovehoSubjektu = "0000SE00000M";
 		private const short AktivniSubjekt = 100;
 		private const short DorucovaciAdresa = 2;
 
@@ -159,6 +159,17 @@ namespace Telvovio.Esu.Server
 			return r == null ? new GString("") : r.ixs_esu;
 		}
 
+		/// <summary>Založí aktivní subjekt s dalším identifikátorem v řadě</summary>
+		private SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow NovySubjekt()
+		{
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Subjekty.NewRow();
+			r.ixs_esu = NovyIxs();
+			r.aktivita = AktivniSubjekt;
+			r.dat_zal = DateTime.Now;
+			Subjekty.Rows.Add(r);
+			return r;
+		}
+
 		/// <summary>Další identifikátor subjektu podle uložených</summary>
 		private string NovyIxs()
 		{
@@ -252,16 +263,13 @@ namespace Telvovio.Esu.Server
 		/// <summary>Řádek zapisovaného subjektu: uložený, nebo nový s dalším identifikátorem</summary>
 		private SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow ZapisovanySubjekt(GString idEsu, GString ixp, GString duvodUcel)
 		{
-			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Txt(idEsu) == NovySubjekt ? null : Radek(idEsu);
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Txt(idEsu) == IxsNovehoSubjektu ? null : Radek(idEsu);
 			if (r != null)
 			{
 				ZapisHistorie(r.ixs_esu, 200, ixp, duvodUcel);
 				return r;
 			}
-			r = Subjekty.NewRow();
-			r.ixs_esu = NovyIxs();
-			r.aktivita = AktivniSubjekt;
-			Subjekty.Rows.Add(r);
+			r = NovySubjekt();
 			ZapisHistorie(r.ixs_esu, 100, ixp, duvodUcel);
 			return r;
 		}
@@ -333,7 +341,7 @@ namespace Telvovio.Esu.Server
 			chyba = a == null ? GResources.GetResourceText(23420034, Txt(ico)) : "";
 			if (a == null)
 				return null;
-			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = ZapisovanySubjekt(Radek(ixsEsu) == null ? NovySubjekt : ixsEsu, ixp, duvodUcel);
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = ZapisovanySubjekt(Radek(ixsEsu) == null ? IxsNovehoSubjektu : ixsEsu, ixp, duvodUcel);
 			r.ico = a.ico; r.dic = a.dic; r.nazev = a.nazev; r.ob_jmeno = a.nazev; r.obec = a.nazev_obce; r.cast_obce = a.nazev_casti_obce;
 			r.ulice = a.nazev_ulice; r.cpop = a.cislo_domu; r.cor = a.cislo_orientacni; r.psc = a.psc; r.adresa_kod = a.adresa_kod;
 			r.typ_org = GetTypOrgDleKodPrFormy(a.pr_forma, r.typ_org);
