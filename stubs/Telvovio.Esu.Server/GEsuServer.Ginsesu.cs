@@ -334,17 +334,23 @@ namespace Telvovio.Esu.Server
 			return r.ixs_esu;
 		}
 
-		/// <summary>Subjekt podle odpovědi ARES uložené v GINSARE (nový, nebo daný); null s chybou, když ARES IČO nezná</summary>
+		/// <summary>Záznam ARES (nejnižší služby) pro IČO</summary>
+		private EsuEkonomickySubjektDataSet.EkonomickySubjektRow AresSubjekt(GString ico)
+		{
+			return Ares.EkonomickySubjekt.Where(a => Txt(ico) != "" && Stejne(a.ICO, ico)).OrderBy(a => a.TypSluzby.BaseValue).FirstOrDefault();
+		}
+
+		/// <summary>Subjekt podle ARES (daný, bez něj nový); null s chybou, když ARES IČO nezná</summary>
 		private SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow ZapisDleAres(GString ixsEsu, GString ico, GString ixp, GString duvodUcel, out string chyba)
 		{
-			Telvovio.Gin.Interface.GGinsareDataSet.SeznamRow a = Gin.Ares.FirstOrDefault(g => Txt(ico) != "" && Stejne(g.ico, ico));
+			EsuEkonomickySubjektDataSet.EkonomickySubjektRow a = AresSubjekt(ico);
 			chyba = a == null ? GResources.GetResourceText(23420034, Txt(ico)) : "";
 			if (a == null)
 				return null;
 			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = ZapisovanySubjekt(Radek(ixsEsu) == null ? IxsNovehoSubjektu : ixsEsu, ixp, duvodUcel);
-			r.ico = a.ico; r.dic = a.dic; r.nazev = a.nazev; r.ob_jmeno = a.nazev; r.obec = a.nazev_obce; r.cast_obce = a.nazev_casti_obce;
-			r.ulice = a.nazev_ulice; r.cpop = a.cislo_domu; r.cor = a.cislo_orientacni; r.psc = a.psc; r.adresa_kod = a.adresa_kod;
-			r.typ_org = GetTypOrgDleKodPrFormy(a.pr_forma, r.typ_org);
+			r.ico = a.ICO; r.dic = a.Dic; r.nazev = a.Nazev; r.ob_jmeno = a.Nazev; r.obec = a.NazevObce; r.cast_obce = a.NazevCastiObce;
+			r.ulice = a.NazevUlice; r.cpop = a.CisloDomu; r.cor = a.CisloOrientacni; r.psc = a.PSC; r.adresa_kod = a.AdresaKod;
+			r.typ_org = GetTypOrgDleKodPrFormy(a.KodPravniFormy, r.typ_org);
 			if (!GetTypEsuDleTypuOrg(r.typ_org).IsNull)
 				r.typ_esu = GetTypEsuDleTypuOrg(r.typ_org);
 			r.aktualizovano = 1;
@@ -950,11 +956,11 @@ namespace Telvovio.Esu.Server
 			return r == null ? GInt16.Null : r.stat;
 		}
 
-		/// <summary>Kód právní formy z odpovědi ARES uložené v GINSARE</summary>
+		/// <summary>Kód právní formy subjektu v ARES</summary>
 		public bool GetAresPrForma(GString overovaneIco, out string prForma)
 		{
-			Telvovio.Gin.Interface.GGinsareDataSet.SeznamRow a = Gin.Ares.FirstOrDefault(g => Txt(overovaneIco) != "" && Stejne(g.ico, overovaneIco));
-			prForma = a == null ? "" : Txt(a.pr_forma);
+			EsuEkonomickySubjektDataSet.EkonomickySubjektRow a = AresSubjekt(overovaneIco);
+			prForma = a == null ? "" : Txt(a.KodPravniFormy);
 			return a != null;
 		}
 
@@ -966,7 +972,7 @@ namespace Telvovio.Esu.Server
 		#endregion
 
 		#region insolvence, RÚIAN
-		/// <summary>Poslední úpadek (GINSRUP) podle IČO nebo RČ</summary>
+		/// <summary>Poslední úpadek subjektu v GINSRUP podle IČO nebo RČ</summary>
 		private GinsrupRow Upadek(GString ico, GString rc)
 		{
 			return Upadci.Where(u => (Txt(ico) != "" && Stejne(u.ico, ico)) || (Txt(rc) != "" && Stejne(u.rc, rc)))
@@ -978,22 +984,29 @@ namespace Telvovio.Esu.Server
 			return new GString(u == null ? "" : GResources.GetResourceText(23420039, u.typ_upadku.ToString()));
 		}
 
+		/// <summary>Stav posledního insolvenčního řízení dlužníka v ISIR; bez kritérií se nehledá</summary>
+		private GString StavRizeni(GString ico, GString rc, GString nazev, GString mesto, GString ulice, GString cpop, GDate datNar)
+		{
+			if (new[] { ico, rc, nazev }.All(k => Txt(k) == ""))
+				return new GString("");
+			InsolvencniRizeniDataSet.SeznamInsolvencnichRizeniRow r = SeznamInsolvencnichRizeni(ico, rc, nazev, mesto, ulice, cpop, datNar)
+				.OrderByDescending(x => x.dat_zmeny.BaseValue).FirstOrDefault();
+			return r == null ? new GString("") : r.druh_stav_r_txt;
+		}
+
 		public GString GetStavInsolvenceDleIco(GString ico)
 		{
-			return StavInsolvence(Upadek(ico, GString.Null));
+			return StavRizeni(ico, GString.Null, GString.Null, GString.Null, GString.Null, GString.Null, GDate.Null);
 		}
 
 		public GString GetStavInsolvenceDleRc(GString rc)
 		{
-			return StavInsolvence(Upadek(GString.Null, rc));
+			return StavRizeni(GString.Null, rc, GString.Null, GString.Null, GString.Null, GString.Null, GDate.Null);
 		}
 
-		/// <summary>Podle IČO nebo RČ; bez nich podle subjektů se stejným názvem a adresou</summary>
 		public GString GetStavInsolvenceDleNazvuAAdresy(GString ico, GString rc, GString nazev, GString mesto, GString ulice, GString cpop, GDate datNar)
 		{
-			GinsrupRow u = Upadek(ico, rc) ?? Subjekty.Where(r => Stejne(r.nazev, nazev) && Stejne(r.obec, mesto) && Stejne(r.ulice, ulice) && Stejne(r.cpop, cpop)
-				&& (datNar.IsNull || r.dat_nar == datNar)).Select(r => Upadek(r.ico, r.rodne_cislo)).FirstOrDefault(x => x != null);
-			return StavInsolvence(u);
+			return StavRizeni(ico, rc, nazev, mesto, ulice, cpop, datNar);
 		}
 
 		/// <summary>Adresní místa RÚIAN s ulicí, číslem popisným, orientačním a PSČ subjektu; při mod 1 zapíše jediné nalezené do subjektu</summary>
