@@ -59,7 +59,6 @@ namespace Telvovio.Esu.Client
             this.m_AdresaKod2 = GString.Null;
             this.m_MistoNar = GString.Null;
             this.m_DatNar2 = GDateTime.Null;
-            this.m_bPrevzitDorucAdr = false;
             this.m_bMistoNarEnabled = false;
             this.m_bAdresaKod2Enabled = false;
             this.m_bDorucAdresaRuianEnabled = false;

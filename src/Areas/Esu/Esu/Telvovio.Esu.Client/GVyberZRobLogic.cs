@@ -148,7 +148,7 @@ namespace Telvovio.Esu.Client
                     Cislo = m_oOPrukaz.BaseValueTrimmed
                 };
                 kriteriaOk = true;
-                udajeTxt = "číslo průkazu ";
+                udajeTxt += "číslo průkazu ";
             }
             else if ((m_oJmeno.BaseValueTrimmed != "") && (m_oPrijmeni.BaseValueTrimmed != "") )
             {
@@ -927,8 +927,6 @@ namespace Telvovio.Esu.Client
 
                 OnWaitText("čekejte, probíhá vyzvednutí výsledku ověření v ROB");
 
-                GRobVypisVyuziti ff = new GRobVypisVyuziti(UserProcess);
-
                 datumDo = poziadavka.OdpovedZFrontyVypisVyuziti(iszrZadostId, out odpovedInfo, out stavOdpovedi, null);
 
                 OnWaitHide();
@@ -953,7 +951,7 @@ namespace Telvovio.Esu.Client
                     }
                     else
                     {
-                        m_oMessageBoxText = ff.ErrInfoTxt; 
+                        m_oMessageBoxText = poziadavka.ErrInfoTxt;
                     }
                 }
             }

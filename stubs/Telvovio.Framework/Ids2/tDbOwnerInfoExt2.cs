@@ -1,0 +1,29 @@
+// Stand-in for Telvovio.Ids2.Interface.v3xsd: the ISDS v3 data-box owner record (FindDataBox2) and box types.
+using System;
+
+namespace Telvovio.Ids2.Interface.v3xsd
+{
+	public enum tDbType
+	{
+		FO, PFO, PO, OVM, OVM_EXEKUTORSKY_URAD, OVM_NOTAR, OVM_REQ, PFO_ADVOK, PFO_DANPOR, PFO_INSSPR, PFO_AUDITOR, PO_REQ, PO_ZAK
+	}
+
+	public class tDbOwnerInfoExt2
+	{
+		public string dbID { get; set; }
+		public tDbType? dbType { get; set; }
+		public string ic { get; set; }
+		public string pnGivenNames { get; set; }
+		public string pnLastName { get; set; }
+		public string firmName { get; set; }
+		public DateTime? biDate { get; set; }
+		public string biCity { get; set; }
+		public string biCounty { get; set; }
+		public string adStreet { get; set; }
+		public string adNumberInMunicipality { get; set; }
+		public string adNumberInStreet { get; set; }
+		public string adCity { get; set; }
+		public string adZipCode { get; set; }
+		public string adState { get; set; }
+	}
+}
