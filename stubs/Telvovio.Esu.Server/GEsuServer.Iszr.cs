@@ -1,6 +1,4 @@
-// Stand-in for the ESU application server, basic registers part: holds the outside ISZR and CRS registers and the GIN tables
-// (public properties, handed out through GetService), lists the asynchronous ISZR requests, the local RÚIAN copy
-// (addresses, municipalities) and keeps the local data-box catalogue (IGGinvids).
+// Stand-in for the ESU application server, basic registers part: holds the ISZR, CRS and GIN registers (public properties), lists async ISZR requests and the local RÚIAN copy, keeps the data-box catalogue (IGGinvids).
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -1,6 +1,4 @@
-// Stand-in for the ESU application server, ROB part (IGEsuRob): AIFO links of subjects, change subscriptions as the
-// ISZR register holds them, address helpers, applying ROB answers. The subjects themselves are kept by another part of
-// the server, which may implement the partial methods PriAktualizaciZRob and PriHromOvereni.
+// Stand-in for the ESU application server, ROB part (IGEsuRob): AIFO links, change subscriptions, address helpers, applying ROB answers (subject fields through the partial methods PriAktualizaciZRob, PriHromOvereni).
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,4 @@
-// Stand-in for the ESU application server, ROS part (IGEsuRos): agenda request ids of subjects verified in ROS, the
-// legal-form to type-of-organisation code list, the ROS data-item lists per role and agenda, applying ROS answers.
-// The subjects themselves are kept by another part of the server, which may implement PriAktualizaciZRos and PriZalozeniZRos.
+// Stand-in for the ESU application server, ROS part (IGEsuRos): agenda request ids, legal-form/type-of-organisation code list, ROS data-item lists, applying ROS answers (subject fields through PriAktualizaciZRos, PriZalozeniZRos).
 using System;
 using System.Collections.Generic;
 using System.Linq;

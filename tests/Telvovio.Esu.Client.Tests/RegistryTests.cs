@@ -70,6 +70,18 @@ namespace Telvovio.Esu.Client.Tests
 		}
 
 		[Fact]
+		public void B1_VLadicimRezimuDohledaAifoPresEidentitu()
+		{
+			Server.Iszr.Osoby[0].Bsi = "BSI-77";
+			Server.Gin.ExtPrihlUcty.Add(new Telvovio.Gin.GExtPrihlUcetZaznam { IxsEsu = "IXS1", TypUctu = "NIA", IdEu = "BSI-77" });
+			Up.DebugMode = true;
+			GVyberZRobLogic rob = new GVyberZRobLogic(Up);
+			rob.Hledat("", false, "duvod", "role", "IXS1", "Novák Jan", GString.Null, true, GString.Null, GString.Null, "Jan", "Novák", GDate.Null, GInt32.Null);
+			Assert.Equal(OvereniVSzrRob.OverenoSynchronne, rob.VysledekOvereni);
+			Assert.Equal("AIFO1", rob.VystupData.Szrsrob.Single().aifo.Value);
+		}
+
+		[Fact]
 		public void B2_VyzvedneAsynchronniOdpovedZFronty()
 		{
 			GVyberZRobLogic rob = new GVyberZRobLogic(Up);

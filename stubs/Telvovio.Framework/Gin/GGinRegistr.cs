@@ -1,5 +1,4 @@
-// Stand-in for the GIN module's tables of referents (GINSREF) and external login accounts, as the application server keeps them;
-// the application-server stand-in holds it as a public property and an administrator fills it.
+// Stand-in for the GIN module's tables of referents (GINSREF) and external login accounts; the application-server stand-in holds it and an administrator fills it.
 using System.Collections.Generic;
 
 namespace Telvovio.Gin

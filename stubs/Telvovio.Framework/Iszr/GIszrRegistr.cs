@@ -1,6 +1,4 @@
-// Stand-in for the outside ISZR server with ROB, ROS, RÚIAN and NIA behind it: an in-memory register of the records
-// a caller fills, the queue of asynchronous answers, change subscriptions and the usage of personal data.
-// The application-server stand-in holds it as a public property; client-side stubs reach it through CreateObject.
+// Stand-in for the outside ISZR server with ROB, ROS, RÚIAN and NIA behind it: in-memory records a caller fills, async answer queue, change subscriptions, usage of data; held by the application-server stand-in.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,4 @@
-// Stand-in for Telvovio.SzrRob.Client: the ROB calls through ISZR (read by data or AIFO, NIA eIdentita, async queue,
-// change subscriptions, usage report), answered from the ISZR register (Telvovio.Iszr.GIszrRegistr).
+// Stand-in for Telvovio.SzrRob.Client: the ROB calls through ISZR (read by data or AIFO, NIA eIdentita, async queue, change subscriptions, usage report), answered from the ISZR register.
 using System;
 using System.Collections.Generic;
 using System.Linq;

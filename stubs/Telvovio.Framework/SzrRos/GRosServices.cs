@@ -1,5 +1,4 @@
-// Stand-in for Telvovio.SzrRos.Client.GRosServices: the ROS calls through ISZR (read by IČO, list of IČO, async queue),
-// answered from the ISZR register (Telvovio.Iszr.GIszrRegistr).
+// Stand-in for Telvovio.SzrRos.Client.GRosServices: the ROS calls through ISZR (read by IČO, list of IČO, async queue), answered from the ISZR register.
 using System.Collections.Generic;
 using System.Linq;
 using Telvovio.General;

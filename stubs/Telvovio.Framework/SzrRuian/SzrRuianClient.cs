@@ -1,5 +1,4 @@
-// Stand-in for Telvovio.SzrRuian.Client: the local RÚIAN address list (through the application server) and the RÚIAN
-// address-by-code call through ISZR, answered from the ISZR register (Telvovio.Iszr.GIszrRegistr).
+// Stand-in for Telvovio.SzrRuian.Client: the local RÚIAN address list (through the application server) and the RÚIAN address-by-code call through ISZR (answered from the ISZR register).
 using Telvovio.General;
 using Telvovio.General.ApplicationClient;
 using Telvovio.Iszr;

@@ -1,5 +1,4 @@
-// Stand-in for Telvovio.Tools.CRS: the client of the CRS web service (ROB lookup by personal data) and the CRS server
-// as an in-memory register of the records a caller fills (held by the application-server stand-in); nothing goes over a network.
+// Stand-in for Telvovio.Tools.CRS: the CRS web-service client (ROB lookup by personal data) and the CRS server as an in-memory register a caller fills; nothing goes over a network.
 using System;
 using System.Collections.Generic;
 using System.Linq;
