@@ -1,4 +1,4 @@
-// Stand-in for the ESU application server, ROB part (IGEsuRob): AIFO links, change subscriptions, address helpers, applying ROB answers (subject fields through the partial methods PriAktualizaciZRob, PriHromOvereni).
+// Stand-in for the ESU application server, ROB part (IGEsuRob): AIFO links, change subscriptions, address helpers, applying ROB answers (subject fields through the partial method PriAktualizaciZRob).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -46,9 +46,6 @@ namespace Telvovio.Esu.Server
 
 		/// <summary>Převezme údaje osoby z ROB do subjektu (implementuje část serveru se subjekty).</summary>
 		partial void PriAktualizaciZRob(GString ixsEsu, GRobOsoba osoba);
-
-		/// <summary>Zapíše výsledek položky hromadného ověření (implementuje část serveru s hromadným ověřením).</summary>
-		partial void PriHromOvereni(GInt32 poradiHro, GString ixsEsu, GInt16 stavOver, GString iszrZadostId, GString frontaZadostId, GString status);
 
 		private IEnumerable<GAifoVazba> Vazby(string typ, GString ixsEsu, GString agenda)
 		{
@@ -175,7 +172,7 @@ namespace Telvovio.Esu.Server
 			{
 				status = status + " " + e.Message;
 			}
-			PriHromOvereni(poradiHro, ixsEsu, stavOver, iszrZadostId, frontaZadostId, status);
+			UlozStavHromOvereni(poradiHro, ixsEsu, stavOver, iszrZadostId, frontaZadostId, status);
 		}
 
 		private SeznamPrihlasenychZmenRobDataSet.SeznamPrihlasenychKeZmenamDataTable PrihlaseniKeZmenam(GFilter<ColSzrvrob>[] filters)

@@ -147,7 +147,7 @@ namespace Telvovio.Esu.Server
 			{
 				status = status + " " + e.Message;
 			}
-			PriHromOvereni(poradiHro, ixsEsu, stavOver, odpovedInfo == null ? GString.Null : new GString(odpovedInfo.IszrZadostId), GString.Null, status);
+			UlozStavHromOvereni(poradiHro, ixsEsu, stavOver, odpovedInfo == null ? GString.Null : new GString(odpovedInfo.IszrZadostId), GString.Null, status);
 		}
 
 		GString IGEsuRos.Aktualizuj1EsuDleIco(GString ixsEsu, GString ico, OdpovedInfoType odpovedInfo, GString agendaNoveho)
