@@ -304,6 +304,16 @@ namespace Telvovio.Esu.Server
 			r.adresa_kod_doruc = kodUirAdrDoruc; r.mi_jmeno = miJmeno; r.mi_prijmeni = miPrijmeni;
 			r.eu_id = euId; r.lei = lei; r.eori = eori; r.seed_id = seedId; r.id_eu = idEu; r.sk_edesk_id = skEdeskId; r.rodne_jmeno = rodneJmeno;
 			DokonciZapis(r, esuTxt);
+			// vazby na AIFO, AIFO ISEO a ISC drží část serveru pro ROB
+			IGEsuRob rob = this;
+			if (Txt(aifo) != "")
+				rob.UlozAifo(r.ixs_esu, aifo, r.dat_zmena, iszrAgenda, ais, agendaZadostId, iszrZadostId, regOdpovedId, kodUirAdr, kodUirAdrDoruc);
+			if (Txt(aifoIseo) != "")
+				rob.UlozAifoIseo(r.ixs_esu, aifoIseo, UserProcess.SharedLogic.IszrOvm, ais, iszrAgenda, UserProcess.SharedLogic.IszrDefaultRole,
+					UserProcess.SessionInfo.IxsSu, duvodUcel, agendaZadostId, iszrZadostId, regOdpovedId);
+			if (Txt(aifoIsc) != "")
+				rob.UlozAifoIsc(r.ixs_esu, aifoIsc, UserProcess.SharedLogic.IszrOvm, ais, iszrAgenda, UserProcess.SharedLogic.IszrDefaultRole,
+					UserProcess.SessionInfo.IxsSu, duvodUcel, agendaZadostId, iszrZadostId, regOdpovedId);
 			return r.ixs_esu;
 		}
 
@@ -1027,6 +1037,67 @@ namespace Telvovio.Esu.Server
 		public GInt32 OverVsechnyEsuVRuian(GInt16 urPri)
 		{
 			return Subjekty.Where(s => urPri.IsNull || s.ur_pri == urPri).ToList().Count(s => OverEsuVRuian(s.ixs_esu, 1) == 1);
+		}
+		#endregion
+
+		#region údaje z registrů ROB a ROS
+		/// <summary>Adresa subjektu podle adresního místa RÚIAN v ISZR</summary>
+		private void AdresaZRuian(SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r, int kod)
+		{
+			Telvovio.Iszr.GRuianAdresa a = kod == 0 ? null : Iszr.Adresa(kod);
+			if (a == null)
+				return;
+			r.adresa_kod = kod.ToString();
+			r.obec = a.Obec; r.cast_obce = a.CastObce; r.ulice = a.Ulice; r.cpop = a.CisloDomovni.ToString();
+			r.cor = a.CisloOrientacni == 0 ? "" : a.CisloOrientacni + a.CisloOrientacniPismeno; r.psc = a.Psc.ToString();
+		}
+
+		/// <summary>Ověřené údaje osoby z ROB do subjektu</summary>
+		partial void PriAktualizaciZRob(GString ixsEsu, Telvovio.Iszr.GRobOsoba osoba)
+		{
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Radek(ixsEsu);
+			if (r == null || osoba == null)
+				return;
+			r.jmeno = osoba.Jmeno; r.prijmeni = osoba.Prijmeni;
+			r.dat_nar = osoba.DatumNarozeni.HasValue ? new GDate(osoba.DatumNarozeni.Value) : GDate.Null;
+			AdresaZRuian(r, osoba.AdresniMistoKod);
+			r.adresa_kod_doruc = osoba.DorucAdresaKod == 0 ? GString.Null : new GString(osoba.DorucAdresaKod.ToString());
+			if (!string.IsNullOrEmpty(osoba.IdDs))
+				r.id_ds = osoba.IdDs;
+			Overeno(r);
+		}
+
+		/// <summary>Ověřené údaje organizace z ROS do subjektu</summary>
+		partial void PriAktualizaciZRos(GString ixsEsu, Telvovio.Iszr.GRosOrganizace organizace)
+		{
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Radek(ixsEsu);
+			if (r == null || organizace == null)
+				return;
+			r.ico = organizace.Ico.ToString("D8");
+			r.nazev = organizace.Nazev; r.ob_jmeno = organizace.Nazev;
+			if (TypOrg(organizace.PravniForma) != -1)
+				r.typ_org = TypOrg(organizace.PravniForma);
+			AdresaZRuian(r, organizace.AdresniMistoKod);
+			if (!string.IsNullOrEmpty(organizace.IdDs))
+				r.id_ds = organizace.IdDs;
+			Overeno(r);
+		}
+
+		partial void PriZalozeniZRos(Telvovio.Iszr.GRosOrganizace organizace, GString agenda, GInt16 typEsu, ref GString ixsEsu)
+		{
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = ZapisovanySubjekt(IxsNovehoSubjektu, GString.Null, agenda);
+			r.typ_esu = typEsu;
+			PriAktualizaciZRos(r.ixs_esu, organizace);
+			ixsEsu = r.ixs_esu;
+		}
+
+		/// <summary>Subjekt ověřený v základním registru: stupeň ověření 100, datum aktualizace ze SZR</summary>
+		private void Overeno(SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r)
+		{
+			r.stupen_ver = 100;
+			r.dat_akt_szr = DateTime.Now;
+			r.aktualizovano = 1;
+			DokonciZapis(r, GString.Null);
 		}
 		#endregion
 
