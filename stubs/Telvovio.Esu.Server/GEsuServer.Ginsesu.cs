@@ -164,6 +164,8 @@ namespace Telvovio.Esu.Server
 		{
 			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r = Subjekty.NewRow();
 			r.ixs_esu = NovyIxs();
+			// nový subjekt je sám svým ekonomickým subjektem
+			r.ixs_eko = r.ixs_esu;
 			r.aktivita = AktivniSubjekt;
 			r.dat_zal = DateTime.Now;
 			Subjekty.Rows.Add(r);
