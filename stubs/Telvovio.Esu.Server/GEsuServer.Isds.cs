@@ -1,5 +1,5 @@
 // Stand-in for the ESU application server: the outside registers ISDS (with PDS) reached by the client, the Gin module's tables
-// and the code lists of the ControlsLogic readers (postcodes GINSPSC, types of organisation GINCTYO), which a caller fills.
+// and the code lists of the ControlsLogic readers (postcodes GINSPSC; types of organisation from the ESU code list TypyOrganizace), which a caller fills.
 using Telvovio.ControlsLogic.Interface;
 using Telvovio.General;
 using Telvovio.General.ApplicationClient;
@@ -19,9 +19,6 @@ namespace Telvovio.Esu.Server
 		/// <summary>Číselník PSČ</summary>
 		public GGinspscDataSet.SeznamDataTable Ginspsc { get; } = new GGinspscDataSet.SeznamDataTable();
 
-		/// <summary>Číselník typů organizace s typem subjektu</summary>
-		public GGinctyoDataSet.SeznamDataTable Ginctyo { get; } = new GGinctyoDataSet.SeznamDataTable();
-
 		GGinspscDataSet.SeznamDataTable IGGinspsc.ReadData(GFilter<FilterGinspsc>[] filters)
 		{
 			return GFiltr.VyberKopii(Ginspsc, filters, f => f.ToString().ToLower());
@@ -29,7 +26,14 @@ namespace Telvovio.Esu.Server
 
 		GGinctyoDataSet.SeznamDataTable IGGinctyo.ReadData(GInt16 typOrg)
 		{
-			return GFiltr.VyberKopii(Ginctyo, new[] { new GFilter<string>("typ_org", typOrg) });
+			GGinctyoDataSet.SeznamDataTable tabulka = new GGinctyoDataSet.SeznamDataTable();
+			foreach (System.Data.DataRow r in GFiltr.Vyber(TypyOrganizace, new[] { new GFilter<string>("typ_org", typOrg) }))
+			{
+				GGinctyoDataSet.SeznamRow radek = tabulka.NewRow();
+				GDataTable.KopirujSloupce(r, radek);
+				tabulka.Rows.Add(radek);
+			}
+			return tabulka;
 		}
 	}
 }
