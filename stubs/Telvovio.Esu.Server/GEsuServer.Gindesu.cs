@@ -92,11 +92,15 @@ namespace Telvovio.Esu.Server
 			zastTxt = r.zast_txt; utvar = r.utvar; typZO = r.typ_zo;
 		}
 
+		/// <summary>Seznam podle filtrů; s logováním GDPR zapíše zobrazení každé ZO do historie jejího subjektu</summary>
 		public SeznamZastupnychOsobDataSet SeznamZastupnychOsob(GString ixp, bool logovatGdpr, GFilter<ColGindesu>[] filters)
 		{
 			SeznamZastupnychOsobDataSet ds = new SeznamZastupnychOsobDataSet();
 			foreach (System.Data.DataRow r in GFiltr.Vyber(ZastupneOsoby, filters, f => f == ColGindesu.IxsEsu ? "ixs_esu" : f.ToString().ToLower()))
 				ds.SeznamZastupnychOsob.ImportRow(r);
+			if (logovatGdpr)
+				foreach (SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow r in ds.SeznamZastupnychOsob)
+					PridejZmenuDoHistorieZoGdpr(r.ixs_esu, r.lic, r.poradi, GInt16.Null, r.typ_zo, EsuZoZmenaHistorie.GDPR_VyvolaniZoGdpr, UserProcess.SessionInfo.TypAg, 0, ixp);
 			return ds;
 		}
 

@@ -1,5 +1,4 @@
-// Stand-in for the ESU application server: the outside registers ISDS (with PDS) reached by the client, the Gin module's tables
-// and the code lists of the ControlsLogic readers (postcodes GINSPSC; types of organisation from the ESU code list TypyOrganizace), which a caller fills.
+// Stand-in for the ESU application server: holds the ISDS/PDS register, the Gin module's tables and the postcode code list, and serves the code-list readers.
 using Telvovio.ControlsLogic.Interface;
 using Telvovio.General;
 using Telvovio.General.ApplicationClient;

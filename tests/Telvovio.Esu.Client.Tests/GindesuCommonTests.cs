@@ -92,6 +92,8 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(2, zo.SeznamZastupnychOsob(GString.Null, false, new GFilter<ColGindesu>(ColGindesu.IxsEsu, OperatorEnum.Equal, new GString(Ixs))).SeznamZastupnychOsob.Count);
 			var seznam = zo.SeznamZastupnychOsob(GString.Null, false, new GFilter<ColGindesu>(ColGindesu.IxsEsu, OperatorEnum.Equal, new GString(Ixs)), new GFilter<ColGindesu>(ColGindesu.Poradi, OperatorEnum.Equal, new GInt16(2))).SeznamZastupnychOsob;
 			Assert.Equal("Dvořák", seznam.Single().prijmeni.Value);
+			zo.SeznamZastupnychOsob("0000PI000001", true, new GFilter<ColGindesu>(ColGindesu.Poradi, OperatorEnum.Equal, new GInt16(1)));
+			Assert.Equal("0000PI000001", Server.Historie.Single(h => h.por_zast.Value == 1).ixp.Value);
 		}
 
 		[Fact]

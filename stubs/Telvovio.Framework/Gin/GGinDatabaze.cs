@@ -1,5 +1,4 @@
-// Stand-in for the tables of the Gin module on the application server (GINSADS, GINDADS, GINTCOO, distribution lists, GINSARE),
-// which the Gin client classes write and read. The server stand-in holds one; the classes reach it through CreateObject.
+// Stand-in for the Gin module's tables on the application server (GINSADS, GINDADS, GINTCOO, distribution lists, GINSARE), which the Gin client classes reach through CreateObject.
 using System.Collections.Generic;
 using System.Data;
 using Telvovio.General;

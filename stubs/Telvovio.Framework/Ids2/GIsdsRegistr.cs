@@ -1,5 +1,4 @@
-// Stand-in for ISDS (the outside register of data boxes) and its PDS directory: the data boxes a caller fills, searched by the ISDS
-// web-service clients (ProxyWs, IsdsDataBoxSearchWs, PdsGAdresarDatovychSchranek) and by the server's FindDataBox2.
+// Stand-in for ISDS and its PDS directory (outside servers): the data boxes a caller fills, searched by ProxyWs, IsdsDataBoxSearchWs, PdsGAdresarDatovychSchranek and the server's FindDataBox2.
 using System;
 using System.Collections.Generic;
 using System.Data;
