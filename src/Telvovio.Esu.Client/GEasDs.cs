@@ -39,7 +39,7 @@ namespace Telvovio.Esu.Client
             }
             fileStream.Close();
 
-            return NactiSouborSubjektuDoRozdelovniku(ixsRzd,l_sFileName,dohledavatVIsds,aktualizovatDleISDS,true,fileName);
+            return NactiSouborSubjektuDoRozdelovniku(ixsRzd,l_sFileName,dohledavatVIsds,aktualizovatDleISDS,jenAktivni,fileName);
         }
         /// <summary>
         /// Načítá soubor čísel (8 znaků je to IČO, 7 znaků je to IDDS, 12 znaků je to IsxEsu) každé na řádku a cpá je na rozdělovník
@@ -263,7 +263,7 @@ namespace Telvovio.Esu.Client
             }
             fileStream.Close();
 
-            return NactiSouborSubjektuDoRozdelovnikuDleAres(ixsRzd, l_sFileName, dohledavatVIsds, aktualizovatDleISDS,true, fileName);
+            return NactiSouborSubjektuDoRozdelovnikuDleAres(ixsRzd, l_sFileName, dohledavatVIsds, aktualizovatDleISDS,jenAktivni, fileName);
         }
         /// <summary>
         /// Načítá soubor čísel (8 znaků je to IČO, 7 znaků je to IDDS, 12 znaků je to IsxEsu) každé na řádku a cpá je na rozdělovník

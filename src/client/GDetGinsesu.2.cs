@@ -484,7 +484,7 @@ namespace Telvovio.Esu.Client
                 case "PFO_AUDITOR":
                     return Telvovio.Ids2.Interface.v3xsd.tDbType.PFO_AUDITOR;
                 case "PFO_ZNALEC":
-                    return Telvovio.Ids2.Interface.v3xsd.tDbType.PO_REQ;
+                    return Telvovio.Ids2.Interface.v3xsd.tDbType.PFO_ZNALEC;
                 case "PO_ZAK":
                     return Telvovio.Ids2.Interface.v3xsd.tDbType.PO_ZAK;
                 case "PO_REQ":

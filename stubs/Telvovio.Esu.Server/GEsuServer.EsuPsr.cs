@@ -51,6 +51,7 @@ namespace Telvovio.Esu.Server
 					return GString.Null;
 			}
 			esu.id_ds = sk.uri;
+			DokonciZapis(esu, GString.Null);
 			return esu.ixs_esu;
 		}
 

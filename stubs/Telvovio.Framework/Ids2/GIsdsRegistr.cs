@@ -63,7 +63,8 @@ namespace Telvovio.Ids2.Client
 		{
 			Prihlas(cookie);
 			List<GIsdsSchranka> nalezene = Vyhledej(dotaz);
-			vysledek = new tDbOwnersArray { dbOwnerInfo = nalezene.Select(Majitel).ToArray() };
+			// bez nalezené schránky ISDS seznam majitelů nevydá
+			vysledek = new tDbOwnersArray { dbOwnerInfo = nalezene.Count == 0 ? null : nalezene.Select(Majitel).ToArray() };
 			if (!string.IsNullOrWhiteSpace(dotaz.dbID) && nalezene.Any(s => Neplatna(s)))
 				return new tDbReqStatus("0009", "Datová schránka " + dotaz.dbID + " je neplatná.");
 			if (nalezene.Count == 0)
