@@ -46,7 +46,7 @@ namespace Telvovio.Esu.Server
 					if (!Pravdive(hodnota))
 						return false;
 				}
-				else if (!filtr.OperatorValueList.Any(ov => Splnuje(hodnota, ov.Operator, ov.Value == null ? DBNull.Value : ((GDbType)ov.Value).DbValue)))
+				else if (!filtr.OperatorValueList.Any(ov => Splnuje(hodnota, ov.Operator, ov.Value == null ? DBNull.Value : ((GDbType)ov.Value).DbValue, filtr.IgnoreCase)))
 					return false;
 			}
 			return true;
@@ -63,12 +63,12 @@ namespace Telvovio.Esu.Server
 			return Convert.ToDecimal(hodnota, CultureInfo.InvariantCulture) != 0;
 		}
 
-		private static bool Splnuje(object hodnota, OperatorEnum op, object pozadovana)
+		private static bool Splnuje(object hodnota, OperatorEnum op, object pozadovana, bool bezVelikosti)
 		{
 			switch (op)
 			{
 				case OperatorEnum.NotEqual:
-					return !Rovno(hodnota, pozadovana);
+					return !Rovno(hodnota, pozadovana, bezVelikosti);
 				case OperatorEnum.Contains:
 					return Text(hodnota).IndexOf(Text(pozadovana), StringComparison.CurrentCultureIgnoreCase) >= 0;
 				case OperatorEnum.LikeIgnoreCase:
@@ -78,9 +78,9 @@ namespace Telvovio.Esu.Server
 					return hodnota != DBNull.Value && pozadovana != DBNull.Value
 						&& Comparer<object>.Default.Compare(hodnota, Convert.ChangeType(pozadovana, hodnota.GetType(), CultureInfo.InvariantCulture)) >= 0;
 				case OperatorEnum.In:
-					return Text(pozadovana).Split(',').Any(p => Rovno(hodnota, p.Trim().Trim('\'')));
+					return Text(pozadovana).Split(',').Any(p => Rovno(hodnota, p.Trim().Trim('\''), bezVelikosti));
 				default:
-					return Rovno(hodnota, pozadovana);
+					return Rovno(hodnota, pozadovana, bezVelikosti);
 			}
 		}
 
@@ -89,12 +89,12 @@ namespace Telvovio.Esu.Server
 			return hodnota == DBNull.Value ? "" : Convert.ToString(hodnota, CultureInfo.InvariantCulture).Trim();
 		}
 
-		private static bool Rovno(object hodnota, object pozadovana)
+		private static bool Rovno(object hodnota, object pozadovana, bool bezVelikosti)
 		{
 			if (hodnota == DBNull.Value || pozadovana == DBNull.Value)
 				return hodnota == DBNull.Value && pozadovana == DBNull.Value;
 			if (hodnota is string || pozadovana is string)
-				return Text(hodnota) == Text(pozadovana);
+				return string.Equals(Text(hodnota), Text(pozadovana), bezVelikosti ? StringComparison.CurrentCultureIgnoreCase : StringComparison.Ordinal);
 			if (hodnota is DateTime || pozadovana is DateTime)
 				return Convert.ToDateTime(hodnota) == Convert.ToDateTime(pozadovana);
 			if (hodnota is bool || pozadovana is bool)

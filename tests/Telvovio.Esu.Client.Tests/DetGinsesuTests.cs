@@ -316,6 +316,14 @@ namespace Telvovio.Esu.Client.Tests
 			filtry = a.FiltrPodobnychEsu(a).Cast<GFilter<ColGinsesu>>().ToArray();
 			Assert.Equal(new[] { OperatorEnum.NotEqual, OperatorEnum.LikeIgnoreCase }, filtry.Select(f => f.OperatorValueList[0].Operator));
 			Assert.Empty(a.SeznamExternichSubjektu(filtry).SeznamExternichSubjektu);
+			// jméno a příjmení hledá malými písmeny bez ohledu na velikost písmen
+			Action<GDetGinsesu> osoba = e => { e.TypEsu = 20; e.Jmeno = "Jan"; e.Prijmeni = "Novák"; };
+			GDetGinsesu fo = Ulozeny("Novák Jan", null, osoba);
+			Up.Configuration.Parametry["gin_esu_konduf"] = "jmeno, prijmeni";
+			GDetGinsesu hledany = Novy("Novák Jan");
+			osoba(hledany);
+			filtry = hledany.FiltrPodobnychEsu(hledany).Cast<GFilter<ColGinsesu>>().ToArray();
+			Assert.Equal(fo.IxsEsu.ToString(), hledany.SeznamExternichSubjektu(filtry).SeznamExternichSubjektu.Single().ixs_esu.ToString());
 		}
 
 		[Fact]

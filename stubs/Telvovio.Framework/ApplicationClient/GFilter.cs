@@ -45,9 +45,14 @@ namespace Telvovio.General.ApplicationClient
 			OperatorValueList = new[] { new GOperatorValue<IGDbType>(op, value) };
 		}
 
-		public GFilter(T column, OperatorEnum op, IGDbType value, bool caseSensitive) : this(column, op, value) { }
+		public GFilter(T column, OperatorEnum op, IGDbType value, bool caseSensitive) : this(column, op, value)
+		{
+			IgnoreCase = !caseSensitive;
+		}
 
 		public T FilterId { get; private set; }
+		/// <summary>Texty se porovnávají bez ohledu na velikost písmen</summary>
+		public bool IgnoreCase { get; private set; }
 		public GOperatorValue<IGDbType>[] OperatorValueList { get; protected set; }
 
 		public static GFilter<T>[] JoinFilters(GFilter<T>[] first, params GFilter<T>[] more)
