@@ -1141,9 +1141,10 @@ namespace Telvovio.Esu.Server
 		#endregion
 
 		#region protokol ověření
+		/// <summary>Položka protokolu; název položky bez ohledu na velikost písmen (klient píše "psc" i "Psc")</summary>
 		private ExtRegOverSeznamDataSet.ExtRegOverSeznamRow Polozka(GInt32 logPorCislo, GInt16 idReg, GString polozka)
 		{
-			return ProtokolOvereni.FirstOrDefault(p => p.log_por_cislo == logPorCislo && p.id_reg == idReg && Txt(p.polozka) == Txt(polozka));
+			return ProtokolOvereni.FirstOrDefault(p => p.log_por_cislo == logPorCislo && p.id_reg == idReg && Stejne(p.polozka, polozka));
 		}
 
 		/// <summary>Zapíše položku: typ 0 hodnota v GINIS, 1 hodnota v registru (obojí s rozdílem), 2 příznak převzetí</summary>
