@@ -55,6 +55,24 @@ namespace Telvovio.General.ApplicationClient
 		}
 	}
 
+	/// <summary>Filtr z pole okna: rovnost s hodnotou pole, je-li vyplněné</summary>
+	public class GFilter<T, TValue> : GFilter<T> where TValue : IGDbType
+	{
+		public GFilter(T column, GBaseFilter<TValue> filter)
+			: base(column, filter.DefaultValue == null || filter.DefaultValue.IsNull ? new IGDbType[0] : new IGDbType[] { filter.DefaultValue }) { }
+	}
+
+	/// <summary>Rychlý filtr: text, který hodnota obsahuje</summary>
+	public class GFastFilter<T> : GFilter<T>
+	{
+		public GFastFilter(T column, string fastFilter) : base(column, OperatorEnum.Contains, new GString(fastFilter))
+		{
+			Value = new GString(fastFilter);
+		}
+
+		public GString Value { get; private set; }
+	}
+
 	public class GBaseFilter<T> where T : IGDbType
 	{
 		public GBaseFilter() { }
