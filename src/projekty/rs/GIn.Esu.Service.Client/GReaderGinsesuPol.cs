@@ -277,7 +277,7 @@ namespace Telvovio.Esu.Client
                             {
                                 dto.insolvence = l_oSeznamInsolvenci.Rows[0].druh_stav_r_txt;
                             }
-                            return;
+                            continue;
                         }
                     }
                 }
@@ -331,11 +331,11 @@ namespace Telvovio.Esu.Client
                 foreach (GGinsesuPolDto dto in List)
                 {
                     dto.iszrTxt = (GString)GetIszrText(dto, l_oGincsesTable);
-                    if (dto.iszrTxt != null || dto.iszrTxt.IsNullOrEmpty)
+                    if (dto.iszrTxt != null && !dto.iszrTxt.IsNullOrEmpty)
                     {
                         dto.iszrTxt = (GString)Telvovio.General.GResources.GetResourceText(31920004, dto.iszrTxt.Trim());
                     }
-                    if (dto.iszrTxt != null || dto.iszrTxt.IsNullOrEmpty)
+                    if (dto.iszrTxt != null && !dto.iszrTxt.IsNullOrEmpty)
                     {
                         if (dto.iszr == null || dto.iszr.IsNull)
                         {
