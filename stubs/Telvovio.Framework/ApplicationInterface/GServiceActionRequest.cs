@@ -1,4 +1,4 @@
-// Stand-in for the vendor framework (Telvovio.General.ApplicationInterface): the envelope of a service action's input.
+// Stand-in for the vendor framework (Telvovio.General.ApplicationInterface): request envelope of a service action.
 namespace Telvovio.General.ApplicationInterface
 {
 	public class GServiceActionRequest<T>
