@@ -1,4 +1,4 @@
-// Stand-in for Telvovio.ControlsLogic.Client.GReaderGincses: reader of the code list of ISZR verification levels, which the application server holds.
+// Stand-in for Telvovio.ControlsLogic.Client.GReaderGincses: reader of the code list of ISZR verification levels (GINCSES).
 using Telvovio.ControlsLogic.Interface;
 using Telvovio.General.ApplicationClient;
 
@@ -10,7 +10,7 @@ namespace Telvovio.ControlsLogic.Client
 
 		public GGincsesDataSet.SeznamDataTable ReadData()
 		{
-			return (GGincsesDataSet.SeznamDataTable)UserProcess.CreateObject(typeof(GGincsesDataSet.SeznamDataTable));
+			return ((IGGincses)UserProcess.CreateObject(typeof(IGGincses))).ReadData();
 		}
 	}
 }
