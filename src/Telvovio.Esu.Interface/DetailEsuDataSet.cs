@@ -5,7 +5,7 @@ using Telvovio.General.ApplicationClient;
 namespace Telvovio.Esu.Interface
 {
 	/// <summary>
-	/// Detail subjektu ESU; zde jen sloupce, které potřebuje gord_esu
+	/// Detail subjektu ESU (i adresy, z níž se zakládá adresní subjekt)
 	/// </summary>
 	public class DetailEsuDataSet : DataSet
 	{
@@ -32,6 +32,15 @@ namespace Telvovio.Esu.Interface
 			public GString obec { get { return Get<GString>(); } set { Set(value); } }
 			public GString ulice { get { return Get<GString>(); } set { Set(value); } }
 			public GString psc { get { return Get<GString>(); } set { Set(value); } }
+			public GString cast_obce { get { return Get<GString>(); } set { Set(value); } }
+			public GString cor { get { return Get<GString>(); } set { Set(value); } }
+			public GString cpop { get { return Get<GString>(); } set { Set(value); } }
+			public GInt16 typ_adr { get { return Get<GInt16>(); } set { Set(value); } }
+			public GString ixs_eko { get { return Get<GString>(); } set { Set(value); } }
+			public GString ixs_nad { get { return Get<GString>(); } set { Set(value); } }
+			public GString tel { get { return Get<GString>(); } set { Set(value); } }
+			public GString fax { get { return Get<GString>(); } set { Set(value); } }
+			public GString mail { get { return Get<GString>(); } set { Set(value); } }
 			public GInt16 aktivita { get { return Get<GInt16>(); } set { Set(value); } }
 			public GDateTime dat_zal { get { return Get<GDateTime>(); } set { Set(value); } }
 			public GDate dat_vzniku { get { return Get<GDate>(); } set { Set(value); } }

@@ -33,7 +33,7 @@ namespace Telvovio.Esu.Server
 			GUpvsSubjektRow sk = idUri.Txt() == "" ? null : HledejUpvs(new GDohledaniSkSubjektuPodleKriteriiInputDto { uri = idUri }).FirstOrDefault();
 			if (sk == null || !sk.pravnicka_osoba || !sk.aktivni_schranka)
 				return GString.Null;
-			DetailEsuDataSet.DetailEsuRow esu;
+			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow esu;
 			if (ixsEsu.Txt() == "")
 			{
 				esu = NovySubjekt();
@@ -46,11 +46,12 @@ namespace Telvovio.Esu.Server
 			}
 			else
 			{
-				esu = m_oSubjekty.FirstOrDefault(r => r.ixs_esu.Txt() == ixsEsu.Txt());
+				esu = Subjekty.FirstOrDefault(r => r.ixs_esu.Txt() == ixsEsu.Txt());
 				if (esu == null)
 					return GString.Null;
 			}
 			esu.id_ds = sk.uri;
+			DokonciZapis(esu, GString.Null);
 			return esu.ixs_esu;
 		}
 

@@ -23,7 +23,7 @@ namespace Telvovio.Esu.Server
 
 		public string KontrolaGdprTypEsuNeurceno()
 		{
-			int pocet = m_oSubjekty.Count(r => r.aktivita == 100 && r.typ_esu.IsNull);
+			int pocet = Subjekty.Count(r => r.aktivita == 100 && r.typ_esu.IsNull);
 			return pocet == 0 ? "" : "Počet aktivních ESU s neurčeným typem: " + pocet;
 		}
 
@@ -62,7 +62,7 @@ namespace Telvovio.Esu.Server
 		/// <summary>Subjekty založené za posledních dnuZpet dní bez data vzniku</summary>
 		public GInt32 PocetNeurceno(int dnuZpet)
 		{
-			return m_oSubjekty.Count(r => r.dat_zal.BaseValue >= DateTime.Today.AddDays(-dnuZpet) && r.dat_vzniku.IsNull);
+			return Subjekty.Count(r => r.dat_zal.BaseValue >= DateTime.Today.AddDays(-dnuZpet) && r.dat_vzniku.IsNull);
 		}
 
 		/// <summary>1, když je zapnuto logování volání ISZR (gin_iszr_logws)</summary>
@@ -80,7 +80,7 @@ namespace Telvovio.Esu.Server
 
 		public int PocetAktivnichEsu()
 		{
-			return m_oSubjekty.Count(r => r.aktivita == 100);
+			return Subjekty.Count(r => r.aktivita == 100);
 		}
 
 		/// <summary>Náhledy do ESU zapsané v logu hledání</summary>

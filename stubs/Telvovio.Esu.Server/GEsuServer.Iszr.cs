@@ -22,7 +22,7 @@ namespace Telvovio.Esu.Server
 		/// <summary>Server CRS (adresa v parametru gin_crs_url)</summary>
 		public GCrsRegistr Crs { get; } = new GCrsRegistr();
 		/// <summary>Tabulky modulu GIN: referenti a externí přihlašovací účty</summary>
-		public GGinRegistr Gin { get; } = new GGinRegistr();
+		public GGinRegistr GinRegistr { get; } = new GGinRegistr();
 		/// <summary>Místní katalog datových schránek</summary>
 		public GinvidsDataTable Ginvids { get; } = new GinvidsDataTable();
 

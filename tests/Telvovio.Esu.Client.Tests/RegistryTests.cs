@@ -73,7 +73,7 @@ namespace Telvovio.Esu.Client.Tests
 		public void B1_VLadicimRezimuDohledaAifoPresEidentitu()
 		{
 			Server.Iszr.Osoby[0].Bsi = "BSI-77";
-			Server.Gin.ExtPrihlUcty.Add(new Telvovio.Gin.GExtPrihlUcetZaznam { IxsEsu = "IXS1", TypUctu = "NIA", IdEu = "BSI-77" });
+			Server.GinRegistr.ExtPrihlUcty.Add(new Telvovio.Gin.GExtPrihlUcetZaznam { IxsEsu = "IXS1", TypUctu = "NIA", IdEu = "BSI-77" });
 			Up.DebugMode = true;
 			GVyberZRobLogic rob = new GVyberZRobLogic(Up);
 			rob.Hledat("", false, "duvod", "role", "IXS1", "Novák Jan", GString.Null, true, GString.Null, GString.Null, "Jan", "Novák", GDate.Null, GInt32.Null);
@@ -242,7 +242,7 @@ namespace Telvovio.Esu.Client.Tests
 		public void CR1_CtePodleUdajuRobVCrs()
 		{
 			Server.Crs.Subjekty.Add(new Subjekt { Aifo = "AIFO1", Jmeno = "Jan", Prijmeni = "Novák", DatumNarozeni = s_dNarozeni });
-			Server.Gin.OsobniCislaReferentu["REF1"] = "4711";
+			Server.GinRegistr.OsobniCislaReferentu["REF1"] = "4711";
 			Up.SessionInfo.IxsRef = "REF1";
 			GEsuCrsConnector crs = new GEsuCrsConnector(Up);
 			Assert.Null(crs.CtiPodleUdajuROB("Jan", "Novák", GString.Null, new GDate(s_dNarozeni), GString.Null, "duvod"));

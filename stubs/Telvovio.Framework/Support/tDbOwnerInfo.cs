@@ -1,15 +1,8 @@
-// Stand-in for Telvovio.Support.DataMessage: the ISDS data-box owner record and box types.
+// Stand-in for Telvovio.Support.DataMessage.tDbOwnerInfo: owner of an ISDS data box, as FindDataBox asks for it and answers it.
 using System;
 
 namespace Telvovio.Support.DataMessage
 {
-	public enum tDbType
-	{
-		FO, PFO, PO, OVM, OVM_EXEKUTORSKY_URAD, OVM_NOTAR, OVM_REQ, OVM_FO, OVM_PFO, OVM_PO, PFO_ADVOK, PFO_DANPOR,
-		PFO_INSSPR, PFO_AUDITOR, PFO_ZNALEC, PFO_TLUMOCNIK, PO_REQ, PO_ZAK, PFO_REQ, PFO_ARCH, PFO_AIAT, PFO_AZI
-	}
-
-	/// <summary>Vlastník datové schránky</summary>
 	public class tDbOwnerInfo
 	{
 		public string dbID { get; set; }
@@ -31,5 +24,7 @@ namespace Telvovio.Support.DataMessage
 		public string adState { get; set; }
 		public string email { get; set; }
 		public string telNumber { get; set; }
+		/// <summary>Stav schránky v ISDS: 1 přístupná, ostatní nepřístupná</summary>
+		public int? dbState { get; set; }
 	}
 }
