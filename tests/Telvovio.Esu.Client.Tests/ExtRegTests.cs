@@ -151,7 +151,7 @@ namespace Telvovio.Esu.Client.Tests
 			string zprava;
 			Assert.Equal(0, OverDs(esu, out nalezene, out vcetneNeakt, out zprava));
 			Assert.Equal(new object[] { 1, "Subjekt je v systému ISDS neaktivní." }, new object[] { vcetneNeakt, zprava });
-			Assert.Empty(Protokol(esu, RegDs).Where(r => !r.Value.hodnota_ext.IsNull));
+			Assert.DoesNotContain(Protokol(esu, RegDs), r => !r.Value.hodnota_ext.IsNull);
 
 			Up.Configuration.Parametry["gin_esu_isdsns"] = "0";
 			Assert.Equal(1, OverDs(esu, out nalezene, out vcetneNeakt, out zprava));
