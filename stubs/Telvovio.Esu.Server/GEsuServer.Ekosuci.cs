@@ -17,18 +17,13 @@ namespace Telvovio.Esu.Server
 
 		private DetailCizihoUctuDataSet.DetailCizihoUctuRow NajdiCiziUcet(GString ixsEsu, GString buCi, GString skCi)
 		{
-			return m_oCiziUcty.FirstOrDefault(r => r.ixs_esu.Txt() == ixsEsu.Txt() && r.bu_ci.Txt() == buCi.Txt() && r.sk_ci.Txt() == skCi.Txt());
+			return m_oCiziUcty.FirstOrDefault(r => Stejne(r.ixs_esu, ixsEsu) && Stejne(r.bu_ci, buCi) && Stejne(r.sk_ci, skCi));
 		}
 
 		public SeznamCizichUctuDataSet SeznamCizichUctu(GString ixsEsu, GFilter<ColEkosuci>[] filters)
 		{
 			SeznamCizichUctuDataSet ds = new SeznamCizichUctuDataSet();
-			foreach (DataRow ucet in GFiltr.Vyber(m_oCiziUcty, filters).Where(r => ((DetailCizihoUctuDataSet.DetailCizihoUctuRow)r).ixs_esu.Txt() == ixsEsu.Txt()))
-			{
-				SeznamCizichUctuDataSet.SeznamCizichUctuRow row = ds.SeznamCizichUctu.NewRow();
-				GDataTable.KopirujSloupce(ucet, row);
-				ds.SeznamCizichUctu.Rows.Add(row);
-			}
+			Kopiruj(GFiltr.Vyber(m_oCiziUcty, filters).Where(r => Stejne(((DetailCizihoUctuDataSet.DetailCizihoUctuRow)r).ixs_esu, ixsEsu)), ds.SeznamCizichUctu);
 			return ds;
 		}
 
@@ -96,7 +91,7 @@ namespace Telvovio.Esu.Server
 
 		public GInt16 ZjistiStavIVBU(GString cisloUctu, GString smerovyKod)
 		{
-			DetailCizihoUctuDataSet.DetailCizihoUctuRow ucet = m_oCiziUcty.FirstOrDefault(r => r.bu_ci.Txt() == cisloUctu.Txt() && r.sk_ci.Txt() == smerovyKod.Txt());
+			DetailCizihoUctuDataSet.DetailCizihoUctuRow ucet = m_oCiziUcty.FirstOrDefault(r => Stejne(r.bu_ci, cisloUctu) && Stejne(r.sk_ci, smerovyKod));
 			return ucet == null ? GInt16.Null : ucet.stav_ivbu;
 		}
 
@@ -109,10 +104,10 @@ namespace Telvovio.Esu.Server
 		/// <summary>IČO, pod kterými je účet zveřejněn v registru plátců DPH, kromě IČO subjektu</summary>
 		public GString[] KontrolaUctuNaIco(GString icoEsu, GString buCi, GString skCi)
 		{
-			string buTxt = buCi.Txt() + "/" + skCi.Txt();
-			return m_oEkosduc.Where(r => r.bu_txt.Txt() == buTxt && !r.dic_cz.IsNull)
+			string buTxt = Txt(buCi) + "/" + Txt(skCi);
+			return m_oEkosduc.Where(r => Txt(r.bu_txt) == buTxt && !r.dic_cz.IsNull)
 				.Select(r => ((decimal)r.dic_cz).ToString("00000000"))
-				.Where(ico => ico != icoEsu.Txt()).Distinct().Select(ico => new GString(ico)).ToArray();
+				.Where(ico => ico != Txt(icoEsu)).Distinct().Select(ico => new GString(ico)).ToArray();
 		}
 
 		public DataTable VratSmeroveKody(bool pobocky)

@@ -17,10 +17,10 @@ namespace Telvovio.Esu.Server
 		private List<GUpvsSubjektRow> HledejUpvs(GDohledaniSkSubjektuPodleKriteriiInputDto kriteria)
 		{
 			List<GFilter<string>> filtry = new List<GFilter<string>>();
-			GKriteriaHledani.Pridej(filtry, "uri", kriteria.uri);
-			GKriteriaHledani.Pridej(filtry, "ico", kriteria.ico);
-			GKriteriaHledani.Pridej(filtry, "nazev", kriteria.nazev, OperatorEnum.Contains);
-			GKriteriaHledani.Pridej(filtry, "obec", kriteria.obec, OperatorEnum.Contains);
+			GFiltr.Pridej(filtry, "uri", kriteria.uri);
+			GFiltr.Pridej(filtry, "ico", kriteria.ico);
+			GFiltr.Pridej(filtry, "nazev", kriteria.nazev, OperatorEnum.Contains);
+			GFiltr.Pridej(filtry, "obec", kriteria.obec, OperatorEnum.Contains);
 			return GFiltr.Vyber(Upvs, filtry.ToArray()).Cast<GUpvsSubjektRow>().ToList();
 		}
 
@@ -30,11 +30,11 @@ namespace Telvovio.Esu.Server
 		/// </summary>
 		public GString WriteDetailEsuDleIdUri(GString ixsEsu, GString idUri)
 		{
-			GUpvsSubjektRow sk = idUri.Txt() == "" ? null : HledejUpvs(new GDohledaniSkSubjektuPodleKriteriiInputDto { uri = idUri }).FirstOrDefault();
+			GUpvsSubjektRow sk = Txt(idUri) == "" ? null : HledejUpvs(new GDohledaniSkSubjektuPodleKriteriiInputDto { uri = idUri }).FirstOrDefault();
 			if (sk == null || !sk.pravnicka_osoba || !sk.aktivni_schranka)
 				return GString.Null;
 			SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow esu;
-			if (ixsEsu.Txt() == "")
+			if (Txt(ixsEsu) == "")
 			{
 				esu = NovySubjekt();
 				esu.typ_esu = 10;
@@ -46,7 +46,7 @@ namespace Telvovio.Esu.Server
 			}
 			else
 			{
-				esu = Subjekty.FirstOrDefault(r => r.ixs_esu.Txt() == ixsEsu.Txt());
+				esu = Radek(ixsEsu);
 				if (esu == null)
 					return GString.Null;
 			}
@@ -73,10 +73,9 @@ namespace Telvovio.Esu.Server
 		/// <summary>Nalezené subjekty, které odpovídají subjektu ESU: podle IČO, a nemá-li ho, podle názvu a obce.</summary>
 		public List<GDohledaneSkSubjektyDto> PorovnejDohledaneSubjekty(List<GDohledaneSkSubjektyDto> dohledaneSubjekty, DetailEsuDto esu)
 		{
-			if (esu.ico.Txt() != "")
-				return dohledaneSubjekty.Where(s => s.ico.Txt() == esu.ico.Txt()).ToList();
-			return dohledaneSubjekty.Where(s => string.Equals(s.nazev.Txt(), esu.nazev.Txt(), System.StringComparison.CurrentCultureIgnoreCase)
-				&& (esu.obec.Txt() == "" || string.Equals(s.obec.Txt(), esu.obec.Txt(), System.StringComparison.CurrentCultureIgnoreCase))).ToList();
+			if (Txt(esu.ico) != "")
+				return dohledaneSubjekty.Where(s => Stejne(s.ico, esu.ico)).ToList();
+			return dohledaneSubjekty.Where(s => Stejne(s.nazev, esu.nazev) && (Txt(esu.obec) == "" || Stejne(s.obec, esu.obec))).ToList();
 		}
 
 		public GServiceActionResponse<GOvereniZdaMaUriAktivniSchrankuNaDorucovaniDto> OvereniZdaMaUriAktivniSchrankuNaDorucovani(GServiceActionRequest<GDohledaniSkSubjektuPodleKriteriiInputDto> rq)
@@ -92,7 +91,7 @@ namespace Telvovio.Esu.Server
 		/// <summary>Ověření schránky eDesk podle URI; adresa služby se nevolá, schránky jsou v ÚPVS.</summary>
 		public GServiceActionResponse<OverEDeskSchrankuOutputDto> OverEDeskSchranku(GServiceActionRequest<OverEDeskSchrankuInputDto> rq)
 		{
-			GUpvsSubjektRow sk = rq.Data.uri.Txt() == "" ? null : HledejUpvs(new GDohledaniSkSubjektuPodleKriteriiInputDto { uri = rq.Data.uri }).FirstOrDefault();
+			GUpvsSubjektRow sk = Txt(rq.Data.uri) == "" ? null : HledejUpvs(new GDohledaniSkSubjektuPodleKriteriiInputDto { uri = rq.Data.uri }).FirstOrDefault();
 			return new GServiceActionResponse<OverEDeskSchrankuOutputDto>
 			{
 				Data = new OverEDeskSchrankuOutputDto { uri = rq.Data.uri, existuje = sk != null, aktivni = sk != null && sk.aktivni_schranka }

@@ -22,8 +22,7 @@ namespace Telvovio.Esu.Server
 		{
 			EsuEkonomickySubjektDataSet ds = new EsuEkonomickySubjektDataSet();
 			GFilter<string>[] filtry = { new GFilter<string>("ICO", ico), new GFilter<string>("TypSluzby", new GInt16(typSluzby)) };
-			foreach (DataRow row in GFiltr.Vyber(Ares.EkonomickySubjekt, filtry))
-				ds.EkonomickySubjekt.ImportRow(row);
+			GFiltr.VyberDo(ds.EkonomickySubjekt, Ares.EkonomickySubjekt, filtry);
 			return ds;
 		}
 
@@ -68,7 +67,7 @@ namespace Telvovio.Esu.Server
 		/// <summary>Text bez ohledu na velikost písmen; "*" na konci znamená začátek textu.</summary>
 		private static void KriteriumVera(List<GFilter<string>> filtry, string sloupec, GString hodnota)
 		{
-			GKriteriaHledani.Pridej(filtry, sloupec, (object)hodnota == null ? null : new GString(hodnota.BaseValueTrimmed.Replace("*", "%")), OperatorEnum.LikeIgnoreCase);
+			GFiltr.Pridej(filtry, sloupec, (object)hodnota == null ? null : new GString(hodnota.BaseValueTrimmed.Replace("*", "%")), OperatorEnum.LikeIgnoreCase);
 		}
 	}
 

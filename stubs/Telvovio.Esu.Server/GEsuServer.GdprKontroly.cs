@@ -92,7 +92,7 @@ namespace Telvovio.Esu.Server
 		/// <summary>Hledání v logu bez důvodu: důvod 0 (jiné) a uživatel nic nevyplnil</summary>
 		public int PocetNevyplnenychDuvodu()
 		{
-			return m_oGinlhes.Count(r => r.duvod_hes.BaseValue == 0 && r.duvod_uziv.Txt() == "");
+			return m_oGinlhes.Count(r => r.duvod_hes.BaseValue == 0 && Txt(r.duvod_uziv) == "");
 		}
 
 		public int PocetAvizaci(ref string avizaceTxt)

@@ -13,7 +13,7 @@ namespace Telvovio.Esu.Server
 
 		private SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow ZastupnaOsoba(GString ixsEsu, GString lic, GInt16 poradi)
 		{
-			return ZastupneOsoby.FirstOrDefault(r => r.ixs_esu.BaseValueTrimmed == ixsEsu.BaseValueTrimmed && r.lic.BaseValueTrimmed == lic.BaseValueTrimmed && r.poradi == poradi);
+			return ZastupneOsoby.FirstOrDefault(r => Stejne(r.ixs_esu, ixsEsu) && Stejne(r.lic, lic) && r.poradi == poradi);
 		}
 
 		private SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow UlozenaZastupnaOsoba(GString ixsEsu, GString lic, GInt16 poradi)
@@ -33,7 +33,7 @@ namespace Telvovio.Esu.Server
 			r = ZastupneOsoby.NewRow();
 			r.ixs_esu = ixsEsu;
 			r.lic = lic;
-			r.poradi = (short)(ZastupneOsoby.Where(z => z.ixs_esu.BaseValueTrimmed == ixsEsu.BaseValueTrimmed && z.lic.BaseValueTrimmed == lic.BaseValueTrimmed)
+			r.poradi = (short)(ZastupneOsoby.Where(z => Stejne(z.ixs_esu, ixsEsu) && Stejne(z.lic, lic))
 				.Select(z => z.poradi.BaseValue).DefaultIfEmpty((short)0).Max() + 1);
 			r.aktivita = 100;
 			ZastupneOsoby.Rows.Add(r);
@@ -49,21 +49,21 @@ namespace Telvovio.Esu.Server
 
 		public GString CreateZastTxt(GString titulPred, GString jmeno, GString prijmeni, GString titulZa)
 		{
-			string text = string.Join(" ", new[] { titulPred, jmeno, prijmeni }.Select(s => ((string)s ?? "").Trim()).Where(s => s != ""));
-			return new GString(((string)titulZa ?? "").Trim() == "" ? text : text + ", " + titulZa.BaseValueTrimmed);
+			string text = string.Join(" ", new[] { titulPred, jmeno, prijmeni }.Select(Txt).Where(s => s != ""));
+			return new GString(Txt(titulZa) == "" ? text : text + ", " + Txt(titulZa));
 		}
 
 		/// <summary>Útvar datové schránky, za ním osoba, je-li zadána</summary>
 		public GString CreateZastTxtDS(GString utvar, GString titulPred, GString jmeno, GString prijmeni, GString titulZa, GInt16 typZO)
 		{
 			string osoba = CreateZastTxt(titulPred, jmeno, prijmeni, titulZa);
-			return new GString(((string)utvar ?? "").Trim() + (osoba == "" ? "" : " - " + osoba));
+			return new GString(Txt(utvar) + (osoba == "" ? "" : " - " + osoba));
 		}
 
 		public bool ExistujiZastupneOsobyKExtSubjektu(GString ixsEsu, GInt16 porZast, GString licZast)
 		{
-			return ZastupneOsoby.Any(r => r.ixs_esu.BaseValueTrimmed == ixsEsu.BaseValueTrimmed
-				&& (porZast == null || porZast.IsNull || r.poradi == porZast) && (licZast == null || licZast.IsNull || r.lic.BaseValueTrimmed == licZast.BaseValueTrimmed));
+			return ZastupneOsoby.Any(r => Stejne(r.ixs_esu, ixsEsu)
+				&& (porZast == null || porZast.IsNull || r.poradi == porZast) && (licZast == null || licZast.IsNull || Stejne(r.lic, licZast)));
 		}
 
 		public void NastavAktivituZastupneOsoby(GString ixsEsu, GString lic, GInt32 poradi, GInt16 aktivita)
@@ -96,8 +96,7 @@ namespace Telvovio.Esu.Server
 		public SeznamZastupnychOsobDataSet SeznamZastupnychOsob(GString ixp, bool logovatGdpr, GFilter<ColGindesu>[] filters)
 		{
 			SeznamZastupnychOsobDataSet ds = new SeznamZastupnychOsobDataSet();
-			foreach (System.Data.DataRow r in GFiltr.Vyber(ZastupneOsoby, filters, f => f == ColGindesu.IxsEsu ? "ixs_esu" : f.ToString().ToLower()))
-				ds.SeznamZastupnychOsob.ImportRow(r);
+			GFiltr.VyberDo(ds.SeznamZastupnychOsob, ZastupneOsoby, filters, f => f == ColGindesu.IxsEsu ? "ixs_esu" : f.ToString().ToLower());
 			if (logovatGdpr)
 				foreach (SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow r in ds.SeznamZastupnychOsob)
 					PridejZmenuDoHistorieZoGdpr(r.ixs_esu, r.lic, r.poradi, GInt16.Null, r.typ_zo, EsuZoZmenaHistorie.GDPR_VyvolaniZoGdpr, UserProcess.SessionInfo.TypAg, 0, ixp);
@@ -112,15 +111,14 @@ namespace Telvovio.Esu.Server
 			r.poznamka = poznamka; r.prijmeni = prijmeni; r.jmeno = jmeno; r.funkce = funkce; r.tel = telefon; r.mail = eMail; r.fax = fax;
 			r.st0 = st0; r.st1 = st1; r.st2 = st2; r.st3 = st3; r.st4 = st4; r.st5 = st5; r.st6 = st6; r.st7 = st7;
 			r.tit_pred = titulPred; r.tit_za = titulZa; r.aktivita = aktivita; r.id_vnitr_adr = idVnitrAdr; r.utvar = utvar; r.typ_zo = typZo;
-			r.zast_txt = ((string)utvar ?? "").Trim() == "" ? CreateZastTxt(titulPred, jmeno, prijmeni, titulZa) : CreateZastTxtDS(utvar, titulPred, jmeno, prijmeni, titulZa, typZo);
+			r.zast_txt = Txt(utvar) == "" ? CreateZastTxt(titulPred, jmeno, prijmeni, titulZa) : CreateZastTxtDS(utvar, titulPred, jmeno, prijmeni, titulZa, typZo);
 			return Klic(r);
 		}
 
 		/// <summary>ZO organizační jednotky datové schránky: uložená se stejným ID vnitřní adresace, jinak nová s licencí uživatele</summary>
 		public IGDbType[] WriteGindesuDetailDleDs(GString ixsEsu, GString idVnitrAdr, GString utvar, GInt16 typZo)
 		{
-			SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow r = ZastupneOsoby.FirstOrDefault(z => z.ixs_esu.BaseValueTrimmed == ixsEsu.BaseValueTrimmed
-				&& z.id_vnitr_adr.BaseValueTrimmed == ((string)idVnitrAdr ?? "").Trim()) ?? ZapisovanaZastupnaOsoba(ixsEsu, UserProcess.SessionInfo.LicAdr, GInt16.Null);
+			SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow r = ZastupneOsoby.FirstOrDefault(z => Stejne(z.ixs_esu, ixsEsu) && Stejne(z.id_vnitr_adr, idVnitrAdr)) ?? ZapisovanaZastupnaOsoba(ixsEsu, UserProcess.SessionInfo.LicAdr, GInt16.Null);
 			r.id_vnitr_adr = idVnitrAdr; r.utvar = utvar; r.typ_zo = typZo;
 			r.zast_txt = CreateZastTxtDS(utvar, r.tit_pred, r.jmeno, r.prijmeni, r.tit_za, typZo);
 			return Klic(r);

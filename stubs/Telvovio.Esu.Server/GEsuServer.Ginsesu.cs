@@ -1251,8 +1251,7 @@ namespace Telvovio.Esu.Server
 		public ExtRegOverSeznamDataSet ExtRegOverSeznam(GFilter<ColGintore>[] filters)
 		{
 			ExtRegOverSeznamDataSet ds = new ExtRegOverSeznamDataSet();
-			foreach (DataRow r in GFiltr.Vyber(ProtokolOvereni, filters))
-				ds.ExtRegOverSeznam.ImportRow(r);
+			GFiltr.VyberDo(ds.ExtRegOverSeznam, ProtokolOvereni, filters);
 			return ds;
 		}
 		#endregion

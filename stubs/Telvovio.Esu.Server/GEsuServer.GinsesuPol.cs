@@ -28,7 +28,7 @@ namespace Telvovio.Esu.Server
 			DataTable seznam = new GGinsesuPolDto[0].ToDataTable();
 			foreach (SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow s in Subjekty.Where(r => r.RowState != DataRowState.Deleted))
 			{
-				var zastupci = ZastupneOsoby.Where(z => z.RowState != DataRowState.Deleted && z.ixs_esu.BaseValueTrimmed == s.ixs_esu.BaseValueTrimmed).ToList();
+				var zastupci = ZastupneOsoby.Where(z => z.RowState != DataRowState.Deleted && Stejne(z.ixs_esu, s.ixs_esu)).ToList();
 				foreach (SeznamZastupnychOsobDataSet.SeznamZastupnychOsobRow z in zastupci.DefaultIfEmpty())
 				{
 					DataRow r = seznam.NewRow();

@@ -27,11 +27,8 @@ namespace Telvovio.Esu.Server
 
 		public GGinvosoDataSet.SeznamDataTable Seznam(GString ixsEsu1, GFilter<FilterGinvoso>[] filters)
 		{
-			GGinvosoDataSet.SeznamDataTable vysledek = new GGinvosoDataSet.SeznamDataTable();
 			GFilter<string>[] subjekt = { new GFilter<string>("ixs_esu1", ixsEsu1) };
-			foreach (DataRow row in GFiltr.Vyber(m_oGinvoso, filters).Where(r => GFiltr.Vyhovuje(r, subjekt)))
-				vysledek.ImportRow(row);
-			return vysledek;
+			return GFiltr.VyberKopii(GFiltr.VyberKopii(m_oGinvoso, subjekt), filters);
 		}
 
 		/// <summary>Zapíše vztah; existující vztah týchž subjektů a typu přepíše.</summary>

@@ -26,12 +26,7 @@ namespace Telvovio.Esu.Server
 		GGinctyoDataSet.SeznamDataTable IGGinctyo.ReadData(GInt16 typOrg)
 		{
 			GGinctyoDataSet.SeznamDataTable tabulka = new GGinctyoDataSet.SeznamDataTable();
-			foreach (System.Data.DataRow r in GFiltr.Vyber(TypyOrganizace, new[] { new GFilter<string>("typ_org", typOrg) }))
-			{
-				GGinctyoDataSet.SeznamRow radek = tabulka.NewRow();
-				GDataTable.KopirujSloupce(r, radek);
-				tabulka.Rows.Add(radek);
-			}
+			Kopiruj(GFiltr.Vyber(TypyOrganizace, new[] { new GFilter<string>("typ_org", typOrg) }), tabulka);
 			return tabulka;
 		}
 	}

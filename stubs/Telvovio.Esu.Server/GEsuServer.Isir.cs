@@ -23,8 +23,8 @@ namespace Telvovio.Esu.Server
 		public InsolvencniRizeniDataSet.SeznamInsolvencnichRizeniDataTable SeznamInsolvencnichRizeni(GString ico, GString rodneCislo, GString nazev, GString mesto, GString ulice, GString cpop, GDate datNar)
 		{
 			List<GFilter<string>> filtry = KriteriaDluznika(ico, rodneCislo, nazev, mesto, datNar);
-			GKriteriaHledani.Pridej(filtry, "ulice", ulice, OperatorEnum.LikeIgnoreCase);
-			GKriteriaHledani.Pridej(filtry, "cpop", cpop);
+			GFiltr.Pridej(filtry, "ulice", ulice, OperatorEnum.LikeIgnoreCase);
+			GFiltr.Pridej(filtry, "cpop", cpop);
 			return GFiltr.VyberKopii(Isir.SeznamInsolvencnichRizeni, filtry.ToArray());
 		}
 
@@ -33,20 +33,20 @@ namespace Telvovio.Esu.Server
 			List<GFilter<string>> filtry = KriteriaDluznika(ico, rodneCislo, nazev, mesto, datNar);
 			if ((object)datumNarozeni != null && !datumNarozeni.IsNull)
 				filtry.Add(new GFilter<string>("dat_nar", new GDate(datumNarozeni.Value)));
-			GKriteriaHledani.Pridej(filtry, "spis_znacka", spisZnacka);
-			GKriteriaHledani.Pridej(filtry, "druh_stav_rizeni", stavRizeni);
-			GKriteriaHledani.Pridej(filtry, "dat_zmeny", datZmenaOd, OperatorEnum.OpGe);
+			GFiltr.Pridej(filtry, "spis_znacka", spisZnacka);
+			GFiltr.Pridej(filtry, "druh_stav_rizeni", stavRizeni);
+			GFiltr.Pridej(filtry, "dat_zmeny", datZmenaOd, OperatorEnum.OpGe);
 			return GFiltr.VyberKopii(Isir.SeznamInsolvencnichRizeni, filtry.ToArray());
 		}
 
 		private static List<GFilter<string>> KriteriaDluznika(GString ico, GString rodneCislo, GString nazev, GString mesto, GDate datNar)
 		{
 			List<GFilter<string>> filtry = new List<GFilter<string>>();
-			GKriteriaHledani.Pridej(filtry, "ico", ico);
-			GKriteriaHledani.Pridej(filtry, "rc", rodneCislo);
-			GKriteriaHledani.Pridej(filtry, "nazev", nazev, OperatorEnum.LikeIgnoreCase);
-			GKriteriaHledani.Pridej(filtry, "obec", mesto, OperatorEnum.LikeIgnoreCase);
-			GKriteriaHledani.Pridej(filtry, "dat_nar", datNar);
+			GFiltr.Pridej(filtry, "ico", ico);
+			GFiltr.Pridej(filtry, "rc", rodneCislo);
+			GFiltr.Pridej(filtry, "nazev", nazev, OperatorEnum.LikeIgnoreCase);
+			GFiltr.Pridej(filtry, "obec", mesto, OperatorEnum.LikeIgnoreCase);
+			GFiltr.Pridej(filtry, "dat_nar", datNar);
 			return filtry;
 		}
 

@@ -61,8 +61,7 @@ namespace Telvovio.Esu.Server
 		GSzrsascDataSet IGRobBase.SeznamAsyncPozadavku(GFilter<FiltrAsyncPozadavku>[] filters)
 		{
 			GSzrsascDataSet ds = new GSzrsascDataSet();
-			foreach (DataRow r in GFiltr.Vyber(Iszr.Fronta, filters, f => s_oSloupceSzrsasc[f]))
-				ds.Szrsasc.ImportRow(r);
+			GFiltr.VyberDo(ds.Szrsasc, Iszr.Fronta, filters, f => s_oSloupceSzrsasc[f]);
 			return ds;
 		}
 
@@ -91,7 +90,7 @@ namespace Telvovio.Esu.Server
 
 		void IGGinvids.Uloz(GString ico, GString idDs, GInt32 adresniMisto, GString nazev)
 		{
-			GinvidsRow r = Ginvids.FirstOrDefault(s => s.id_ds.BaseValueTrimmed == idDs.BaseValueTrimmed);
+			GinvidsRow r = Ginvids.FirstOrDefault(s => Stejne(s.id_ds, idDs));
 			if (r == null)
 			{
 				r = Ginvids.NewRow();

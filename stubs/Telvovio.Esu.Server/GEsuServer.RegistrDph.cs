@@ -19,8 +19,8 @@ namespace Telvovio.Esu.Server
 
 		private GrozhraniCRPDPHTypes.InformaceOPlatciType NajdiPlatce(GString dic)
 		{
-			string cislo = DicZformatuj(dic, true).Txt();
-			return RegistrPlatcuDph.FirstOrDefault(p => DicZformatuj(p.dic, true).Txt() == cislo);
+			string cislo = Txt(DicZformatuj(dic, true));
+			return RegistrPlatcuDph.FirstOrDefault(p => Txt(DicZformatuj(p.dic, true)) == cislo);
 		}
 
 		private GEkosdicDataSet.SeznamRow NajdiEkosdic(GDecimal dicCz)
@@ -143,7 +143,7 @@ namespace Telvovio.Esu.Server
 		public GDecimal GetDicCz(GString dic, bool oriznoutPrvniDvaZnaky)
 		{
 			decimal cislo;
-			return decimal.TryParse(DicZformatuj(dic, oriznoutPrvniDvaZnaky).Txt(), NumberStyles.None, CultureInfo.InvariantCulture, out cislo) ? new GDecimal(cislo) : GDecimal.Null;
+			return decimal.TryParse(Txt(DicZformatuj(dic, oriznoutPrvniDvaZnaky)), NumberStyles.None, CultureInfo.InvariantCulture, out cislo) ? new GDecimal(cislo) : GDecimal.Null;
 		}
 
 		public bool BylDnesDotazDoRegistru(GString dic)
@@ -165,7 +165,7 @@ namespace Telvovio.Esu.Server
 				datNezvNesp = platce.dat_zver_nesp;
 				return RegDphStatusBU.NespolehlivyPlatce;
 			}
-			GEkosducDataSet.SeznamRow ucet = m_oEkosduc.FindBydic_czbu_txt((decimal)dicCz, buTxt.Txt());
+			GEkosducDataSet.SeznamRow ucet = m_oEkosduc.FindBydic_czbu_txt((decimal)dicCz, Txt(buTxt));
 			if (ucet == null || ucet.dat_zverejneni_od > DateTime.Today)
 				return RegDphStatusBU.Nezverejnen;
 			if (!ucet.dat_zverejneni_do.IsNull && ucet.dat_zverejneni_do < DateTime.Today)

@@ -23,10 +23,23 @@ namespace Telvovio.Esu.Server
 		/// <summary>Kopie tabulky jen s řádky, které splňují filtry</summary>
 		public static TTable VyberKopii<TTable, T>(TTable tabulka, GFilter<T>[] filtry, Func<T, string> sloupec = null) where TTable : DataTable
 		{
-			TTable vysledek = (TTable)tabulka.Clone();
-			foreach (DataRow r in Vyber((DataTable)tabulka, filtry, sloupec))
-				vysledek.ImportRow(r);
-			return vysledek;
+			return VyberDo((TTable)tabulka.Clone(), tabulka, filtry, sloupec);
+		}
+
+		/// <summary>Řádky, které splňují filtry, přidá do cílové tabulky (např. tabulky datasetu)</summary>
+		public static TTable VyberDo<TTable, T>(TTable cil, DataTable tabulka, GFilter<T>[] filtry, Func<T, string> sloupec = null) where TTable : DataTable
+		{
+			foreach (DataRow r in Vyber(tabulka, filtry, sloupec))
+				cil.ImportRow(r);
+			return cil;
+		}
+
+		/// <summary>Přidá podmínku hledání na sloupec, jen když je hodnota zadaná (ne null, ne Null, ne prázdný text).</summary>
+		public static void Pridej(List<GFilter<string>> filtry, string sloupec, IGDbType hodnota, OperatorEnum op = OperatorEnum.Equal)
+		{
+			if (hodnota == null || hodnota.IsNull || (hodnota is GString && ((GString)hodnota).BaseValueTrimmed == ""))
+				return;
+			filtry.Add(new GFilter<string>(sloupec, op, hodnota));
 		}
 
 		public static bool Vyhovuje<T>(DataRow radek, GFilter<T>[] filtry, Func<T, string> sloupec = null)
