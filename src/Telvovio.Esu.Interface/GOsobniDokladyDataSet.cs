@@ -17,8 +17,6 @@ namespace Telvovio.Esu.Interface.GOsobniDokladyDataSet
 		public GString ixs_esu { get { return Get<GString>(); } set { Set(value); } }
 		public GInt16 druh_dokladu { get { return Get<GInt16>(); } set { Set(value); } }
 		public GString cislo_dokladu { get { return Get<GString>(); } set { Set(value); } }
-		public GDate dat_vydani { get { return Get<GDate>(); } set { Set(value); } }
-		public GDate dat_platnosti { get { return Get<GDate>(); } set { Set(value); } }
 		public GString vydal { get { return Get<GString>(); } set { Set(value); } }
 		public GInt16 aktivita { get { return Get<GInt16>(); } set { Set(value); } }
 	}

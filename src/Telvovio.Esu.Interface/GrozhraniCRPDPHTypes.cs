@@ -17,8 +17,6 @@ namespace Telvovio.Esu.Interface
 		public class StatusType
 		{
 			public int statusCode { get; set; }
-			public string statusText { get; set; }
-			public DateTime odpovedGenerovana { get; set; }
 		}
 
 		public class UcetType

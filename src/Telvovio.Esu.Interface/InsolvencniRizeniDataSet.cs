@@ -56,7 +56,6 @@ namespace Telvovio.Esu.Interface
 			public DetailInsolvencnihoRizeniRow(DataRowBuilder builder) : base(builder) { }
 
 			public GString spis_znacka { get { return Get<GString>(); } set { Set(value); } }
-			public GDateTime dat_udalosti { get { return Get<GDateTime>(); } set { Set(value); } }
 			public GString udalost { get { return Get<GString>(); } set { Set(value); } }
 			public GString url_dokumentu { get { return Get<GString>(); } set { Set(value); } }
 		}

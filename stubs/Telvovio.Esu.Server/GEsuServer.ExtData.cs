@@ -1,6 +1,8 @@
 // Stand-in for the ESU application server: the outside registers ARES and VERA as records the caller fills, searched by the criteria given.
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using Telvovio.Esu.Interface;
 using Telvovio.General;
 using Telvovio.General.ApplicationClient;
@@ -28,46 +30,27 @@ namespace Telvovio.Esu.Server
 
 		public DataTable VeraHledejOrganizaci(GEsuVeraOrganizace parametry)
 		{
-			List<GFilter<string>> filtry = new List<GFilter<string>>();
-			KriteriumVera(filtry, "name", parametry.name);
-			KriteriumVera(filtry, "official_name", parametry.official_name);
-			KriteriumVera(filtry, "company_id", parametry.company_id);
-			KriteriumVera(filtry, "city", parametry.city);
-			KriteriumVera(filtry, "city_part", parametry.city_part);
-			KriteriumVera(filtry, "street_name", parametry.street_name);
-			KriteriumVera(filtry, "house_number", parametry.house_number);
-			KriteriumVera(filtry, "number_add", parametry.number_add);
-			KriteriumVera(filtry, "postcode", parametry.postcode);
-			KriteriumVera(filtry, "state", parametry.state);
-			return GFiltr.VyberKopii(VeraOrganizace, filtry.ToArray());
+			return GFiltr.VyberKopii(VeraOrganizace, KriteriaVera(parametry).ToArray());
 		}
 
 		public DataTable VeraHledejObyvatele(GEsuVeraObyvatel parametry)
 		{
-			List<GFilter<string>> filtry = new List<GFilter<string>>();
-			KriteriumVera(filtry, "firstname", parametry.firstname);
-			KriteriumVera(filtry, "lastname", parametry.lastname);
-			KriteriumVera(filtry, "born_lastname", parametry.born_lastname);
-			KriteriumVera(filtry, "title1", parametry.title1);
-			KriteriumVera(filtry, "title2", parametry.title2);
-			KriteriumVera(filtry, "birth_place", parametry.birth_place);
+			List<GFilter<string>> filtry = KriteriaVera(parametry);
 			if (parametry.birthday.HasValue)
 				filtry.Add(new GFilter<string>("birthday", new GDate(parametry.birthday.Value)));
-			KriteriumVera(filtry, "city", parametry.city);
-			KriteriumVera(filtry, "city_part", parametry.city_part);
-			KriteriumVera(filtry, "street_name", parametry.street_name);
-			KriteriumVera(filtry, "house_number", parametry.house_number);
-			KriteriumVera(filtry, "number_add", parametry.number_add);
-			KriteriumVera(filtry, "postcode", parametry.postcode);
-			KriteriumVera(filtry, "state", parametry.state);
-			KriteriumVera(filtry, "birth_number", parametry.birth_number);
 			return GFiltr.VyberKopii(VeraObyvatele, filtry.ToArray());
 		}
 
-		/// <summary>Text bez ohledu na velikost písmen; "*" na konci znamená začátek textu.</summary>
-		private static void KriteriumVera(List<GFilter<string>> filtry, string sloupec, GString hodnota)
+		/// <summary>Textová kritéria na stejnojmenné sloupce, bez ohledu na velikost písmen; "*" na konci znamená začátek textu.</summary>
+		private static List<GFilter<string>> KriteriaVera(object parametry)
 		{
-			GFiltr.Pridej(filtry, sloupec, (object)hodnota == null ? null : new GString(hodnota.BaseValueTrimmed.Replace("*", "%")), OperatorEnum.LikeIgnoreCase);
+			List<GFilter<string>> filtry = new List<GFilter<string>>();
+			foreach (PropertyInfo p in parametry.GetType().GetProperties().Where(p => p.PropertyType == typeof(GString)))
+			{
+				GString hodnota = (GString)p.GetValue(parametry);
+				GFiltr.Pridej(filtry, p.Name, (object)hodnota == null ? null : new GString(hodnota.BaseValueTrimmed.Replace("*", "%")), OperatorEnum.LikeIgnoreCase);
+			}
+			return filtry;
 		}
 	}
 

@@ -52,7 +52,7 @@ namespace Telvovio.Esu.Server
 				nespolehlivyPlatce = GrozhraniCRPDPHTypes.NespolehlivyPlatceType.NENALEZEN,
 				zverejneneUcty = new GrozhraniCRPDPHTypes.UcetType[0]
 			}).ToArray();
-			return new GrozhraniCRPDPHTypes.StatusType { statusCode = 0, statusText = "OK", odpovedGenerovana = DateTime.Now };
+			return new GrozhraniCRPDPHTypes.StatusType { statusCode = 0 };
 		}
 
 		/// <summary>Převezme z registru stav plátců a jejich zveřejněné účty; vrací 0, 1 (DIČ v registru není) nebo 2 (neplatné DIČ).</summary>
