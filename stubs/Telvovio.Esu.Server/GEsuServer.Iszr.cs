@@ -50,14 +50,6 @@ namespace Telvovio.Esu.Server
 			{ ColSzrsadr.dom, "cislo_domovni" }, { ColSzrsadr.psc, "posta_kod" }
 		};
 
-		/// <summary>Odstraní z tabulky řádky, které nesplňují filtry.</summary>
-		private static void Proved<T>(DataTable tabulka, GFilter<T>[] filtry, System.Func<T, string> sloupec = null)
-		{
-			foreach (DataRow r in tabulka.Rows.Cast<DataRow>().ToList())
-				if (!GFiltr.Vyhovuje(r, filtry, sloupec))
-					tabulka.Rows.Remove(r);
-		}
-
 		GSzrsascDataSet IGRobBase.SeznamAsyncPozadavku(GFilter<FiltrAsyncPozadavku>[] filters)
 		{
 			GSzrsascDataSet ds = new GSzrsascDataSet();
@@ -67,10 +59,10 @@ namespace Telvovio.Esu.Server
 
 		GSzrsadrDsDataSet IGSzrsadr.SeznamAdres(GInt32 obecKod, GFilter<ColSzrsadr>[] filters)
 		{
-			GSzrsadrDsDataSet ds = new GSzrsadrDsDataSet();
+			GSzrsadrDsDataSet vse = new GSzrsadrDsDataSet(), ds = new GSzrsadrDsDataSet();
 			foreach (GRuianAdresa a in Iszr.Adresy.Where(a => obecKod.IsNull || a.ObecKod == obecKod.BaseValue))
-				GRuianServices.PridejAdresu(ds, a);
-			Proved(ds.Seznam, filters, f => s_oSloupceSzrsadr[f]);
+				GRuianServices.PridejAdresu(vse, a);
+			GFiltr.VyberDo(ds.Seznam, vse.Seznam, filters, f => s_oSloupceSzrsadr[f]);
 			return ds;
 		}
 
@@ -84,8 +76,7 @@ namespace Telvovio.Esu.Server
 				r.nazev = a.Obec;
 				obce.Rows.Add(r);
 			}
-			Proved(obce, filters, f => "nazev");
-			return obce;
+			return GFiltr.VyberKopii(obce, filters, f => "nazev");
 		}
 
 		void IGGinvids.Uloz(GString ico, GString idDs, GInt32 adresniMisto, GString nazev)

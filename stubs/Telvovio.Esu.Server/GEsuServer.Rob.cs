@@ -190,8 +190,7 @@ namespace Telvovio.Esu.Server
 				r.dat_prihlaseni = p.Cas;
 				tab.Rows.Add(r);
 			}
-			Proved(tab, filters, f => s_oSloupceSzrvrob[f]);
-			return tab;
+			return GFiltr.VyberKopii(tab, filters, f => s_oSloupceSzrvrob[f]);
 		}
 
 		SeznamPrihlasenychZmenRobDataSet.SeznamPrihlasenychKeZmenamDataTable IGEsuRob.SeznamPrihlasenychKeZmenam(bool logovatGdpr, GString ixp, GFilter<ColSzrvrob>[] filters)
@@ -303,8 +302,7 @@ namespace Telvovio.Esu.Server
 				r.aktivita = p.Aktivita;
 				tab.Rows.Add(r);
 			}
-			Proved(tab, filters);
-			return tab;
+			return GFiltr.VyberKopii(tab, filters);
 		}
 
 		GInt32 IGEsuRob.PocetRobPrihlasenychKeZmenam(GString agenda, GInt32 ais)
