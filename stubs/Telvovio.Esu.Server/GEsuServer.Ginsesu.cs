@@ -207,7 +207,7 @@ namespace Telvovio.Esu.Server
 		private static List<short> Urovne(string seznam)
 		{
 			short u;
-			return seznam.Split(',').Where(s => short.TryParse(s.Trim(), out u)).Select(s => short.Parse(s.Trim())).ToList();
+			return seznam.Split(',').Where(s => short.TryParse(s, out u)).Select(short.Parse).ToList();
 		}
 
 		/// <summary>Úroveň přístupu patří mezi úrovně uživatele; bez nastavení smí všechny</summary>
@@ -217,10 +217,10 @@ namespace Telvovio.Esu.Server
 			return urovne.Count == 0 || urovne.Contains(urPri.BaseValue);
 		}
 
-		private string ParametrUrovni(string parametr)
+		/// <summary>Seznamy úrovní z nastavených parametrů, spojené čárkou</summary>
+		private string ParametryUrovni(params string[] parametry)
 		{
-			return string.Join(",", new[] { parametr, parametr.Substring(0, parametr.Length - 1) + "1", parametr.Substring(0, parametr.Length - 1) + "2" }
-				.Select(p => Configuration.GetDatabaseParameter(p, "").Trim()).Where(p => p != ""));
+			return string.Join(",", parametry.Select(p => Configuration.GetDatabaseParameter(p, "").Trim()).Where(p => p != ""));
 		}
 
 		private static string TextEsu(SeznamExternichSubjektuDataSet.SeznamExternichSubjektuRow r)
@@ -832,15 +832,14 @@ namespace Telvovio.Esu.Server
 		/// <summary>Úrovně přístupu pro čtení (gin_rad_esusv0…2), bez nich úrovně editace</summary>
 		public string UrovenPristupuUzivateleProCteniSubjektu()
 		{
-			string cteni = ParametrUrovni("gin_rad_esusv0");
+			string cteni = ParametryUrovni("gin_rad_esusv0", "gin_rad_esusv1", "gin_rad_esusv2");
 			return cteni != "" ? cteni : UrovenPristupuUzivatele2();
 		}
 
 		/// <summary>Úrovně přístupu pro editaci (gin_rad_esusa, gin_rad_esus1, gin_rad_esus2)</summary>
 		public string UrovenPristupuUzivatele2()
 		{
-			string a = Configuration.GetDatabaseParameter("gin_rad_esusa", "").Trim();
-			return string.Join(",", new[] { a, Configuration.GetDatabaseParameter("gin_rad_esus1", "").Trim(), Configuration.GetDatabaseParameter("gin_rad_esus2", "").Trim() }.Where(p => p != ""));
+			return ParametryUrovni("gin_rad_esusa", "gin_rad_esus1", "gin_rad_esus2");
 		}
 
 		public GInt16 GetUrovenPristupuUzivateleNejmensi()
