@@ -20,7 +20,7 @@ namespace Telvovio.Esu.Interface
 
 	public static class ColGinsesuSloupec
 	{
-		/// <summary>Sloupec tabulky GINSESU pro položku; null pro příznak, který není podmínkou na sloupec</summary>
+		/// <summary>Sloupec tabulky GINSESU pro položku (jinak její jméno malými písmeny); null pro příznak, který není podmínkou na sloupec</summary>
 		public static string Sloupec(this ColGinsesu polozka)
 		{
 			switch (polozka)
@@ -32,25 +32,18 @@ namespace Telvovio.Esu.Interface
 				case ColGinsesu.TypEsu: case ColGinsesu.Typ_esu: return "typ_esu";
 				case ColGinsesu.TypOrganizace: return "typ_org";
 				case ColGinsesu.TypAdr: return "typ_adr";
-				case ColGinsesu.Nazev: return "nazev";
 				case ColGinsesu.ObchodniJmeno: case ColGinsesu.obchodnijmeno: return "ob_jmeno";
-				case ColGinsesu.Zkratka: return "zkratka";
-				case ColGinsesu.Jmeno: return "jmeno";
-				case ColGinsesu.Prijmeni: return "prijmeni";
 				case ColGinsesu.doplnekprijmeni: return "rod_prijmeni";
 				case ColGinsesu.TitulPred: return "tit_pred";
 				case ColGinsesu.TitulZa: return "tit_za";
 				case ColGinsesu.IC: case ColGinsesu.Ico: return "ico";
-				case ColGinsesu.DIC: return "dic";
 				case ColGinsesu.RodneCislo: case ColGinsesu.rodnecislo: return "rodne_cislo";
 				case ColGinsesu.DatNar: case ColGinsesu.DatumNarozeni: return "dat_nar";
 				case ColGinsesu.rodnemisto: return "misto_nar";
 				case ColGinsesu.Mesto: case ColGinsesu.Obec: return "obec";
 				case ColGinsesu.CastObce: case ColGinsesu.castobce: return "cast_obce";
-				case ColGinsesu.Ulice: return "ulice";
 				case ColGinsesu.Cor: case ColGinsesu.CisloOrientacni: case ColGinsesu.cisloorientacni: return "cor";
 				case ColGinsesu.Cpop: case ColGinsesu.CisloPopisne: case ColGinsesu.cislopopisne: return "cpop";
-				case ColGinsesu.Psc: return "psc";
 				case ColGinsesu.EMail: return "mail";
 				case ColGinsesu.IdDs: case ColGinsesu.iddb: return "id_ds";
 				case ColGinsesu.IdGex: return "id_gex";
@@ -58,7 +51,7 @@ namespace Telvovio.Esu.Interface
 				case ColGinsesu.IxsNad: return "ixs_nad";
 				case ColGinsesu.StupenVerifikace: return "stupen_ver";
 				case ColGinsesu.UrPri: return "ur_pri";
-				default: return polozka.ToString();
+				default: return polozka.ToString().ToLower();
 			}
 		}
 	}

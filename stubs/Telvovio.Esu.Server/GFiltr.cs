@@ -1,4 +1,4 @@
-// Stand-in for the ESU application server: the one evaluator of GFilter conditions over stored rows.
+// Stand-in for the ESU application server: the one evaluator of GFilter conditions over stored rows, and the conditions of register searches.
 using System;
 using System.Collections.Generic;
 using System.Data;
