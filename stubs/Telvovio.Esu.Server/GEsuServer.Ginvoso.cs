@@ -1,5 +1,4 @@
 // Stand-in for the ESU application server: relations between subjects (GINVOSO) and the code list GINCPSU.
-using System.Data;
 using System.Linq;
 using Telvovio.Esu.Interface;
 using Telvovio.General;
