@@ -65,16 +65,7 @@ namespace Telvovio.General.ApplicationClient
 	[AttributeUsage(AttributeTargets.Class)]
 	public class DataSourceAttribute : Attribute
 	{
-		public DataSourceAttribute(Type appLogic, Type dto, Type filter)
-		{
-			AppLogic = appLogic;
-			Dto = dto;
-			Filter = filter;
-		}
-
-		public Type AppLogic { get; private set; }
-		public Type Dto { get; private set; }
-		public Type Filter { get; private set; }
+		public DataSourceAttribute(Type appLogic, Type dto, Type filter) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = true)]
@@ -90,9 +81,7 @@ namespace Telvovio.General.ApplicationClient
 	[AttributeUsage(AttributeTargets.Class)]
 	public class FastFilterAttribute : Attribute
 	{
-		public FastFilterAttribute(string filterColumn) { FilterColumn = filterColumn; }
-
-		public string FilterColumn { get; private set; }
+		public FastFilterAttribute(string filterColumn) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = true)]

@@ -11,9 +11,6 @@ namespace Telvovio.General.ApplicationClient
 {
 	public class GDataTable : DataTable
 	{
-		public GDataTable() { }
-		public GDataTable(string tableName) : base(tableName) { }
-
 		/// <summary>Typ sloupce tabulky pro hodnotu daného typu</summary>
 		public static Type TypSloupce(Type typHodnoty)
 		{

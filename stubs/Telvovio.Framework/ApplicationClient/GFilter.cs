@@ -31,8 +31,6 @@ namespace Telvovio.General.ApplicationClient
 	/// </summary>
 	public class GFilter<T>
 	{
-		public GFilter(T column) : this(column, new IGDbType[0]) { }
-
 		public GFilter(T column, params IGDbType[] values)
 		{
 			FilterId = column;

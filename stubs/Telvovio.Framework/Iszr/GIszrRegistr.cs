@@ -5,6 +5,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using Telvovio.General;
 using Telvovio.General.ApplicationClient;
 using Telvovio.Iszr.Client;
 using Telvovio.Iszr.Interface;
@@ -281,6 +282,37 @@ namespace Telvovio.Iszr
 		protected OdpovedInfoType Zarad(short typPozadavku, string dossId, string nazev, GIszrOdpoved odpoved)
 		{
 			return Odpoved(Registr.Zarad(typPozadavku, m_oConfig.ISZR_ZadostInfoIszr, dossId, nazev, odpoved), VysledekKodType.OK, "");
+		}
+
+		/// <summary>Synchronně vydá odpověď, asynchronně ji zařadí do fronty (null: odpověď zatím není)</summary>
+		protected GIszrOdpoved Odpovez(short typPozadavku, string dossId, string nazev, GIszrOdpoved odpoved, out OdpovedInfoType odpovedInfo)
+		{
+			if (m_oConfig.WS_SyncMode)
+				return Vydej(Registr.NovaZadostId(), odpoved, out odpovedInfo);
+			odpovedInfo = Zarad(typPozadavku, dossId, nazev, odpoved);
+			return null;
+		}
+
+		/// <summary>Vyzvedne odpověď z fronty (null, není-li tam)</summary>
+		protected GIszrOdpoved Vyzvedni(string zadostId, out OdpovedInfoType odpovedInfo)
+		{
+			GIszrOdpoved odpoved = Registr.Vyzvedni(zadostId);
+			if (odpoved != null)
+				return Vydej(zadostId, odpoved, out odpovedInfo);
+			odpovedInfo = Odpoved(zadostId, VysledekKodType.CHYBA, GIszrRegistr.ZadostNenalezena);
+			return null;
+		}
+
+		private GIszrOdpoved Vydej(string zadostId, GIszrOdpoved odpoved, out OdpovedInfoType odpovedInfo)
+		{
+			odpovedInfo = Odpoved(zadostId, VysledekKodType.OK, odpoved.Chyba);
+			return odpoved;
+		}
+
+		protected static string Hodnota<T>(Dictionary<T, GString> paramAsync, T klic)
+		{
+			GString hodnota;
+			return paramAsync != null && paramAsync.TryGetValue(klic, out hodnota) && (object)hodnota != null ? (string)hodnota : null;
 		}
 	}
 }

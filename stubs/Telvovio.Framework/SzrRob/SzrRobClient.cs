@@ -58,20 +58,14 @@ namespace Telvovio.SzrRob.Client
 		/// <summary>Synchronně vydá odpověď, asynchronně ji zařadí do fronty (stav null)</summary>
 		protected GSzrsrobDataSet Odpovez(short typPozadavku, GIszrOdpoved odpoved, Dictionary<ParametryAsyncUlozeni, GString> paramAsync, out OdpovedInfoType odpovedInfo, out RobAplikacniStatusType stav)
 		{
-			if (!m_oConfig.WS_SyncMode)
-			{
-				odpovedInfo = Zarad(typPozadavku, Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_NAZEV), odpoved);
-				stav = null;
-				return new GSzrsrobDataSet();
-			}
-			return Vydej(Registr.NovaZadostId(), odpoved, out odpovedInfo, out stav);
+			return Vydej(Odpovez(typPozadavku, Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_NAZEV), odpoved, out odpovedInfo), out stav);
 		}
 
-		protected GSzrsrobDataSet Vydej(string zadostId, GIszrOdpoved odpoved, out OdpovedInfoType odpovedInfo, out RobAplikacniStatusType stav)
+		/// <summary>Data a stav vydané odpovědi; bez odpovědi (ve frontě, nenalezená) prázdná data a stav null</summary>
+		protected static GSzrsrobDataSet Vydej(GIszrOdpoved odpoved, out RobAplikacniStatusType stav)
 		{
-			odpovedInfo = Odpoved(zadostId, VysledekKodType.OK, odpoved.Chyba);
-			stav = new RobAplikacniStatusType { VysledekKod = odpoved.Kod };
-			return odpoved.Data as GSzrsrobDataSet ?? new GSzrsrobDataSet();
+			stav = odpoved == null ? null : new RobAplikacniStatusType { VysledekKod = odpoved.Kod };
+			return (odpoved == null ? null : odpoved.Data) as GSzrsrobDataSet ?? new GSzrsrobDataSet();
 		}
 
 		/// <summary>Žádost bez dat: synchronně hned odpověď, asynchronně přijetí a odpověď ve frontě</summary>
@@ -108,12 +102,6 @@ namespace Telvovio.SzrRob.Client
 		{
 			return Registr.Prihlaseni.RemoveAll(p => p.Typ == typ && p.Aifo == aifo.BaseValueTrimmed && p.Agenda == m_oConfig.ISZR_ZadostInfoIszr.Agenda);
 		}
-
-		protected static string Hodnota(Dictionary<ParametryAsyncUlozeni, GString> paramAsync, ParametryAsyncUlozeni klic)
-		{
-			GString hodnota;
-			return paramAsync != null && paramAsync.TryGetValue(klic, out hodnota) && (object)hodnota != null ? (string)hodnota : null;
-		}
 	}
 
 	public class GRobCtiPodleUdaju : GRobBase
@@ -147,15 +135,9 @@ namespace Telvovio.SzrRob.Client
 			GIszrOdpoved odpoved = osoba == null
 				? new GIszrOdpoved { Data = GString.Null, Kod = VysledekKodType.CHYBA, Chyba = GIszrRegistr.ZaznamNenalezen }
 				: new GIszrOdpoved { Data = new GString(osoba.Aifo) };
-			if (!m_oConfig.WS_SyncMode)
-			{
-				odpovedInfo = Zarad(16, Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_NAZEV), odpoved);
-				stav = null;
-				return GString.Null;
-			}
-			odpovedInfo = Odpoved(Registr.NovaZadostId(), VysledekKodType.OK, odpoved.Chyba);
-			stav = new NiaAplikacniStatusType { VysledekKod = odpoved.Kod };
-			return (GString)odpoved.Data;
+			odpoved = Odpovez(16, Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.ESU_NAZEV), odpoved, out odpovedInfo);
+			stav = odpoved == null ? null : new NiaAplikacniStatusType { VysledekKod = odpoved.Kod };
+			return odpoved == null ? GString.Null : (GString)odpoved.Data;
 		}
 	}
 
@@ -166,14 +148,7 @@ namespace Telvovio.SzrRob.Client
 
 		public GSzrsrobDataSet OdpovedZFrontyData(GString iszrZadostId, out OdpovedInfoType odpovedInfo, out RobAplikacniStatusType stav, Dictionary<ParametryAsyncUlozeni, GString> paramAsync)
 		{
-			GIszrOdpoved odpoved = Registr.Vyzvedni(iszrZadostId);
-			if (odpoved == null)
-			{
-				odpovedInfo = Odpoved(iszrZadostId, VysledekKodType.CHYBA, GIszrRegistr.ZadostNenalezena);
-				stav = null;
-				return new GSzrsrobDataSet();
-			}
-			return Vydej(iszrZadostId, odpoved, out odpovedInfo, out stav);
+			return Vydej(Vyzvedni(iszrZadostId, out odpovedInfo), out stav);
 		}
 
 		public OdpovedZFrontyType OdpovedZFronty(GString iszrZadostId, Dictionary<ParametryAsyncUlozeni, GString> paramAsync)

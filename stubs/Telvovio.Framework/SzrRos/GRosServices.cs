@@ -25,14 +25,7 @@ namespace Telvovio.SzrRos.Client
 
 		public GRosDataSet IszrAsyncOdpovedZFrontyData(string iszrZadostId, ref OdpovedInfoType odpovedInfo, ref AplikacniStatusType stav, Dictionary<ParametryAsyncUlozeni, GString> paramAsync)
 		{
-			GIszrOdpoved odpoved = Registr.Vyzvedni(iszrZadostId);
-			if (odpoved == null)
-			{
-				odpovedInfo = Odpoved(iszrZadostId, VysledekKodType.CHYBA, GIszrRegistr.ZadostNenalezena);
-				stav = null;
-				return new GRosDataSet();
-			}
-			return Vydej(iszrZadostId, odpoved, ref odpovedInfo, ref stav);
+			return Vydej(Vyzvedni(iszrZadostId, out odpovedInfo), out stav);
 		}
 
 		private GRosDataSet Odpovez(int[] ico, ref OdpovedInfoType odpovedInfo, ref AplikacniStatusType stav, Dictionary<ParametryAsyncUlozeni, GString> paramAsync)
@@ -58,26 +51,14 @@ namespace Telvovio.SzrRos.Client
 			}
 			GIszrOdpoved odpoved = ds.Szrsost.Count > 0 ? new GIszrOdpoved { Data = ds }
 				: new GIszrOdpoved { Data = ds, Kod = VysledekKodType.CHYBA, Chyba = GIszrRegistr.ZaznamNenalezen };
-			if (!m_oConfig.WS_SyncMode)
-			{
-				odpovedInfo = Zarad(40, Hodnota(paramAsync, ParametryAsyncUlozeni.IXSESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.IXSESU_ESUID), odpoved);
-				stav = null;
-				return new GRosDataSet();
-			}
-			return Vydej(Registr.NovaZadostId(), odpoved, ref odpovedInfo, ref stav);
+			return Vydej(Odpovez(40, Hodnota(paramAsync, ParametryAsyncUlozeni.IXSESU_ID), Hodnota(paramAsync, ParametryAsyncUlozeni.IXSESU_ESUID), odpoved, out odpovedInfo), out stav);
 		}
 
-		private GRosDataSet Vydej(string zadostId, GIszrOdpoved odpoved, ref OdpovedInfoType odpovedInfo, ref AplikacniStatusType stav)
+		/// <summary>Data a stav vydané odpovědi; bez odpovědi (ve frontě, nenalezená) prázdná data a stav null</summary>
+		private static GRosDataSet Vydej(GIszrOdpoved odpoved, out AplikacniStatusType stav)
 		{
-			odpovedInfo = Odpoved(zadostId, VysledekKodType.OK, odpoved.Chyba);
-			stav = new AplikacniStatusType { VysledekKod = odpoved.Kod };
-			return odpoved.Data as GRosDataSet ?? new GRosDataSet();
-		}
-
-		private static string Hodnota(Dictionary<ParametryAsyncUlozeni, GString> paramAsync, ParametryAsyncUlozeni klic)
-		{
-			GString hodnota;
-			return paramAsync != null && paramAsync.TryGetValue(klic, out hodnota) && (object)hodnota != null ? (string)hodnota : null;
+			stav = odpoved == null ? null : new AplikacniStatusType { VysledekKod = odpoved.Kod };
+			return (odpoved == null ? null : odpoved.Data) as GRosDataSet ?? new GRosDataSet();
 		}
 	}
 }
