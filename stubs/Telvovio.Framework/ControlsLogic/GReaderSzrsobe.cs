@@ -1,4 +1,4 @@
-// Stand-in for Telvovio.ControlsLogic: the reader of the RÚIAN municipality code list (through the application server).
+// Stand-in for Telvovio.ControlsLogic.Client.GReaderSzrsobe and its Interface types (FilterSzrsobe, GSzrsobeDataSet, IGSzrsobe): the reader of the RÚIAN municipality code list (through the application server).
 using System.Data;
 using Telvovio.General;
 using Telvovio.General.ApplicationClient;

@@ -3,8 +3,6 @@ namespace Telvovio.General
 {
 	public enum GProxyType
 	{
-		None,
-		Basic,
-		Ntlm
+		None
 	}
 }

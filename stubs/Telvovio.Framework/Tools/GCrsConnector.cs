@@ -20,14 +20,11 @@ namespace Telvovio.Tools.CRS
 		public string DruhDokladu { get; set; }
 	}
 
-	/// <summary>Záznam o dotazu do CRS (kdo, odkud a proč se ptal)</summary>
+	/// <summary>Záznam o dotazu do CRS (kdo a proč se ptal)</summary>
 	public class GCrsDotaz
 	{
-		public string Url { get; set; }
-		public string Uzivatel { get; set; }
 		public string Role { get; set; }
 		public string Oc { get; set; }
-		public string IpAdresa { get; set; }
 		public string Duvod { get; set; }
 	}
 
@@ -45,21 +42,15 @@ namespace Telvovio.Tools.CRS
 
 	public class GCrsConnector
 	{
-		private readonly string m_sUrl;
-		private readonly string m_sUzivatel;
-
-		public GCrsConnector(string url, string username, string password)
-		{
-			m_sUrl = url;
-			m_sUzivatel = username;
-		}
+		// adresa a přihlášení CRS: registr je v procesu, spojení se nenavazuje
+		public GCrsConnector(string url, string username, string password) { }
 
 		/// <summary>Osoby, jejichž údaje odpovídají všem zadaným kritériím</summary>
 		public Subjekt[] CtiPodleUdajuROB(GString jmeno, GString prijmeni, GString kodAdresnihoMista, GDate datNarozeni, GString idDs,
 			GString cisloDokladu, GString druhDokladu, GString role, GString oc, GString ipAdresa, GString duvodOvereni)
 		{
 			GCrsRegistr registr = (GCrsRegistr)GUserProcess.Current.CreateObject(typeof(GCrsRegistr));
-			registr.Dotazy.Add(new GCrsDotaz { Url = m_sUrl, Uzivatel = m_sUzivatel, Role = role, Oc = oc, IpAdresa = ipAdresa, Duvod = duvodOvereni });
+			registr.Dotazy.Add(new GCrsDotaz { Role = role, Oc = oc, Duvod = duvodOvereni });
 			return registr.Subjekty.Where(s => Shoda(s.Jmeno, jmeno) && Shoda(s.Prijmeni, prijmeni) && Shoda(s.KodAdresnihoMista, kodAdresnihoMista)
 				&& (datNarozeni.IsNull || s.DatumNarozeni == datNarozeni.BaseValue) && Shoda(s.IdDs, idDs)
 				&& Shoda(s.CisloDokladu, cisloDokladu) && Shoda(s.DruhDokladu, druhDokladu)).ToArray();
