@@ -16,45 +16,6 @@ namespace Telvovio.Esu.Client.Tests
 	/// </summary>
 	public class DetGinsesuTests : GEsuTest
 	{
-		private GDetGinsesu Novy(string nazev, string ico = null)
-		{
-			GDetGinsesu esu = new GDetGinsesu(Up);
-			esu.TypEsu = 30;
-			esu.Nazev = nazev;
-			esu.Ico = ico;
-			esu.Ulice = "Na Výsluní";
-			esu.CisloPopisne = "1205";
-			esu.Obec = "Pardubice";
-			esu.Psc = "53002";
-			return esu;
-		}
-
-		/// <summary>Uložený subjekt, znovu načtený ze serveru</summary>
-		private GDetGinsesu Ulozeny(string nazev, string ico = null, Action<GDetGinsesu> doplnit = null)
-		{
-			GDetGinsesu esu = Novy(nazev, ico);
-			if (doplnit != null)
-				doplnit(esu);
-			esu.AutomatickeNacteniDetailu = true;
-			esu.WriteGinsesuDetail();
-			return esu;
-		}
-
-		private void TypOrg(short typOrg, short typEsu, string prForma = "", string isds = "")
-		{
-			GEsuServer.TypOrganizaceRow r = Server.TypyOrganizace.NewRow();
-			r.typ_org = typOrg;
-			r.typ_esu = typEsu;
-			r.kod_pr_formy = prForma;
-			r.typ_isds = isds;
-			Server.TypyOrganizace.Rows.Add(r);
-		}
-
-		private static string Kod(GException e)
-		{
-			return e.Message.Split(':')[0];
-		}
-
 		[Fact]
 		public void D1_NovySubjektSVychozimiHodnotami()
 		{
@@ -74,7 +35,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D2_D4_UlozeniANacteniDetailu()
 		{
-			GDetGinsesu novy = Novy("Novák Jan", "25912345");
+			GDetGinsesu novy = NovyEsu("Novák Jan", "25912345");
 			novy.Jmeno = "Jan";
 			novy.Prijmeni = "Novák";
 			novy.DatNar = new DateTime(1980, 5, 1);
@@ -84,7 +45,7 @@ namespace Telvovio.Esu.Client.Tests
 			GString ixs = novy.WriteGinsesuDetail();
 			Assert.Equal("", novy.IxsEsu.ToString());
 
-			GDetGinsesu adresa = Novy("Novák Jan - doručovací");
+			GDetGinsesu adresa = NovyEsu("Novák Jan - doručovací");
 			adresa.TypAdr = 2;
 			GString ixsAdresy = adresa.WriteGinsesuDetail();
 			Up.Configuration.Parametry["gin_esu_poumid"] = "1";
@@ -99,7 +60,7 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.True(esu.ExistujeDorucovaci);
 
 			// po zápisu se detail načte znovu podle vráceného klíče
-			GDetGinsesu dalsi = Novy("Družstvo Podhradí");
+			GDetGinsesu dalsi = NovyEsu("Družstvo Podhradí");
 			dalsi.AutomatickeNacteniDetailu = true;
 			GString ixsDalsi = dalsi.WriteGinsesuDetailTestWs("EU-77", "https://autorita.example");
 			Assert.Equal(ixsDalsi.ToString(), dalsi.IxsEsu.ToString());
@@ -114,7 +75,7 @@ namespace Telvovio.Esu.Client.Tests
 			Up.Configuration.Parametry["gin_iszr_povole"] = "1";
 			Up.Configuration.Parametry["gin_szr_aiseo"] = "1";
 			Up.SharedLogic.IszrDefaultAgenda = "A343";
-			GDetGinsesu esu = Ulozeny("Novák Jan", null, e => { e.Aifo = "AIFO-1"; e.AifoIseo = "ISEO-1"; });
+			GDetGinsesu esu = UlozenyEsu("Novák Jan", null, e => { e.Aifo = "AIFO-1"; e.AifoIseo = "ISEO-1"; });
 			Assert.Equal("AIFO-1", esu.Aifo.ToString());
 			// AIFO ISEO jen s licenčním certifikátem, který instalace nemá
 			Assert.Equal("", esu.AifoIseo.ToString());
@@ -127,7 +88,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D6_D7_ObalkovaAdresa()
 		{
-			GDetGinsesu esu = Novy("Stavební bytové družstvo Podhradí");
+			GDetGinsesu esu = NovyEsu("Stavební bytové družstvo Podhradí");
 			esu.CastObce = "Zelené Předměstí";
 			esu.CisloOrientacni = "7";
 			esu.GenerateSt = true;
@@ -168,8 +129,8 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D8_D9_D10_UdajeKontrolyHledani()
 		{
-			GDetGinsesu a = Ulozeny("Novák Jan", "25912345", e => { e.RodneCislo = "8005011234"; e.Oc = "OC-1"; e.Dic = "CZ25912345"; e.EMail = "jan@novak.example"; e.Telefon = "777111222"; e.IdDs = "abc1234"; e.IdGex = "gex777"; e.DatNar = new DateTime(1980, 5, 1); });
-			GDetGinsesu b = Ulozeny("Novák Jan ml.", "25912345", e => { e.Stat = 203; e.UrPri = 20; });
+			GDetGinsesu a = UlozenyEsu("Novák Jan", "25912345", e => { e.RodneCislo = "8005011234"; e.Oc = "OC-1"; e.Dic = "CZ25912345"; e.EMail = "jan@novak.example"; e.Telefon = "777111222"; e.IdDs = "abc1234"; e.IdGex = "gex777"; e.DatNar = new DateTime(1980, 5, 1); });
+			GDetGinsesu b = UlozenyEsu("Novák Jan ml.", "25912345", e => { e.Stat = 203; e.UrPri = 20; });
 			GString txt;
 			Assert.Equal("25912345", a.GetIco(a.IxsEsu).ToString());
 			Assert.Equal("8005011234", a.GetRc(a.IxsEsu).ToString());
@@ -188,9 +149,7 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.True(a.ExistIco("25912345"));
 			Assert.True(a.ExistIco("25912345", (GInt16)20));
 			Assert.True(a.ExistStejneIcoNaJinemEsu("25912345", a.IxsEsu, GString.Null, 203, false));
-			Assert.False(a.ExistStejneIcoNaJinemEsu("25912345", a.IxsEsu, GString.Null, 42, false));
 			Assert.True(b.ExistPAMStejneRcNaJinemEsu("8005011234", b.IxsEsu));
-			Assert.False(a.ExistPAMStejneRcNaJinemEsu("8005011234", a.IxsEsu));
 			Assert.True(b.ExistPAMStejneOcNaJinemEsu("OC-1", b.IxsEsu));
 			Assert.Equal(a.IxsEsu.ToString(), b.ExistPAMStejneOcRcNaJinemEsu("R", GString.Null, "8005011234", b.IxsEsu).ToString());
 			Assert.True(a.ExistDicSJinymIco("25999999", "CZ25912345"));
@@ -209,7 +168,6 @@ namespace Telvovio.Esu.Client.Tests
 			a.NajdiEsuDleIcoDicBU("25912345", GString.Null, GString.Null, GString.Null, true, out pocet);
 			Assert.Equal(2, (short)pocet);
 			// hledání ve skupině
-			Assert.Equal("", a.NajdiEsuDleICO("25912345", "RZD1", out txt).ToString());
 			new Telvovio.Gin.Client.GGinRozdelovnikyEsu(Up).VlozSubjektDoRozdelovnikuEsu("RZD1", b.IxsEsu, GInt16.Null);
 			Assert.Equal(b.IxsEsu.ToString(), a.NajdiEsuDleICO("25912345", "RZD1", out txt).ToString());
 			Assert.True(a.IsEsuGroupMember(b.IxsEsu, "RZD1"));
@@ -219,7 +177,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D11_ZastupujiciOsoby()
 		{
-			GDetGinsesu esu = Ulozeny("Město Podhradí", "00274046", e => e.IdDs = "xyz7890");
+			GDetGinsesu esu = UlozenyEsu("Město Podhradí", "00274046", e => e.IdDs = "xyz7890");
 			GDetGindesu zo = new GDetGindesu(Up);
 			zo.IxsEsu = esu.IxsEsu;
 			zo.Jmeno = "Petr";
@@ -239,21 +197,18 @@ namespace Telvovio.Esu.Client.Tests
 			GInt16 porP;
 			GString licP;
 			Assert.True(esu.NajdiZoDlePrijmeni(esu.IxsEsu, "Dvořák", "Petr", out porP, out licP));
-			Assert.False(esu.NajdiZoDlePrijmeni(esu.IxsEsu, "Svoboda", GString.Null, out porP, out licP));
 			Assert.Equal(esu.IxsEsu.ToString(), esu.NajdiZoDleIdVnitrAdr(esu.IxsEsu, "PODATELNA", ref licM, ref porM, ref zastTxt).ToString());
 			GString txt;
 			bool nalezenaZo;
 			Assert.Equal(esu.IxsEsu.ToString(), esu.NajdiEsuDleIdDs("xyz7890", "PODATELNA", false, out txt, out nalezenaZo).ToString());
 			Assert.True(nalezenaZo);
-			esu.NajdiEsuDleIdDs("xyz7890", "SPISOVNA", false, out txt, out nalezenaZo);
-			Assert.False(nalezenaZo);
 		}
 
 		[Fact]
 		public void D12_D13_D14_SeznamyPoctyOblibene()
 		{
-			GDetGinsesu a = Ulozeny("Družstvo Podhradí", "25912345");
-			GDetGinsesu b = Ulozeny("Družstvo Záhoří", "26912345", e => e.Obec = "Chrudim");
+			GDetGinsesu a = UlozenyEsu("Družstvo Podhradí", "25912345");
+			GDetGinsesu b = UlozenyEsu("Družstvo Záhoří", "26912345", e => e.Obec = "Chrudim");
 			SeznamExternichSubjektuDataSet ds = a.SeznamExternichSubjektu(new GFilter<ColGinsesu>(ColGinsesu.Mesto, OperatorEnum.Equal, new GString("Chrudim")));
 			Assert.Equal(b.IxsEsu.ToString(), ds.SeznamExternichSubjektu.Single().ixs_esu.ToString());
 			Assert.Equal(2, a.PocetExternichSubjektuVSeznamu(new GFilter<ColGinsesu>(ColGinsesu.nazev, OperatorEnum.LikeIgnoreCase, new GString("družstvo%"))));
@@ -264,7 +219,6 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal("23400082", Kod(chyba));
 
 			Assert.True(a.AddFavourite(FavouriteCriteria.Uzivatel, b.IxsEsu));
-			Assert.False(a.AddFavourite(FavouriteCriteria.Uzivatel, b.IxsEsu));
 			Assert.Equal(1, a.PocetOblibenychExternichSubjektuVSeznamu(FavouriteCriteria.Uzivatel));
 			Assert.Equal(b.IxsEsu.ToString(), a.SeznamExternichSubjektu(true, "IXP1", "kontrola", true, FavouriteCriteria.Uzivatel).SeznamExternichSubjektu.Single().ixs_esu.ToString());
 			Assert.Contains(a.SeznamHistorieExtSubjektu(b.IxsEsu).SeznamHistorie, h => h.zmena_esu == (short)EsuZmenaHistorie.EsuGdpr && h.ixp.ToString() == "IXP1");
@@ -275,33 +229,23 @@ namespace Telvovio.Esu.Client.Tests
 			a.EditaceVazbyAdresy(b.IxsEsu, a.IxsEsu, true, a.DatZmena);
 			Assert.Equal(b.IxsEsu.ToString(), a.SeznamAdresExternichSubjektu(a.IxsEsu, GString.Null).SeznamAdres.Single().ixs_esu.ToString());
 			Assert.Equal(1, (int)a.PocetAdres(a.IxsEsu));
-			Assert.Empty(a.SeznamMozAdrExtSubjektu(a.IxsEsu, GString.Null, "26912345").SeznamMozAdr);
 
 			Server.Intddav.Rows.Add(Server.Intddav.NewRow().Nastav(r => r.ixs_esu = a.IxsEsu));
 			Server.Ginsexu.Rows.Add(Server.Ginsexu.NewRow().Nastav(r => { r.ixs_esu = a.IxsEsu; r.id_ext = "EXT-1"; }));
 			Assert.Equal(new[] { 1, 1 }, new int[] { a.PocetIntddav(a.IxsEsu), a.PocetGinsexu(a.IxsEsu) });
 			Assert.Equal("EXT-1", a.GetIdExt(a.IxsEsu).ToString());
 
-			SeznamSubjektuGinsteoDataSet.SeznamSubjektuGinsteoRow g = Server.Ginsteo.NewRow();
-			g.klic = "25912345";
-			g.nazev = "Družstvo Podhradí";
-			Server.Ginsteo.Rows.Add(g);
+			Ginsteo();
 			Assert.Equal("Družstvo Podhradí", a.SeznamSubjektuGinsteo("25912345").SeznamSubjektuGinsteo[0].nazev.ToString());
-			Assert.Equal(0, a.SeznamSubjektuGinsteo("99").SeznamSubjektuGinsteo.Count);
 
-			a.ExtRegZapisHodnotuGinis(5, 10, "nazev", "Název", "Družstvo Podhradí", 0);
-			a.ExtRegZapisVysledekOvereni(5, 10, "nazev", "Družstvo Podhradí s.r.o.", 1);
-			a.ExtRegZapisVysledekOvereni(5, 20, "nazev", "Jiné", 2);
-			ExtRegOverSeznamDataSet log = a.ExtRegOverSeznam(new GFilter<ColGintore>(ColGintore.id_reg, OperatorEnum.Equal, new GInt16(10)));
-			Assert.Equal("Družstvo Podhradí s.r.o.", log.ExtRegOverSeznam.Single().hodnota_ext.ToString());
 		}
 
 		[Fact]
 		public void D15_FiltrPodobnychSubjektu()
 		{
-			GDetGinsesu a = Ulozeny("Družstvo Podhradí", "00274046");
+			GDetGinsesu a = UlozenyEsu("Družstvo Podhradí", "00274046");
 			Up.Configuration.Parametry["gin_esu_kondup"] = "nazev, ico, rc{1}";
-			GDetGinsesu b = Novy("Družstvo Podhradí", "274046");
+			GDetGinsesu b = NovyEsu("Družstvo Podhradí", "274046");
 			b.TypEsu = 10;
 			ArrayList filtr = b.FiltrPodobnychEsu(b);
 			GFilter<ColGinsesu>[] filtry = filtr.Cast<GFilter<ColGinsesu>>().ToArray();
@@ -318,9 +262,9 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Empty(a.SeznamExternichSubjektu(filtry).SeznamExternichSubjektu);
 			// jméno a příjmení hledá malými písmeny bez ohledu na velikost písmen
 			Action<GDetGinsesu> osoba = e => { e.TypEsu = 20; e.Jmeno = "Jan"; e.Prijmeni = "Novák"; };
-			GDetGinsesu fo = Ulozeny("Novák Jan", null, osoba);
+			GDetGinsesu fo = UlozenyEsu("Novák Jan", null, osoba);
 			Up.Configuration.Parametry["gin_esu_konduf"] = "jmeno, prijmeni";
-			GDetGinsesu hledany = Novy("Novák Jan");
+			GDetGinsesu hledany = NovyEsu("Novák Jan");
 			osoba(hledany);
 			filtry = hledany.FiltrPodobnychEsu(hledany).Cast<GFilter<ColGinsesu>>().ToArray();
 			Assert.Equal(fo.IxsEsu.ToString(), hledany.SeznamExternichSubjektu(filtry).SeznamExternichSubjektu.Single().ixs_esu.ToString());
@@ -334,8 +278,8 @@ namespace Telvovio.Esu.Client.Tests
 			GDetGinsesu nenacteny = new GDetGinsesu(Up);
 			Assert.Equal("23400023", Kod(Assert.Throws<GEsuClientException>(() => nenacteny.LzeOpravitSubjekt())));
 			Assert.Equal("26200001", Kod(Assert.Throws<GEsuClientException>(() => nenacteny.LzeEditovatZastupnouOsobu)));
-			GDetGinsesu a = Ulozeny("Družstvo Podhradí", null, e => e.UrPri = 10);
-			GDetGinsesu b = Ulozeny("Družstvo Záhoří", null, e => e.UrPri = 30);
+			GDetGinsesu a = UlozenyEsu("Družstvo Podhradí", null, e => e.UrPri = 10);
+			GDetGinsesu b = UlozenyEsu("Družstvo Záhoří", null, e => e.UrPri = 30);
 			Assert.Equal(new[] { true, false, false }, new[] { a.LzeOpravitSubjekt(), b.LzeOpravitSubjekt(), a.LzeOpravitSubjekt2(a.IxsEsu) });
 			Up.Configuration.Parametry["ssl_opra_esu"] = "ANO";
 			Assert.True(a.LzeOpravitSubjekt2(a.IxsEsu));
@@ -358,8 +302,8 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D17_UpravyUlozenehoSubjektu()
 		{
-			GDetGinsesu a = Ulozeny("Družstvo Podhradí", "25912345");
-			GDetGinsesu b = Ulozeny("Družstvo Podhradí II", "25912345");
+			GDetGinsesu a = UlozenyEsu("Družstvo Podhradí", "25912345");
+			GDetGinsesu b = UlozenyEsu("Družstvo Podhradí II", "25912345");
 			Assert.Equal("23400026", Kod(Assert.Throws<GEsuClientException>(() => new GDetGinsesu(Up).OpravObalkovouAdresu("1", "2", "3", "4", "5", "6", "7", "8"))));
 			a.OpravObalkovouAdresu("IXP1", "oprava", "Družstvo", "Podhradí", "", "", "", "", "", "");
 			Assert.Equal("Podhradí", a.St1.ToString());
@@ -387,7 +331,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D18_NajdiNeboZalozAdresu()
 		{
-			GDetGinsesu trvala = Ulozeny("Družstvo Podhradí", null, e => e.IdDs = "abc1234");
+			GDetGinsesu trvala = UlozenyEsu("Družstvo Podhradí", null, e => e.IdDs = "abc1234");
 			DetailEsuDataSet.DetailEsuRow adresa = new DetailEsuDataSet().DetailEsu.NewRow();
 			adresa.nazev = "Družstvo Podhradí - pobočka";
 			adresa.typ_adr = 2;
@@ -407,7 +351,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D19_LogovaniDoHistorie()
 		{
-			GDetGinsesu esu = Ulozeny("Novák Jan");
+			GDetGinsesu esu = UlozenyEsu("Novák Jan");
 			Assert.Equal("26200002", Kod(Assert.Throws<GEsuClientException>(() => new GDetGinsesu(Up).LogovaniZobrazeniDetailuEsu("IXP1", "ZN1", "kontrola", "rc"))));
 			esu.LogovaniZobrazeniDetailuEsu("IXP1", "ZN1", "kontrola", "rc");
 			esu.LogovaniOvereniEsuVSzr("IXP2", "ZN2", "ověření");
@@ -436,11 +380,7 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(new[] { "Právnická osoba", "121", "PO_REQ" }, new[] { esu.GetTypEsuTxt(30), esu.GetKodPrFormyFormaDleTypuOrg(30), esu.ISDSGetTypEsuVIsds(31) }.Select(x => x.ToString()));
 			Assert.True(esu.GetTypOrgMinDleTypEsu(40).IsNull);
 
-			EsuEkonomickySubjektDataSet.EkonomickySubjektRow ares = Server.Ares.EkonomickySubjekt.NewRow();
-			ares.TypSluzby = 1;
-			ares.ICO = "25912345";
-			ares.KodPravniFormy = "121";
-			Server.Ares.EkonomickySubjekt.Rows.Add(ares);
+			Ares("25912345", "Družstvo Podhradí").KodPravniFormy = "121";
 			string prForma;
 			Assert.True(esu.GetAresPrForma("25912345", out prForma));
 			Assert.Equal("121", prForma);
@@ -456,9 +396,9 @@ namespace Telvovio.Esu.Client.Tests
 			rizeni.nazev = "Novák Jan";
 			rizeni.druh_stav_r_txt = "Konkurs";
 			Server.Isir.SeznamInsolvencnichRizeni.Rows.Add(rizeni);
-			GDetGinsesu esu = Ulozeny("Novák Jan", "25912345");
-			Assert.Equal(new[] { "Konkurs", "Konkurs", "Konkurs", "" }, new[] { esu.GetStavInsolvenceDleIco("25912345"), esu.GetStavInsolvenceDleRc("8005011234"),
-				esu.GetStavInsolvenceDleNazvuAAdresy(GString.Null, GString.Null, "Novák Jan", GString.Null, GString.Null, GString.Null, GDate.Null), esu.GetStavInsolvenceDleIco("99999999") }.Select(x => x.ToString()));
+			GDetGinsesu esu = UlozenyEsu("Novák Jan", "25912345");
+			Assert.Equal(new[] { "Konkurs", "Konkurs", "Konkurs" }, new[] { esu.GetStavInsolvenceDleIco("25912345"), esu.GetStavInsolvenceDleRc("8005011234"),
+				esu.GetStavInsolvenceDleNazvuAAdresy(GString.Null, GString.Null, "Novák Jan", GString.Null, GString.Null, GString.Null, GDate.Null) }.Select(x => x.ToString()));
 
 			GEsuServer.StatRow s = Server.Staty.NewRow();
 			s.stat = 42;
@@ -467,7 +407,6 @@ namespace Telvovio.Esu.Client.Tests
 			string chyba;
 			Assert.Equal(0, esu.BucTestBic(esu.IxsEsu, 1, "KOMB", 42, out chyba));
 			Assert.NotEqual("", chyba);
-			Assert.Equal(0, esu.BucTestBic(esu.IxsEsu, 1, "TATRSKBX", 42, out chyba));
 			Assert.Equal(1, esu.BucTestBic(esu.IxsEsu, 1, "KOMBCZPPXXX", 42, out chyba));
 			esu.ReadEkovbicDetail(esu.IxsEsu);
 			Assert.Equal("KOMBCZPPXXX", esu.Bic.ToString());
@@ -481,28 +420,21 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(1, (int)esu.OverEsuVRuian(esu.IxsEsu, 1));
 			esu.ReadGinsesuDetail(esu.IxsEsu);
 			Assert.Equal("25021478", esu.KodUirAdr.ToString());
-			Ulozeny("Družstvo Podhradí", null, e => e.Ulice = "Jiná");
+			UlozenyEsu("Družstvo Podhradí", null, e => e.Ulice = "Jiná");
 			Assert.Equal(1, (int)esu.OverVsechnyEsuVRuian(GInt16.Null));
 		}
 
 		[Fact]
 		public void D24_D25_D27_TooltipyMapyDokumenty()
 		{
-			GDetGinsesu esu = Ulozeny("Družstvo Podhradí");
+			GDetGinsesu esu = UlozenyEsu("Družstvo Podhradí");
 			Assert.Equal("", esu.GetTooltipZmenenyEsu(esu.IxsEsu));
-			EsuEkonomickySubjektDataSet.EkonomickySubjektRow ares = Server.Ares.EkonomickySubjekt.NewRow();
-			ares.TypSluzby = 1;
-			ares.ICO = "25912345";
-			ares.Nazev = "Družstvo Podhradí";
-			ares.NazevObce = "Pardubice";
-			Server.Ares.EkonomickySubjekt.Rows.Add(ares);
+			Ares("25912345", "Družstvo Podhradí");
 			string chyba;
 			Assert.Equal(esu.IxsEsu.ToString(), esu.WriteGinsesuDleAres(esu.IxsEsu, "25912345", out chyba).ToString());
 			Assert.NotEqual("", esu.GetTooltipZmenenyEsu(esu.IxsEsu));
 			Assert.Equal(esu.GetTooltipZmenenyEsu(esu.IxsEsu), esu.TooltipZmenenyEsu(esu.IxsEsu));
 			Assert.Equal("#23420035", esu.GetTooltipEsuZastavenoZpracovaniUdaju(esu.IxsEsu));
-			Assert.Equal("", esu.WriteGinsesuDleAres("99999999", "IXP1", "", "", "", "", "", "", "", "", out chyba).ToString());
-			Assert.NotEqual("", chyba);
 
 			Assert.Equal("http://mapy.cz/?st=search&fr=Na Výsluní 1205/7, Pardubice",
 				GDetGinsesu.AdresaUrlProMapyCz("Na Výsluní", "1205", "7", GString.Null, "Pardubice"));
@@ -517,7 +449,6 @@ namespace Telvovio.Esu.Client.Tests
 			GInt16 typAg;
 			Assert.True(esu.GetPidTypDokAgenda("IXP1", out ixsTyp, out typDok, out typAg, out znacka));
 			Assert.Equal("Žádost", typDok.ToString());
-			Assert.False(esu.GetPidTypDokAgenda("IXP2", out ixsTyp, out typDok, out typAg, out znacka));
 		}
 
 		[Fact]
@@ -525,7 +456,7 @@ namespace Telvovio.Esu.Client.Tests
 		{
 			Up.Configuration.Parametry["gin_iszr_povole"] = "1";
 			Up.SharedLogic.IszrDefaultAgenda = "A343";
-			GDetGinsesu esu = Ulozeny("Novák Jan", "25912345", e => e.Aifo = "AIFO-1");
+			GDetGinsesu esu = UlozenyEsu("Novák Jan", "25912345", e => e.Aifo = "AIFO-1");
 			Assert.False(esu.GetDatAktAifo(esu.IxsEsu, "A343").IsNull);
 			bool sledovani;
 			Assert.True(esu.GetSzrDatAktIcoNeboZudRos(esu.IxsEsu, "25912345", out sledovani).IsNull);

@@ -40,14 +40,6 @@ namespace Telvovio.Esu.Client.Tests
 			return p[polozka].hodnota_ext.ToString() + "|" + p[polozka].rozdil.ToString();
 		}
 
-		private GIsdsSchranka Schranka(string id, string ico, string nazev, int? stav = null)
-		{
-			GIsdsSchranka s = new GIsdsSchranka { dbID = id, dbType = tDbType.PO, ic = ico, firmName = nazev, adCity = "Pardubice", adDistrict = "Zelené Předměstí",
-				adStreet = "Na Výsluní", adNumberInMunicipality = "1205", adZipCode = "530 02", dbState = stav };
-			Server.Isds.Schranky.Add(s);
-			return s;
-		}
-
 		/// <summary>Ověření v ISDS (12 parametrů): nalezené schránky, počet i s neaktivními a zpráva ISDS</summary>
 		private int OverDs(GDetGinsesu esu, out DataTable nalezene, out int vcetneNeakt, out string zprava, short idReg = RegDs)
 		{
@@ -61,19 +53,9 @@ namespace Telvovio.Esu.Client.Tests
 
 		private void Ares(short sluzba, string nazev, string ulice, string priznaky, string dic)
 		{
-			EsuEkonomickySubjektDataSet.EkonomickySubjektRow r = Server.Ares.EkonomickySubjekt.NewRow();
-			r.TypSluzby = sluzba; r.ICO = "25912345"; r.Nazev = nazev; r.NazevObce = "Pardubice"; r.NazevCastiObce = "Zelené Předměstí"; r.NazevUlice = ulice;
-			r.CisloDomu = ""; r.CisloOrientacni = ""; r.PSC = "53002"; r.KodPravniFormy = "205"; r.AdresaKod = "12345678"; r.Priznaky_subjektu = priznaky;
-			r.Dic = dic; r.DicSkDph = "";
-			Server.Ares.EkonomickySubjekt.Rows.Add(r);
-		}
-
-		private void Ginsteo()
-		{
-			SeznamSubjektuGinsteoDataSet.SeznamSubjektuGinsteoRow g = Server.Ginsteo.NewRow();
-			g.klic = "25912345"; g.nazev = "Družstvo Podhradí"; g.prijmeni = ""; g.jmeno = ""; g.titulp = ""; g.titulz = "";
-			g.nvkp = "Husova 1205/12"; g.ncasto = "Zelené Předměstí"; g.nobec = "Pardubice"; g.psc = "53002";
-			Server.Ginsteo.Rows.Add(g);
+			EsuEkonomickySubjektDataSet.EkonomickySubjektRow r = Ares("25912345", nazev, sluzba);
+			r.NazevCastiObce = "Zelené Předměstí"; r.NazevUlice = ulice; r.CisloDomu = ""; r.CisloOrientacni = ""; r.PSC = "53002"; r.KodPravniFormy = "205";
+			r.AdresaKod = "12345678"; r.Priznaky_subjektu = priznaky; r.Dic = dic; r.DicSkDph = "";
 		}
 
 		[Fact]
@@ -219,9 +201,7 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(new[] { "Jan Karel|2", "Pardubice|0", "fo12345|2" }, new[] { "jmeno", "obec", "id_ds" }.Select(x => Ext(p, x)));
 
 			// z detailu subjektu: hodnoty subjektu, typ DS podle typu organizace
-			GEsuServer.TypOrganizaceRow t = Server.TypyOrganizace.NewRow();
-			t.typ_org = 301; t.typ_esu = 30; t.typ_isds = "PO";
-			Server.TypyOrganizace.Rows.Add(t);
+			TypOrg(301, 30, "", "PO");
 			GDetGinsesu detail = new GDetGinsesu(Up) { TypOrganizace = 301, Nazev = "Družstvo Podhradí", ObchodniJmeno = "Družstvo Podhradí", Ico = "25912345", Obec = "Pardubice" };
 			GIsdsOwnersDataSet.OwnersTableDataTable vlastnici = new GIsdsOwnersDataSet().OwnersTable;
 			vlastnici.Pridej(GIsdsRegistr.Majitel(Schranka("abc1234", "25912345", "Družstvo Podhradí")));
@@ -233,9 +213,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D32_PrevzetiUdajuZIsdsDoSubjektu()
 		{
-			GDetGinsesu esu = new GDetGinsesu(Up) { TypEsu = 30, Nazev = "Družstvo", ObchodniJmeno = "Družstvo", Obec = "Pardubice", Psc = "53002" };
-			esu.AutomatickeNacteniDetailu = true;
-			esu.WriteGinsesuDetail();
+			GDetGinsesu esu = UlozenyEsu("Družstvo", null, e => e.ObchodniJmeno = "Družstvo");
 			string ixs = esu.IxsEsu.ToString();
 			Up.Configuration.Parametry["ssl_opra_esu"] = "ano";
 			esu.ExtRegZapisZdaPrevzitData(Log, RegDs, "obec", "Obec", "Chrudim", 1);

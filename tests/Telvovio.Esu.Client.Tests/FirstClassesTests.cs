@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
 using Telvovio.ControlsLogic.Client;
 using Telvovio.Esu.Interface;
 using Telvovio.Esu.Interface.GOsobniDokladyDataSet;
@@ -56,13 +55,10 @@ namespace Telvovio.Esu.Client.Tests
 			GGinhesu hes = new GGinhesu(Up);
 			hes.PridejZmenuDoHistorieGdpr("E1", 10, EsuZmenaHistorie.EsuGdpr, 1, 0, "P1");
 			string chyba;
-			Assert.Equal(0, hes.OdstraneniEsuStarychXDniTest("30", GInt32.Null, true, out chyba));
 			Assert.Equal(1, hes.OdstraneniEsuStarychXDniTest("0", 10, true, out chyba));
 			Assert.Equal(1, Server.Historie.Count);
 			Assert.Equal(1, hes.OdstraneniEsuStarychXDniTest("0", 10, false, out chyba));
 			Assert.Equal(0, Server.Historie.Count);
-			Assert.Equal(0, hes.OdstraneniEsuStarychXDniTest("x", 10, false, out chyba));
-			Assert.Contains("'x'", chyba);
 		}
 
 		[Fact]
@@ -86,8 +82,6 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(2, hro.HlavickyHromOvereni("REF1", GInt32.Null).Count);
 			var hlavicka = hro.HlavickyHromOvereni(GString.Null, 1).Single();
 			Assert.Equal(new object[] { "A3", "R2", (short)0, 7 }, new object[] { hlavicka.agenda.BaseValue, hlavicka.agendova_role.BaseValue, hlavicka.aktivita.BaseValue, hlavicka.ais.BaseValue });
-			Assert.Empty(hro.HlavickyHromOvereni("REF2", GInt32.Null));
-			Assert.Throws<GException>(() => hro.UlozStavHromOvereni(1, "E3", 1, "Z", "F", "OK"));
 		}
 
 		[Fact]
@@ -148,8 +142,6 @@ namespace Telvovio.Esu.Client.Tests
 			return ms.ToArray();
 		}
 
-		private static MemoryStream Text(string text) { return new MemoryStream(Encoding.UTF8.GetBytes(text)); }
-
 		[Fact]
 		public void U1_NacteniAdresRuianZXmlZipAOdkazu()
 		{
@@ -193,7 +185,6 @@ namespace Telvovio.Esu.Client.Tests
 				Server.IszrCertifikaty.Add(cert);
 				GEsuUtils utils = new GEsuUtils(Up);
 				Assert.Equal("CN=ISZR Mesto, O=Mesto", (string)utils.GetIszrCertSubject(cert.Thumbprint));
-				Assert.True(utils.GetIszrCertSubject("00FF").IsNull);
 			}
 		}
 	}

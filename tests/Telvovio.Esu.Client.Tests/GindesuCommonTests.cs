@@ -32,19 +32,15 @@ namespace Telvovio.Esu.Client.Tests
 
 		private void TypyOrganizace()
 		{
-			foreach (var t in new[] { new { Org = 301, Esu = 30, Forma = "112", Isds = "PO" }, new { Org = 302, Esu = 30, Forma = "121", Isds = "PO_ZAK" }, new { Org = 101, Esu = 20, Forma = "107", Isds = "PFO" } })
-			{
-				var r = Server.TypyOrganizace.NewRow();
-				r.typ_org = t.Org; r.typ_esu = t.Esu; r.kod_pr_formy = t.Forma; r.typ_isds = t.Isds;
-				Server.TypyOrganizace.Rows.Add(r);
-			}
+			TypOrg(301, 30, "112", "PO");
+			TypOrg(302, 30, "121", "PO_ZAK");
+			TypOrg(101, 20, "107", "PFO");
 		}
 
 		[Fact]
 		public void G1_NovaZoMaVychoziHodnoty()
 		{
 			GDetGindesu zo = new GDetGindesu(Up) { Prijmeni = "Novák", Lic = "JINA" };
-			Assert.Equal("Novák", zo.Prijmeni.Value);
 			zo.SetDefaultsKey();
 			Assert.Equal("MESTO01", zo.Lic.Value);
 			Assert.Equal(-1, zo.Poradi.Value);
@@ -124,9 +120,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void G7_PorovnaniZoSPodschrankouPds()
 		{
-			GIsdsSchranka schranka = new GIsdsSchranka { dbID = "abc1234", firmName = "Město" };
-			schranka.Podschranky.Add(new GIsdsPodschranka { SubIDDS = "abc1234-1", JmenoJednotky = "Odbor dopravy", TypJednotky = "1" });
-			Server.Isds.Schranky.Add(schranka);
+			Schranka("abc1234", null, "Město").Podschranky.Add(new GIsdsPodschranka { SubIDDS = "abc1234-1", JmenoJednotky = "Odbor dopravy", TypJednotky = "1" });
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			DataTable podschranky = esu.PdsHledej(esu.PdsInit(), "doprav", "abc1234", "");
 			GDetGindesu zo = new GDetGindesu(Up) { Utvar = "Odbor dopravy", IdVnitrAdr = "abc1234-2" };

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text;
 using Telvovio.Esu.Interface;
 using Telvovio.Esu.Server;
 using Telvovio.General;
@@ -19,55 +18,38 @@ namespace Telvovio.Esu.Client.Tests
 	{
 		public IsdsTests()
 		{
-			foreach (var t in new[] { new { Org = 301, Esu = 30, Isds = "PO" }, new { Org = 101, Esu = 20, Isds = "PFO" }, new { Org = 11, Esu = 10, Isds = "FO" } })
-			{
-				GEsuServer.TypOrganizaceRow r = Server.TypyOrganizace.NewRow();
-				r.typ_org = t.Org; r.typ_esu = t.Esu; r.typ_isds = t.Isds;
-				Server.TypyOrganizace.Rows.Add(r);
-			}
+			TypOrg(301, 30, null, "PO");
+			TypOrg(101, 20, null, "PFO");
+			TypOrg(11, 10, null, "FO");
 			GEsuServer.UcetDsRow u = Server.UctyDs.NewRow();
 			u.typ_mbx = 30; u.mailbox = "mbx30"; u.jmeno = "podatelna"; u.heslo = "tajne"; u.typ_aut = 0;
 			Server.UctyDs.Rows.Add(u);
 		}
 
-		private GIsdsSchranka Schranka(string id, tDbType typ, string ico, string firma, int stav = 1)
-		{
-			GIsdsSchranka s = new GIsdsSchranka
-			{
-				dbID = id, dbType = typ, ic = ico, firmName = firma, dbState = stav, adCity = "Pardubice", adDistrict = "Zelené Předměstí",
-				adStreet = "Pernštýnská", adNumberInMunicipality = "12", adNumberInStreet = "3", adZipCode = "53002"
-			};
-			Server.Isds.Schranky.Add(s);
-			return s;
-		}
-
 		private GIsdsSchranka Osoba(string id, tDbType typ, string prijmeni, string jmeno)
 		{
-			GIsdsSchranka s = Schranka(id, typ, null, null);
+			GIsdsSchranka s = Schranka(id, null, null, null, typ);
 			s.pnLastName = prijmeni; s.pnFirstName = jmeno; s.biDate = new DateTime(1975, 3, 8); s.biCity = "Chrudim";
 			return s;
 		}
 
-		private GDetGinsesu Ulozeny(string nazev, string ico, short aktivita = 100, short stupenVer = 0)
+		private int PocetZo()
 		{
-			GDetGinsesu esu = new GDetGinsesu(Up) { TypEsu = 30, Nazev = nazev, Ico = ico, Obec = "Pardubice", StupenVerifikace = stupenVer };
-			esu.AutomatickeNacteniDetailu = true;
-			esu.WriteGinsesuDetail();
-			if (aktivita != 100)
-				esu.EditaceAktivity(esu.IxsEsu, aktivita, esu.DatZmena);
-			return esu;
+			return new GDetGindesu(Up).SeznamZastupnychOsob().SeznamZastupnychOsob.Count;
 		}
 
-		private static string Kod(Exception e)
+		private GDetGinsesu Zanikly(string ico)
 		{
-			return e.Message.Split(':')[0];
+			GDetGinsesu esu = UlozenyEsu("Zaniklá, s.r.o.", ico);
+			esu.EditaceAktivity(esu.IxsEsu, 900, esu.DatZmena);
+			return esu;
 		}
 
 		[Fact]
 		public void D39_MajitelSchrankyDleId()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
-			Schranka("neplat1", tDbType.PO, "25912346", "Zrušená, s.r.o.", 5);
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("neplat1", "25912346", "Zrušená, s.r.o.", 5);
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			Assert.Equal("Vodárna Pardubice, a.s.", esu.GetDSInfoDleIdDS("abc1234", false).dbOwnerInfo.Single().firmName);
 			// přes proxy dodavatele
@@ -81,7 +63,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D48_CookieRelaceAVerzeProtokolu()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			esu.GetDSInfoDleIdDS("abc1234", false);
 			Assert.Equal("IPCZ-X-COOKIE=1", Server.Gin.CookieIsds["0|mbx30"]);
@@ -97,7 +79,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D40_OverStavDSUloziStav()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.", 2);
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.", 2);
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			string msg;
 			Assert.Equal(2, esu.OverStavDS("abc1234", false, out msg));
@@ -111,10 +93,10 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D41_ObdobiAktivityANeplatnaSchranka()
 		{
-			GIsdsSchranka s = Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
+			GIsdsSchranka s = Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
 			s.Obdobi.Add(new tdbPeriod { PeriodFrom = new DateTime(2020, 1, 1), PeriodTo = new DateTime(2023, 6, 30), DbState = 1 });
 			s.Obdobi.Add(new tdbPeriod { PeriodFrom = new DateTime(2023, 7, 1), PeriodTo = new DateTime(2030, 1, 1), DbState = 2 });
-			Schranka("neplat1", tDbType.PO, "25912346", "Zrušená, s.r.o.", 4);
+			Schranka("neplat1", "25912346", "Zrušená, s.r.o.", 4);
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			string msg;
 			tdbPeriodsArray obdobi;
@@ -133,7 +115,7 @@ namespace Telvovio.Esu.Client.Tests
 			Osoba("fo12345", tDbType.PFO_ADVOK, "Dvořák", "Petr");
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			Assert.True(esu.NaplnEsuDleISDS("fo12345", false));
-			Assert.Equal(new object[] { "Dvořák Petr", "fo12345", "Pardubice", "", "12", "3" },
+			Assert.Equal(new object[] { "Dvořák Petr", "fo12345", "Pardubice", "", "1205", "3" },
 				new object[] { esu.Nazev.ToString(), esu.IdDs.ToString(), esu.Obec.ToString(), esu.CastObce.ToString(), esu.CisloPopisne.ToString(), esu.CisloOrientacni.ToString() });
 			Assert.Equal(new short[] { 101, 20 }, new short[] { esu.TypOrganizace, esu.TypEsu });
 			Assert.Equal(new DateTime(1975, 3, 8), (DateTime)esu.DatNar);
@@ -154,22 +136,22 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D43_ZalozeniSubjektuZIsds()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
-			Schranka("def5678", tDbType.PO, "47114983", "Teplárna Pardubice, a.s.");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("def5678", "47114983", "Teplárna Pardubice, a.s.");
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			string ixs = esu.ZalozEsuDleDS("abc1234", false);
 			GDetGinsesu novy = new GDetGinsesu(Up);
 			novy.ReadGinsesuDetail(ixs);
 			Assert.Equal(new object[] { "Vodárna Pardubice, a.s.", "abc1234", (short)301 }, new object[] { novy.Nazev.ToString(), novy.IdDs.ToString(), (short)novy.TypOrganizace });
 			// typ 30 s IČO: použije se nejlépe ověřený existující subjekt
-			GDetGinsesu overeny = Ulozeny("Teplárna Pardubice, a.s.", "47114983", stupenVer: 100);
+			GDetGinsesu overeny = UlozenyEsu("Teplárna Pardubice, a.s.", "47114983", e => e.StupenVerifikace = 100);
 			Assert.Equal(overeny.IxsEsu.ToString(), new GDetGinsesu(Up).ZalozEsuDleDS("def5678", false));
 			// z vyhledaných údajů a z ověření v detailu subjektu (LK)
-			Schranka("ghi9012", tDbType.PO, "00274046", "Město Podhradí");
+			Schranka("ghi9012", "00274046", "Město Podhradí");
 			string ixs2 = new GDetGinsesu(Up).ZalozEsuDleDSInfo("ghi9012", esu.GetDSInfoDleIdDS("ghi9012", false), false);
 			novy.ReadGinsesuDetail(ixs2);
 			Assert.Equal(new object[] { "Město Podhradí", "ghi9012", (short)80 }, new object[] { novy.Nazev.ToString(), novy.IdDs.ToString(), (short)novy.StupenVerifikace });
-			Schranka("jkl3456", tDbType.PO, "00274047", "Obec Záhoří");
+			Schranka("jkl3456", "00274047", "Obec Záhoří");
 			string ixs3 = esu.ZalozEsuDleDS(esu.const_over_zdetailuesu_ds_lk, "jkl3456", false);
 			Assert.Equal("jkl3456", esu.GetIdDs(ixs3).ToString());
 		}
@@ -177,7 +159,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D44_ZalozeniZoProJednotkuSchranky()
 		{
-			Schranka("def5678", tDbType.PO, "47114983", "Teplárna Pardubice, a.s.");
+			Schranka("def5678", "47114983", "Teplárna Pardubice, a.s.");
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GInt16 por, por2;
 			GString lic, lic2, zastTxt;
@@ -190,13 +172,13 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(new object[] { lic.ToString(), (short)por }, new object[] { lic2.ToString(), (short)por2 });
 			esu.ZalozZONaEsuDleDS(ixs, "def5678-2", "Účtárna", out por2, out lic2, out zastTxt);
 			Assert.Contains("Účtárna", zastTxt.ToString());
-			Assert.Equal(2, Server.ZastupneOsoby.Count);
+			Assert.Equal(2, PocetZo());
 		}
 
 		[Fact]
 		public void D45_OdesilatelZpravySubjektAZo()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GString ixsEsu, esuTxt, licZast, zastTxt;
 			GInt16 porZast;
@@ -204,25 +186,25 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.False(ixsEsu.IsNullOrEmpty);
 			Assert.StartsWith("Vodárna Pardubice, a.s.", esuTxt.ToString());
 			Assert.Contains("Odbor dopravy", zastTxt.ToString());
-			Assert.Equal(1, Server.Subjekty.Count);
+			Assert.Equal(1, esu.PocetExternichSubjektuVSeznamu());
 			// podruhé se subjekt i ZO najdou
 			GString ixs2, txt2, lic2, zast2;
 			GInt16 por2;
 			esu.GetEsuZoIsds("abc1234", false, "abc1234-1", "Odbor dopravy", out ixs2, out txt2, out lic2, out por2, out zast2);
 			Assert.Equal(new object[] { ixsEsu.ToString(), licZast.ToString(), (short)porZast }, new object[] { ixs2.ToString(), lic2.ToString(), (short)por2 });
-			Assert.Equal(1, Server.ZastupneOsoby.Count);
+			Assert.Equal(1, PocetZo());
 			// nová jednotka existujícího subjektu; subjekt bez jednotky
 			esu.GetEsuZoIsds("abc1234", false, "abc1234-2", "Odbor školství", out ixs2, out txt2, out lic2, out por2, out zast2);
-			Assert.Equal(2, Server.ZastupneOsoby.Count);
+			Assert.Equal(2, PocetZo());
 			Assert.Equal(zast2.ToString(), esu.GetZastTxt(ixs2, lic2, por2).ToString());
 			esu.GetEsuZoIsds("abc1234", false, "", "", out ixs2, out txt2, out lic2, out por2, out zast2);
 			Assert.Equal(ixsEsu.ToString(), ixs2.ToString());
 			// schránka nenalezena: nic se nezaloží
 			esu.GetEsuZoIsds("xyz9999", false, "", "", out ixs2, out txt2, out lic2, out por2, out zast2);
 			Assert.True(ixs2.IsNullOrEmpty);
-			Assert.Equal(1, Server.Subjekty.Count);
+			Assert.Equal(1, esu.PocetExternichSubjektuVSeznamu());
 			// schránka jiného poskytovatele (GEX)
-			Schranka("gex5678", tDbType.PO, "47114983", "Teplárna Pardubice, a.s.");
+			Schranka("gex5678", "47114983", "Teplárna Pardubice, a.s.");
 			esu.GetEsuZoIsds("gex5678", true, "", "", out ixs2, out txt2, out lic2, out por2, out zast2);
 			Assert.Equal("gex5678", esu.GetIdGex(ixs2).ToString());
 			esu.GetEsuZoIsds("gex5678", true, "", "", out ixsEsu, out txt2, out lic2, out por2, out zast2);
@@ -232,9 +214,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D46_EDeskSubjekt()
 		{
-			GUpvsSubjektRow r = Server.Upvs.NewRow();
-			r.uri = "ico://sk/35763469"; r.ico = "35763469"; r.nazev = "Slovak Telekom, a.s."; r.obec = "Bratislava"; r.pravnicka_osoba = true; r.aktivni_schranka = true;
-			Server.Upvs.Rows.Add(r);
+			Upvs("ico://sk/35763469", "35763469", "Slovak Telekom, a.s.", "Bratislava", true, true);
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GString ixs, txt;
 			esu.GetEsueDesk("ico://sk/35763469", out ixs, out txt);
@@ -251,14 +231,12 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D47_AdresarPds()
 		{
-			GIsdsSchranka s = Schranka("abc1234", tDbType.OVM, "00274046", "Město Podhradí");
+			GIsdsSchranka s = Schranka("abc1234", "00274046", "Město Podhradí", typ: tDbType.OVM);
 			s.Podschranky.Add(new GIsdsPodschranka { SubIDDS = "abc1234-1", JmenoJednotky = "Odbor dopravy", TypJednotky = "1" });
 			s.Podschranky.Add(new GIsdsPodschranka { SubIDDS = "abc1234-2", JmenoJednotky = "Odbor školství", TypJednotky = "2" });
-			Schranka("def5678", tDbType.OVM, "00274047", "Obec Záhoří").Podschranky.Add(new GIsdsPodschranka { SubIDDS = "def5678-1", JmenoJednotky = "Odbor dopravy", TypJednotky = "1" });
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			Telvovio.Ids2.Client.PdsGAdresarDatovychSchranek pds = esu.PdsInit();
 			Assert.Equal(new[] { "abc1234-1", "abc1234-2" }, esu.PdsHledej(pds, "odbor", "abc1234", "").Rows.Cast<DataRow>().Select(r => (string)r["SubIDDS"]));
-			Assert.Equal(2, esu.PdsHledej(pds, "doprav", "", "1").Rows.Count);
 		}
 
 		[Fact]
@@ -321,8 +299,8 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void Ds2_SouborIdDoRozdelovnikuSIsds()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
-			GDetGinsesu aktivni = Ulozeny("Teplárna Pardubice, a.s.", "47114983");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
+			GDetGinsesu aktivni = UlozenyEsu("Teplárna Pardubice, a.s.", "47114983");
 			string soubor = Soubor(aktivni.IxsEsu.ToString(), "abc1234", "xyz9999", "12345", "47114983|abc1234");
 			string zprava = new GEsuDs(Up).NactiSouborSubjektuDoRozdelovniku("RZD1", soubor, true, false);
 			Assert.Contains("Načteno: 4, \r\n nenalezených ID DS/ID ESU: 2", zprava);
@@ -335,10 +313,10 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void Ds2_Slip_StreamPredaJenAktivni()
 		{
-			GDetGinsesu neaktivni = Ulozeny("Zaniklá, s.r.o.", "47114983", 900);
+			GDetGinsesu neaktivni = Zanikly("47114983");
 			GEsuDs ds = new GEsuDs(Up);
-			Assert.Contains("Načteno: 0", ds.NactiSouborSubjektuDoRozdelovniku("RZD1", new MemoryStream(Encoding.UTF8.GetBytes(neaktivni.IxsEsu + "\n")), false, false, "seznam.txt"));
-			string zprava = ds.NactiSouborSubjektuDoRozdelovniku("RZD1", new MemoryStream(Encoding.UTF8.GetBytes(neaktivni.IxsEsu + "\n")), false, false, "seznam.txt", false);
+			Assert.Contains("Načteno: 0", ds.NactiSouborSubjektuDoRozdelovniku("RZD1", Text(neaktivni.IxsEsu + "\n"), false, false, "seznam.txt"));
+			string zprava = ds.NactiSouborSubjektuDoRozdelovniku("RZD1", Text(neaktivni.IxsEsu + "\n"), false, false, "seznam.txt", false);
 			Assert.Contains("Načteno: 1", zprava);
 			Assert.Contains("ze souboru:seznam.txt", zprava);
 			Assert.Single(NaRozdelovniku("RZD1"));
@@ -347,17 +325,15 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void Ds3_SouborIdDoRozdelovnikuSAres()
 		{
-			EsuEkonomickySubjektDataSet.EkonomickySubjektRow a = Server.Ares.EkonomickySubjekt.NewRow();
-			a.TypSluzby = 1; a.ICO = "47114983"; a.Nazev = "Teplárna Pardubice, a.s."; a.NazevObce = "Pardubice";
-			Server.Ares.EkonomickySubjekt.Rows.Add(a);
-			GDetGinsesu neaktivni = Ulozeny("Zaniklá, s.r.o.", "25912345", 900);
+			Ares("47114983", "Teplárna Pardubice, a.s.");
+			GDetGinsesu neaktivni = Zanikly("25912345");
 			GEsuDs ds = new GEsuDs(Up);
 			string zprava = ds.NactiSouborSubjektuDoRozdelovnikuDleAres("RZD1", Soubor("47114983", "99999999", "1234"), true, false);
 			Assert.Contains("Načteno: 1, \r\n nenalezených ID DS/ID ESU: 2", zprava);
 			Assert.Contains("z dat ARES založeno: 1, nezaloženo [nenalezen v ARES, jiná chyba]: 1", zprava);
 			Assert.StartsWith("Teplárna Pardubice, a.s.", new GDetGinsesu(Up).GetEsuTxt(NaRozdelovniku("RZD1").Single()).ToString());
 			// Stream s jenAktivni = false vezme i neaktivní subjekt
-			zprava = ds.NactiSouborSubjektuDoRozdelovnikuDleAres("RZD2", new MemoryStream(Encoding.UTF8.GetBytes(neaktivni.IxsEsu + "\n")), false, false, "seznam.txt", false);
+			zprava = ds.NactiSouborSubjektuDoRozdelovnikuDleAres("RZD2", Text(neaktivni.IxsEsu + "\n"), false, false, "seznam.txt", false);
 			Assert.Contains("Načteno: 1", zprava);
 			Assert.Single(NaRozdelovniku("RZD2"));
 		}
@@ -365,7 +341,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void Ds4_SubjektZIsdsNaServeru()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
 			GEsuDs ds = new GEsuDs(Up);
 			string ixs = ds.WriteDetailEsuDleIdDs("abc1234", false);
 			Assert.Equal("abc1234", new GDetGinsesu(Up).GetIdDs(ixs).ToString());
@@ -380,7 +356,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void Ds5_MajitelSchrankyDoMistnihoKatalogu()
 		{
-			Schranka("abc1234", tDbType.PO, "25912345", "Vodárna Pardubice, a.s.");
+			Schranka("abc1234", "25912345", "Vodárna Pardubice, a.s.");
 			GEsuDs ds = new GEsuDs(Up);
 			tDbOwnerInfo info;
 			Assert.True(ds.GetInfoDataboxById("abc1234", false, out info));

@@ -20,12 +20,7 @@ namespace Telvovio.Esu.Client.Tests
 
 		public RegistryTests()
 		{
-			Server.Iszr.Adresy.Add(new GRuianAdresa { Kod = 1001, ObecKod = 554782, Obec = "Praha", CastObce = "Nové Město", Ulice = "Vodičkova", CisloDomovni = 700, CisloOrientacni = 12, Psc = 11000 });
-			Server.Iszr.Adresy.Add(new GRuianAdresa { Kod = 1002, ObecKod = 582786, Obec = "Brno", CastObce = "Veveří", Ulice = "Údolní", CisloDomovni = 53, CisloOrientacni = 5, Psc = 60200 });
-			GRobOsoba osoba = new GRobOsoba { Aifo = "AIFO1", Jmeno = "Jan", Prijmeni = "Novák", DatumNarozeni = s_dNarozeni, AdresniMistoKod = 1001, DorucAdresaKod = 1002, IdDs = "abc1234" };
-			osoba.Doklady.Add(new GRobDoklad { Druh = "ID", Cislo = "123456789" });
-			Server.Iszr.Osoby.Add(osoba);
-			Server.Iszr.Organizace.Add(new GRosOrganizace { Ico = 12345678, Nazev = "Stavby s.r.o.", PravniForma = 112, AdresniMistoKod = 1002, IdDs = "xyz9876" });
+			NaplnIszr();
 		}
 
 		private void HledatDleJmena(GVyberZRobLogic rob, bool asynchronne, string jmeno, bool diakritika)
@@ -181,7 +176,7 @@ namespace Telvovio.Esu.Client.Tests
 			GVyberZRosLogic ros = new GVyberZRosLogic(Up);
 			ros.Hledat("", false, "duvod", "role", "12345678", "IXS2", "Stavby");
 			Assert.Equal(OvereniVSzrRob.OverenoSynchronne, ros.VysledekOvereni);
-			Assert.Equal("Stavby s.r.o.", ros.VystupData.Szrsost[0].nazev.Value);
+			Assert.Equal("Stavby Jan Novák s.r.o.", ros.VystupData.Szrsost[0].nazev.Value);
 			ros.HledatE258("", false, "duvod", "role", "12345678", "IXS2", "Stavby");
 			Assert.True(ros.JeAktivniZaznamVSzrsost(ros.VystupData));
 
