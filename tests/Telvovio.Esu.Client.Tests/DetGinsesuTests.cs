@@ -389,13 +389,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D21_D22_D23_InsolvenceBicRuian()
 		{
-			InsolvencniRizeniDataSet.SeznamInsolvencnichRizeniRow rizeni = Server.Isir.SeznamInsolvencnichRizeni.NewRow();
-			rizeni.spis_znacka = "KSPA 1 INS 1/2024";
-			rizeni.ico = "25912345";
-			rizeni.rc = "8005011234";
-			rizeni.nazev = "Novák Jan";
-			rizeni.druh_stav_r_txt = "Konkurs";
-			Server.Isir.SeznamInsolvencnichRizeni.Rows.Add(rizeni);
+			Konkurs("25912345", "Novák Jan").rc = "8005011234";
 			GDetGinsesu esu = UlozenyEsu("Novák Jan", "25912345");
 			Assert.Equal(new[] { "Konkurs", "Konkurs", "Konkurs" }, new[] { esu.GetStavInsolvenceDleIco("25912345"), esu.GetStavInsolvenceDleRc("8005011234"),
 				esu.GetStavInsolvenceDleNazvuAAdresy(GString.Null, GString.Null, "Novák Jan", GString.Null, GString.Null, GString.Null, GDate.Null) }.Select(x => x.ToString()));

@@ -295,9 +295,8 @@ namespace Telvovio.Esu.Client.Tests
 		public void D36_OvereniVeVera()
 		{
 			Up.Configuration.Parametry["gin_esu_veraop"] = "nazev, ico";
-			GVeraOrganizaceRow o = Server.VeraOrganizace.NewRow();
-			o.name = "Technické služby města"; o.official_name = "Technické služby města Pardubic"; o.company_id = "12345678"; o.city = "Pardubice"; o.postcode = "53002";
-			Server.VeraOrganizace.Rows.Add(o);
+			GVeraOrganizaceRow o = VeraOrganizace("Technické služby města", "12345678", "Pardubice");
+			o.official_name = "Technické služby města Pardubic"; o.postcode = "53002";
 			GDetGinsesu esu = Overovany(RegVera, "typ_esu", "10", "nazev", "Technické služby", "ico", "12345678", "obec", "Pardubice");
 			GString url, typ;
 			DataTable nalezene;
@@ -309,9 +308,7 @@ namespace Telvovio.Esu.Client.Tests
 
 			// obyvatel podle příjmení a data narození
 			Up.Configuration.Parametry["gin_esu_veraof"] = "prijmeni,dat_nar";
-			GVeraObyvatelRow ob = Server.VeraObyvatele.NewRow();
-			ob.firstname = "Jan"; ob.lastname = "Novák"; ob.birthday = new DateTime(1980, 5, 1); ob.city = "Pardubice";
-			Server.VeraObyvatele.Rows.Add(ob);
+			VeraObyvatel("Jan", "Novák", new DateTime(1980, 5, 1), "Pardubice");
 			esu = Overovany(RegVera + 1, "typ_esu", "20", "jmeno", "Jan", "prijmeni", "Novák", "dat_nar", "1980-05-01");
 			Assert.True(esu.ExtRegVyhodnotOvereniVeraTore2(Log, RegVera + 1, out url, out nalezene, out pocet, out typ));
 			p = Protokol(esu, RegVera + 1);

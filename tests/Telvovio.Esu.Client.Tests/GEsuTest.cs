@@ -78,6 +78,30 @@ namespace Telvovio.Esu.Client.Tests
 			Server.Upvs.Rows.Add(r);
 		}
 
+		protected GVeraOrganizaceRow VeraOrganizace(string nazev, string ico, string obec)
+		{
+			GVeraOrganizaceRow r = Server.VeraOrganizace.NewRow();
+			r.name = nazev; r.company_id = ico; r.city = obec;
+			Server.VeraOrganizace.Rows.Add(r);
+			return r;
+		}
+
+		protected void VeraObyvatel(string jmeno, string prijmeni, DateTime narozen, string obec = null)
+		{
+			GVeraObyvatelRow r = Server.VeraObyvatele.NewRow();
+			r.firstname = jmeno; r.lastname = prijmeni; r.birthday = narozen; r.city = obec;
+			Server.VeraObyvatele.Rows.Add(r);
+		}
+
+		/// <summary>Konkurs v insolvenčním rejstříku ISIR</summary>
+		protected InsolvencniRizeniDataSet.SeznamInsolvencnichRizeniRow Konkurs(string ico, string nazev)
+		{
+			InsolvencniRizeniDataSet.SeznamInsolvencnichRizeniRow r = Server.Isir.SeznamInsolvencnichRizeni.NewRow();
+			r.ico = ico; r.nazev = nazev; r.druh_stav_rizeni = 3; r.druh_stav_r_txt = "Konkurs";
+			Server.Isir.SeznamInsolvencnichRizeni.Rows.Add(r);
+			return r;
+		}
+
 		/// <summary>Subjekt 25912345 v místním registru GINSTEO</summary>
 		protected void Ginsteo()
 		{

@@ -133,22 +133,10 @@ namespace Telvovio.Esu.Client.Tests
 		{
 			Ares("25596641", "Firma s.r.o.");
 			Ares("25596641", "Firma s.r.o.", 2).Priznaky_subjektu = "NAAANN";
-			foreach (string[] o in new[] { new[] { "Technické služby", "00012345", "Kolín" }, new[] { "Technická univerzita", "46747885", "Liberec" } })
-			{
-				GVeraOrganizaceRow r = Server.VeraOrganizace.NewRow();
-				r.name = o[0];
-				r.company_id = o[1];
-				r.city = o[2];
-				Server.VeraOrganizace.Rows.Add(r);
-			}
-			foreach (string jmeno in new[] { "Jan", "Petr" })
-			{
-				GVeraObyvatelRow r = Server.VeraObyvatele.NewRow();
-				r.firstname = jmeno;
-				r.lastname = "Novák";
-				r.birthday = new GDate(jmeno == "Jan" ? new DateTime(1980, 5, 1) : new DateTime(1975, 2, 3));
-				Server.VeraObyvatele.Rows.Add(r);
-			}
+			VeraOrganizace("Technické služby", "00012345", "Kolín");
+			VeraOrganizace("Technická univerzita", "46747885", "Liberec");
+			VeraObyvatel("Jan", "Novák", new DateTime(1980, 5, 1));
+			VeraObyvatel("Petr", "Novák", new DateTime(1975, 2, 3));
 			GrozhraniCRPDPHTypes.InformaceOPlatciType platce = Platce("CZ25596641", new GrozhraniCRPDPHTypes.UcetType { predcisli = "19", cislo = "111", kodBanky = "0100", datumZverejneni = DateTime.Today });
 			platce.nespolehlivyPlatce = Nesp.ANO;
 			Server.RegistrPlatcuDph.Add(platce);

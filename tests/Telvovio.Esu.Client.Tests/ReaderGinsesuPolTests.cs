@@ -97,15 +97,8 @@ namespace Telvovio.Esu.Client.Tests
 			Subjekt("ESU000000005", "Firma A", "33333333", 20, 1, 55);
 			Subjekt("ESU000000006", "Firma B", "44444444", 20, 1);
 			Subjekt("ESU000000007", "Firma C", "55555555", 20, 1);
-			foreach (var f in new[] { "Firma A/33333333", "Firma B/44444444" })
-			{
-				var ir = Server.Isir.SeznamInsolvencnichRizeni.NewRow();
-				ir.nazev = f.Split('/')[0];
-				ir.ico = f.Split('/')[1];
-				ir.druh_stav_rizeni = 3;
-				ir.druh_stav_r_txt = "Konkurs";
-				Server.Isir.SeznamInsolvencnichRizeni.Rows.Add(ir);
-			}
+			Konkurs("33333333", "Firma A");
+			Konkurs("44444444", "Firma B");
 			GGincsesDataSet.SeznamRow st = Server.StupneOvereni.NewRow();
 			st.stupen_ver = 55;
 			st.stav_ver_txt = "Ověřeno ";
