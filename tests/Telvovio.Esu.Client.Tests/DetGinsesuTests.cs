@@ -230,8 +230,12 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(b.IxsEsu.ToString(), a.SeznamAdresExternichSubjektu(a.IxsEsu, GString.Null).SeznamAdres.Single().ixs_esu.ToString());
 			Assert.Equal(1, (int)a.PocetAdres(a.IxsEsu));
 
-			Server.Intddav.Rows.Add(Server.Intddav.NewRow().Nastav(r => r.ixs_esu = a.IxsEsu));
-			Server.Ginsexu.Rows.Add(Server.Ginsexu.NewRow().Nastav(r => { r.ixs_esu = a.IxsEsu; r.id_ext = "EXT-1"; }));
+			var dav = Server.Intddav.NewRow();
+			dav.ixs_esu = a.IxsEsu;
+			Server.Intddav.Rows.Add(dav);
+			var ext = Server.Ginsexu.NewRow();
+			ext.ixs_esu = a.IxsEsu; ext.id_ext = "EXT-1";
+			Server.Ginsexu.Rows.Add(ext);
 			Assert.Equal(new[] { 1, 1 }, new int[] { a.PocetIntddav(a.IxsEsu), a.PocetGinsexu(a.IxsEsu) });
 			Assert.Equal("EXT-1", a.GetIdExt(a.IxsEsu).ToString());
 
@@ -463,15 +467,6 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.True(sledovani);
 			esu.ReadGinsesuDetail(esu.IxsEsu);
 			Assert.Equal(new[] { "Družstvo Podhradí", "100" }, new[] { esu.Nazev.ToString(), esu.StupenVerifikace.ToString() });
-		}
-	}
-
-	internal static class GRadekTestu
-	{
-		public static T Nastav<T>(this T radek, Action<T> nastaveni)
-		{
-			nastaveni(radek);
-			return radek;
 		}
 	}
 }
