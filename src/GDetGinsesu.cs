@@ -562,8 +562,8 @@ namespace Telvovio.Esu.Client
                 sHodnota = lInfo.ic;
                 break;
               case "cor":
-                lInfo.adNumberInMunicipality = (string)esu.CisloOrientacni;
-                sHodnota = lInfo.adNumberInMunicipality;
+                lInfo.adNumberInStreet = (string)esu.CisloOrientacni;
+                sHodnota = lInfo.adNumberInStreet;
                 break;
               case "psc":
                 lInfo.adZipCode = (string)esu.Psc;
@@ -586,8 +586,8 @@ namespace Telvovio.Esu.Client
                 sHodnota = lInfo.adCity;
                 break;
               case "cpop":
-                lInfo.adNumberInStreet = (string)esu.CisloPopisne;
-                sHodnota = lInfo.adNumberInStreet;
+                lInfo.adNumberInMunicipality = (string)esu.CisloPopisne;
+                sHodnota = lInfo.adNumberInMunicipality;
                 break;
               case "stat":
                 lInfo.adState = (string)esu.Stat_String;

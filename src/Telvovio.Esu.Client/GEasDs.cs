@@ -338,7 +338,10 @@ namespace Telvovio.Esu.Client
                                             }
                                         }
 
-                                        l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, l_sIsxEsu, GInt16.Null);
+                                        if (!l_sIsxEsu.IsNullOrEmpty)
+                                        {
+                                            l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, l_sIsxEsu, GInt16.Null);
+                                        }
                                         pridano = true;
                                     }
                                     else

@@ -149,15 +149,15 @@ namespace Telvovio.Esu.Client
                                 }
                                 break;
                             case "cor":
-                                l_dbOwnerInfo.adNumberInMunicipality = esu.CisloOrientacni;
+                                l_dbOwnerInfo.adNumberInStreet = esu.CisloOrientacni;
                                 {
-                                    filtrovanaHodnota = l_dbOwnerInfo.adNumberInMunicipality;
+                                    filtrovanaHodnota = l_dbOwnerInfo.adNumberInStreet;
                                 }
                                 break;
                             case "cpop":
-                                l_dbOwnerInfo.adNumberInStreet = esu.CisloPopisne;
+                                l_dbOwnerInfo.adNumberInMunicipality = esu.CisloPopisne;
                                 {
-                                    filtrovanaHodnota = l_dbOwnerInfo.adNumberInStreet;
+                                    filtrovanaHodnota = l_dbOwnerInfo.adNumberInMunicipality;
                                 }
                                 break;
                             case "obec":

@@ -60,10 +60,10 @@ namespace Telvovio.Esu.Server
 			ZalogujGdpr(seznam, EsuZmenaHistorie.EsuGdpr, "", "", "", "lic", "", "", "", "");
 		}
 
-		/// <summary>Sloupec filtru: ixsEsu → ixs_esu; verifikace sloupec nemá, rychlý filtr hledá v názvu</summary>
+		/// <summary>Sloupec filtru: ixsEsu → ixs_esu; verifikace a ixp (dokument, pro který se seznam čte) sloupec nemají, rychlý filtr hledá v názvu</summary>
 		private static string SloupecSeznamu(FilterGinsesuPol filtr)
 		{
-			if (filtr == FilterGinsesuPol.verifikace)
+			if (filtr == FilterGinsesuPol.verifikace || filtr == FilterGinsesuPol.ixp)
 				return null;
 			if (filtr == FilterGinsesuPol.fastFilter)
 				return "nazev";

@@ -86,7 +86,7 @@ namespace Telvovio.Esu.Client.Tests
 		[Fact]
 		public void D29_OvereniVIsdsNajdeJednuSchrankuAZapiseRozdily()
 		{
-			Up.Configuration.Parametry["gin_esu_isdsop"] = "ico";
+			Up.Configuration.Parametry["gin_esu_isdsop"] = "ico,cpop";
 			Schranka("abc1234", "25912345", "Družstvo Podhradí");
 			Schranka("xyz9876", "11111111", "Jiná firma");
 			GDetGinsesu esu = Overovany(RegDs, "ixs_esu", "0000SE000001", "typ", "PO", "ico", "25912345", "ob_jmeno", "DRUŽSTVO PODHRADÍ",
@@ -171,10 +171,10 @@ namespace Telvovio.Esu.Client.Tests
 		public void D30_OvereniPresFindDatabox2Serveru()
 		{
 			Up.Configuration.Parametry["gin_esu_isdsfd2"] = "1";
-			Up.Configuration.Parametry["gin_esu_isdsop"] = "ico";
+			Up.Configuration.Parametry["gin_esu_isdsop"] = "ico,cpop";
 			Schranka("abc1234", "25912345", "Družstvo Podhradí");
 			Schranka("abc5678", "25912345", "Družstvo Podhradí", 3);
-			GDetGinsesu esu = Overovany(RegDs, "ixs_esu", "0000SE000001", "typ", "PO", "ico", "25912345", "cast_obce", "Zelené Předměstí");
+			GDetGinsesu esu = Overovany(RegDs, "ixs_esu", "0000SE000001", "typ", "PO", "ico", "25912345", "cpop", "1205", "cast_obce", "Zelené Předměstí");
 			DataTable nalezene, polozky;
 			int pocet, vcetneNeakt;
 			string ixs, zprava;

@@ -218,8 +218,8 @@ namespace Telvovio.Esu.Client.Tests
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GString ixs, txt;
 			esu.GetEsueDesk("ico://sk/35763469", out ixs, out txt);
-			Assert.False(ixs.IsNullOrEmpty);
-			// podruhé se subjekt najde i s textem
+			Assert.StartsWith("Slovak Telekom, a.s.", txt.ToString());
+			// podruhé se subjekt najde
 			GString ixs2;
 			esu.GetEsueDesk("ico://sk/35763469", out ixs2, out txt);
 			Assert.Equal(ixs.ToString(), ixs2.ToString());
@@ -336,6 +336,9 @@ namespace Telvovio.Esu.Client.Tests
 			zprava = ds.NactiSouborSubjektuDoRozdelovnikuDleAres("RZD2", Text(neaktivni.IxsEsu + "\n"), false, false, "seznam.txt", false);
 			Assert.Contains("Načteno: 1", zprava);
 			Assert.Single(NaRozdelovniku("RZD2"));
+			// aktualizace z ARES, který IČO nezná: na rozdělovník nejde prázdné ID
+			ds.NactiSouborSubjektuDoRozdelovnikuDleAres("RZD3", Soubor(UlozenyEsu("Vodárna, a.s.", "11111111").IxsEsu.ToString()), false, true);
+			Assert.Empty(NaRozdelovniku("RZD3"));
 		}
 
 		[Fact]

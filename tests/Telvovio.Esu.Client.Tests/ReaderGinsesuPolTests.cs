@@ -54,7 +54,8 @@ namespace Telvovio.Esu.Client.Tests
 			Subjekt("ESU000000002", "Beta a.s.", "27082440", 20, 1);
 			Zo("ESU000000001", 1, "Jan Novák");
 			Zo("ESU000000001", 2, "Eva Malá");
-			GReaderGinsesuPol reader = new GReaderGinsesuPol(Up) { Ixp = "PID1" };
+			// ixp je dokument, pro který se seznam čte, ne sloupec řádků
+			GReaderGinsesuPol reader = new GReaderGinsesuPol(Up) { Ixp = "PID1", FilterIxp = new GBaseFilter<GString>("PID1") };
 
 			DataTable alfa = reader.ReadData(new GFilter<FilterGinsesuPol>(FilterGinsesuPol.ico, (GString)"25596641"));
 			Assert.Equal(new[] { "Jan Novák", "Eva Malá" }, alfa.Rows.Cast<DataRow>().Select(r => (string)r["zast_txt"]));

@@ -406,6 +406,9 @@ namespace Telvovio.Esu.Client {
                 if (ixsEsu.IsNullOrEmpty) {
                     GEsuPsr oForm = new GEsuPsr(UserProcess);
                     ixsEsu = oForm.WriteDetailEsuDleIdUri(null, idDs);
+                    if (!ixsEsu.IsNullOrEmpty) {
+                        esuTxt = GetEsuTxt(ixsEsu);
+                    }
                 }
             } catch (GException) {
                 throw;
