@@ -218,6 +218,7 @@ namespace Telvovio.Esu.Client.Tests
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GString ixs, txt;
 			esu.GetEsueDesk("ico://sk/35763469", out ixs, out txt);
+			Assert.False(ixs.IsNullOrEmpty);
 			Assert.StartsWith("Slovak Telekom, a.s.", txt.ToString());
 			// podruhé se subjekt najde
 			GString ixs2;
