@@ -344,6 +344,9 @@ namespace Telvovio.Esu.Client
         if ((m_sPostaPsc != Psc)
             || (m_nPostaStat != Stat))
         {
+          // pošta jiného PSČ neplatí; nenalezená se hledá znovu
+          m_sPosta = new GString(50, true);
+          m_sPostaPsc = null;
           if ((Psc.IsNull == false)
               && (Stat.IsNull == false))
           {

@@ -108,6 +108,11 @@ namespace Telvovio.Esu.Client.Tests
 			esu.TitulZa = "Ph.D.";
 			Assert.Equal(new[] { "Ing. Marie Nováková, Ph.D.", "Na Výsluní 1205/7", "Pardubice - Zelené Předměstí", "Pardubice 2" },
 				new[] { esu.St2, esu.St3, esu.St4, esu.St5 }.Select(s => s.ToString()));
+			// PSČ mimo číselník: ne pošta předchozího PSČ, ale obec
+			esu.Psc = "53009";
+			Assert.Equal("Pardubice", esu.St5.ToString());
+			esu.Psc = "53002";
+			Assert.Equal("Pardubice 2", esu.St5.ToString());
 			esu.Stat = 203;
 			esu.Stat_String = "Slovenská republika";
 			Assert.Equal("Slovenská republika", esu.St7.ToString());
