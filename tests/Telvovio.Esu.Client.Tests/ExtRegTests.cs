@@ -262,6 +262,9 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal("2", t.Select("polozka = 'nazev'")[0]["rozdil"].ToString());
 
 			Assert.False(esu.ExtRegVyhodnotOvereniAresTore(Log, RegAres, "99999999"));
+			// subjekt jen ve službě 2: neověří se, bez pádu
+			Ares("25912346", "Družstvo Záhoří", 2).Dic = "CZ25912346";
+			Assert.False(esu.ExtRegVyhodnotOvereniAresTore(Log, RegAres, "25912346", out url));
 		}
 
 		[Fact]

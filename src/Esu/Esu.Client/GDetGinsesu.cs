@@ -347,7 +347,7 @@ namespace Telvovio.Esu.Client
 		GDetGinsesu l_oEsu = new GDetGinsesu(UserProcess);
 		UlozGinsare(overovaneIco, detEkonomickyPracovisteslDataSet, esuEkonomickySubjektDataSet);
 		string text = "";
-		if (esuEkonomickySubjektDataSet.EkonomickySubjekt.Count > 0)
+		if (esuEkonomickySubjektDataSet.EkonomickySubjekt.Count > 0 && detEkonomickyPracovisteslDataSet.EkonomickySubjekt.Count > 0)
 		{
 			if (esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Priznaky_subjektu.ToString() != "")
 			{
