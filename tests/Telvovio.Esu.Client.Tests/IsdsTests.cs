@@ -104,8 +104,8 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(new[] { 1, 2 }, obdobi.dbPeriod.Select(p => p.DbState));
 			Assert.Same(obdobi, Server.Gin.AktivityDs["abc1234"]);
 			Assert.Equal(new DateTime(2023, 12, 31), obdobi.dbPeriod[1].PeriodTo);
-			// ISDS kód 9: schránka se označí neplatnou
-			Assert.ThrowsAny<GException>(() => esu.GetActivityStatusDs("neplat1", DateTime.Today, DateTime.Today, out msg, out obdobi));
+			// ISDS kód 9: schránka se označí neplatnou, chyba zůstane nefatální
+			Assert.Throws<GNonFatalException>(() => esu.GetActivityStatusDs("neplat1", DateTime.Today, DateTime.Today, out msg, out obdobi));
 			Assert.Equal("9", Server.Gin.StavyDs["neplat1"]);
 		}
 

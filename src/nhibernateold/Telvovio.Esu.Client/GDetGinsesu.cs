@@ -513,6 +513,10 @@ namespace Telvovio.Esu.Client
                 }
              
             }
+            catch (GNonFatalException)
+            {
+                throw;
+            }
             catch (Exception e)
             {
                 throw new GException((int)Telvovio.Esu.Interface.GCommonPo.mas_objev9, (int)Telvovio.Esu.Interface.GCommonPo.mas_objev25, e);
