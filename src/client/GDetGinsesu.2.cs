@@ -382,7 +382,7 @@ namespace Telvovio.Esu.Client
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
 
      

@@ -361,7 +361,7 @@ namespace Telvovio.Esu.Client
 
             Cisla = Cisla.Replace(" ", "");
             Cisla = Cisla.Replace(@"\\", @"\");
-            Cisla = Cisla.Replace("// ", @"/");
+            Cisla = Cisla.Replace("//", @"/");
 
 
             short pos = (short)Cisla.LastIndexOf(@"/");

@@ -439,9 +439,9 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(esu.GetTooltipZmenenyEsu(esu.IxsEsu), esu.TooltipZmenenyEsu(esu.IxsEsu));
 			Assert.Equal("#23420035", esu.GetTooltipEsuZastavenoZpracovaniUdaju(esu.IxsEsu));
 
-			Assert.Equal("http://mapy.cz/?st=search&fr=Na Výsluní 1205/7, Pardubice",
+			Assert.Equal("http://mapy.cz/?st=search&fr=Na%20V%C3%BDslun%C3%AD%201205%2F7%2C%20Pardubice",
 				GDetGinsesu.AdresaUrlProMapyCz("Na Výsluní", "1205", "7", GString.Null, "Pardubice"));
-			Assert.Equal("http://mapy.cz/?st=search&fr=Lhota 12, Lhota", GDetGinsesu.AdresaUrlProMapyCz(GString.Null, "12", GString.Null, GString.Null, "Lhota"));
+			Assert.Equal("http://mapy.cz/?st=search&fr=Lhota%2012%2C%20Lhota", GDetGinsesu.AdresaUrlProMapyCz(GString.Null, "12", GString.Null, GString.Null, "Lhota"));
 
 			GEsuServer.DokumentRow d = Server.Dokumenty.NewRow();
 			d.ixp = "IXP1";

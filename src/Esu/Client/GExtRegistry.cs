@@ -53,7 +53,7 @@ namespace Telvovio.Esu.Client {
                 if (row.polozka.BaseValueTrimmed == "typ" && !row.hodnota_ext.IsNull) {
                     var sTypIsds = (GString)row.hodnota_ext.BaseValueTrimmed;
                     GInt16 iTypIsds = new GDetGinsesu(UserProcess).ISDSGetTypOrgDleIsds(sTypIsds);
-                    if (!ginsesu.TypOrganizace.IsNull && ginsesu.TypOrganizace != iTypIsds) {
+                    if (ginsesu.TypOrganizace.IsNull || ginsesu.TypOrganizace != iTypIsds) {
                         ginsesu.TypOrganizace = iTypIsds;
                         var constTypEsu = new GReaderGinctyo(UserProcess);
                         constTypEsu.SetValidData(iTypIsds);

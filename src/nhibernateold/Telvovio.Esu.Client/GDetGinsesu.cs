@@ -276,6 +276,11 @@ namespace Telvovio.Esu.Client
                         }
 
                         Log.Debug("FindDatabox II. end");
+
+                        if (!DSVysledekOK(l_oDbReqStatus, out ReqStatusMsg))
+                            throw new GNonFatalException((int)Telvovio.Esu.Interface.GCommonPo.mas_objev2, (int)Telvovio.Esu.Interface.GCommonPo.mas_objev27, Convert.ToString(l_oDbReqStatus?.dbStatusMessage) + " - " + Convert.ToString(l_oDbReqStatus?.dbStatusCode));
+                        if (int.TryParse(l_oDbReqStatus.dbStatusCode, out iStatusCode) && iStatusCode == 2)
+                            ReqStatusMsg = "";
                     }
                 }
 

@@ -656,7 +656,7 @@ namespace Telvovio.Esu.Client {
                 target.AppendFormat(", {0}", obec.BaseValueTrimmed);
             }
 
-            return string.Format("http://mapy.cz/?st=search&fr={0}", target.ToString());
+            return string.Format("http://mapy.cz/?st=search&fr={0}", Uri.EscapeDataString(target.ToString()));
         }
 
         /// <summary>

@@ -145,6 +145,7 @@ namespace Telvovio.Esu.Client
                 catch (Exception ex)
                 {
                     _ = ex.Message;
+                    returnOK = false;
                 }
             }
             return (returnOK);
