@@ -163,6 +163,13 @@ namespace Telvovio.Esu.Client.Tests
 			GDetGinsesu esu = new GDetGinsesu(Up);
 			GInt16 por, por2;
 			GString lic, lic2, zastTxt;
+			// schránka ověřovaného subjektu nenalezena: jeho id se nevrátí jako založený subjekt a ZO se nezaloží
+			GDetGinsesu overovany = UlozenyEsu("Teplárna Podhradí, a.s.", "47114984");
+			Up.Configuration.Parametry["gin_esu_isdsop"] = "ico";
+			foreach (string[] p in new[] { new[] { "ixs_esu", overovany.IxsEsu.ToString() }, new[] { "typ", "PO" }, new[] { "ico", "47114984" } })
+				esu.ExtRegZapisHodnotuGinis(Up.SessionInfo.LogPorCislo, 34, p[0], "", p[1], 0);
+			Assert.Equal("", esu.ZalozEsuIZoDleDS(34, "zzz0000", false, "zzz0000-1", "Sekretariát", out por, out lic));
+			Assert.Equal(0, PocetZo());
 			// subjekt i ZO s ověřením v detailu subjektu
 			string ixs = esu.ZalozEsuIZoDleDS(esu.const_over_zdetailuesu_ds_lk, "def5678", false, "def5678-1", "Sekretariát", out por, out lic);
 			Assert.Equal("def5678", esu.GetIdDs(ixs).ToString());

@@ -428,6 +428,7 @@ namespace Telvovio.Esu.Client
             DataTable result;
             GString resultTxt;
             string vysMsg = "";
+            string idIsds = "";
             string o = null;
 
             try
@@ -458,7 +459,7 @@ namespace Telvovio.Esu.Client
 
                     if (nPocetNalezenych == 1)
                     {
-                        vysMsg = esu.ZalozEsuDleDS(idDs, result, jeGex);
+                        idIsds = esu.ZalozEsuDleDS(idDs, result, jeGex);
                     }
                 }
 
@@ -469,7 +470,7 @@ namespace Telvovio.Esu.Client
                 throw new GEsuClientException(23400068, 23420021, ex);
             }
 
-            return vysMsg;
+            return idIsds;
         }
 
         public string ZalozEsuIZoDleDS(int idReg, string idDs, bool jeGex, string idVnitrAdr, string nazevVnitrAdr, out GInt16 porZast, out GString licZast)
