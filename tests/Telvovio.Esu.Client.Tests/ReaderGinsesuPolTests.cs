@@ -78,11 +78,13 @@ namespace Telvovio.Esu.Client.Tests
 			Server.Configuration.Parametry["gin_rad_esusap"] = "1,2";
 			Subjekt("ESU000000003", "Gama", "11111111", 10, 2);
 			Subjekt("ESU000000004", "Delta", "22222222", 10, 5);
+			Server.Subjekty.Last().mail = "delta@example.cz";
+			Server.Subjekty.Last().jmeno = "Jan";
 			GReaderGinsesuPol reader = new GReaderGinsesuPol(Up);
 
 			Assert.True(reader.SetValidData("ESU000000004", GString.Null, GInt16.Null));
 			Assert.True((bool)reader.Anonymizovano);
-			Assert.True(reader.Nazev.IsNull && reader.Ico.IsNull && reader.TypEsu.IsNull);
+			Assert.True(reader.Nazev.IsNull && reader.Ico.IsNull && reader.TypEsu.IsNull && reader.Mail.IsNull && reader.Jmeno.IsNull);
 			Assert.Equal("ESU000000004", (string)reader.IxsEsu);
 
 			Assert.True(reader.SetValidData("ESU000000003", GString.Null, GInt16.Null));

@@ -273,7 +273,7 @@ namespace Telvovio.Esu.Client
 
                         if (l_oSeznamInsolvenci.Rows.Count > 0)
                         {
-                            if (end_sirjup.Contains(l_oSeznamInsolvenci.Rows[0].druh_stav_rizeni.ToString()))
+                            if (("," + end_sirjup + ",").Contains("," + l_oSeznamInsolvenci.Rows[0].druh_stav_rizeni.ToString() + ","))
                             {
                                 dto.insolvence = l_oSeznamInsolvenci.Rows[0].druh_stav_r_txt;
                             }
@@ -315,6 +315,13 @@ namespace Telvovio.Esu.Client
                     dto.ulice = GString.Null;
                     dto.tel = GString.Null;
                     dto.zkratka = GString.Null;
+                    dto.mail = GString.Null;
+                    dto.cpop = GString.Null;
+                    dto.oc = GString.Null;
+                    dto.jmeno = GString.Null;
+                    dto.prijmeni = GString.Null;
+                    dto.tit_pred = GString.Null;
+                    dto.tit_za = GString.Null;
                     dto.anonymizovano = true;
                 }
             }
