@@ -77,6 +77,13 @@ namespace Telvovio.Esu.Client.Tests
 			GDetGindesu jednotka = new GDetGindesu(Up);
 			jednotka.ReadGindesuDetail(Ixs, "MESTO01", 3);
 			Assert.Equal("Odbor silnic", jednotka.ZastTxt.Value);
+			// nová ZO po SetDefaults nepřebírá útvar, vnitřní adresaci ani typ ZO načtené
+			jednotka.SetDefaults();
+			jednotka.IxsEsu = Ixs;
+			jednotka.Prijmeni = "Malý";
+			jednotka.AutomatickeNacteniDetailu = true;
+			jednotka.WriteGindesuDetail(out GString ixs, out GString lic, out GInt16 poradi);
+			Assert.True(jednotka.Utvar.IsNull && jednotka.IdVnitrAdr.IsNull && jednotka.TypZO.Value == 0);
 		}
 
 		[Fact]
@@ -100,6 +107,10 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal("Brno", zo.St7.Value);
 			zo.NastavAktivituZastupneOsoby(Ixs, "MESTO01", 1, 0);
 			Assert.Equal(0, zo.Aktivita.Value);
+			// znovu se načte ZO z argumentů, ne ta, kterou objekt drží
+			GDetGindesu jina = new GDetGindesu(Up) { AutomatickeNacteniDetailu = true };
+			jina.NastavAktivituZastupneOsoby(Ixs, "MESTO01", 1, 100);
+			Assert.Equal("Novák", jina.Prijmeni.Value);
 			Assert.Equal("Jan Novák", zo.CreateZastTxt(GString.Null, "Jan", "Novák", "").Value);
 			Assert.Equal("Podatelna - Jan Novák", zo.CreateZastTxtDS("Podatelna", "", "Jan", "Novák", "", 1).Value);
 			GException chyba = Assert.ThrowsAny<GException>(() => new GDetGindesu(Up).OpravObalkovouAdresu("a", "", "", "", "", "", "", ""));

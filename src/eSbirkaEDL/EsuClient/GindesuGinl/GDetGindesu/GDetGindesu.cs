@@ -89,6 +89,9 @@ namespace Telvovio.Esu.Client
       m_sTitulZa.IsNull    = true;
       m_nAktivita.Value    = 100;
       m_sZastTxt.IsNull    = true;
+      m_sIdVnitrAdr.IsNull = true;
+      m_sUtvar.IsNull      = true;
+      m_nTypZO.Value       = 0;
       m_sZmenuProv.IsNull = true;
       MarkAsUnchanged();
       m_bInitialised = false;
@@ -248,7 +251,7 @@ namespace Telvovio.Esu.Client
 
       if (AutomatickeNacteniDetailu)
       {
-        ReadGindesuDetail(IxsEsu, Lic, Poradi);
+        ReadGindesuDetail(ixsEsu, lic, GInt16.Parse(poradi));
       }
 
     }
