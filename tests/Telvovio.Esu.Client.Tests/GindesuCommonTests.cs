@@ -192,6 +192,13 @@ namespace Telvovio.Esu.Client.Tests
 			Server.Configuration.Parametry["gin_esu_urprnp"] = "30";
 			Assert.Equal(new short[] { 10, 30, 40 }, GEsuClientCommon.PravaEditaceEsu());
 			Assert.Equal(30, GEsuClientCommon.GetNovyUrPriDefault().Value);
+			// úrovně v libovolném pořadí: požadovaná se najde, jinak nejnižší
+			Server.Configuration.Parametry["gin_rad_esusa"] = "30,40,10";
+			Server.Configuration.Parametry["gin_esu_urprnp"] = "10";
+			Assert.Equal(10, GEsuClientCommon.GetNovyUrPriDefault().Value);
+			Server.Configuration.Parametry["gin_esu_urprnp"] = "20";
+			Assert.Equal(10, GEsuClientCommon.GetNovyUrPriDefault().Value);
+			Server.Configuration.Parametry["gin_rad_esusa"] = "10,30";
 			Assert.Equal(new short[] { 0 }, GEsuClientCommon.ParsePrava(""));
 			GEsuClientCommon common = new GEsuClientCommon(Up);
 			Assert.Equal("10,30,40", common.gin_rad_esusa);
@@ -274,6 +281,9 @@ namespace Telvovio.Esu.Client.Tests
 			// typ subjektu se odvodí z typu organizace právní formy
 			Assert.Equal(302, common.GetTypOrgDlePrFormy("121", GInt16.Null, GInt16.Null, out typEsu).Value);
 			Assert.Equal(30, typEsu.Value);
+			// prázdná právní forma není obchodní společnost
+			Assert.True(common.GetTypOrgDlePrFormy("", 20, 101, out typEsu).IsNull);
+			Assert.Equal(20, typEsu.Value);
 		}
 
 		[Fact]

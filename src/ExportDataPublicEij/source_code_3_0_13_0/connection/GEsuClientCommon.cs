@@ -287,14 +287,14 @@ namespace Telvovio.Esu.Client
             if (pozadovanaHodnota != "")
             {
                 int num = short.Parse(pozadovanaHodnota);
-                i = seznamUrPristupu.BinarySearch((short) num);
+                i = seznamUrPristupu.IndexOf((short) num);
                 if (i > -1)
                     urPriOk = true;
             }
 
             if (urPriOk)
                 return seznamUrPristupu[i];
-            return seznamUrPristupu.First();
+            return seznamUrPristupu.Min();
         }
         /// <summary>
         /// Vraci v List<short> levely pristupu, co ma uzivatel k editaci ESU
@@ -483,7 +483,7 @@ namespace Telvovio.Esu.Client
             short prForma;
 
             // Podnik 4
-            if ("100,101,102,103,104,105,106,107,108,109".IndexOf(kodPrFormy) > -1)
+            if (",100,101,102,103,104,105,106,107,108,109,".IndexOf("," + kodPrFormy + ",") > -1)
             {
                 if (puvTypEsu != 30)     // 30 = obchodni spolecnosti
                 {
