@@ -222,7 +222,7 @@ namespace Telvovio.Esu.Client
 				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.ObchodniJmeno, ostrov, new GString(l_oGinsesu.ObchodniJmeno.ToString().ToLower()), false));
 			}
  
-			if (filtr.Value.IndexOf("jmeno") != -1 && (!l_oGinsesu.Jmeno.IsNullOrEmpty))
+			if (filtr.Value.Replace("ob_jmeno", "").IndexOf("jmeno") != -1 && (!l_oGinsesu.Jmeno.IsNullOrEmpty))
 			{ 
 				// porovnani bez casti nazvu do uvozovek - filter nastave se samostatne
 				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.Jmeno, OperatorEnum.Equal, GString.Parse(l_oGinsesu.Jmeno.ToString().ToLower()), false));
