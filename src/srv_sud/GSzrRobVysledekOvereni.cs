@@ -103,7 +103,7 @@ namespace Telvovio.Esu.Client
                 if (!l_Row.adresni_misto_kod.IsNull)
                 {
                     this.m_AdresaKod2 = l_Row.adresni_misto_kod.ToString();
-                    if (this.m_bPrevzitDorucAdr)
+                    if (this.m_bPrevzitDorucAdr && !this.m_oAdresaKodDoruc.IsNull)
                     {
                         this.m_AdresaKod = new GInt32((int) l_Row.doruc_adr_cr);
                     }

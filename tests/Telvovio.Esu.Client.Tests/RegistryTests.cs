@@ -216,6 +216,11 @@ namespace Telvovio.Esu.Client.Tests
 			Assert.Equal(1002, vysledek.AdresaKodDoruc.Value);
 			Assert.Equal("Brno", vysledek.Obec.Value);
 			Assert.True(vysledek.DorucAdresaRuianButonEnabled);
+
+			// bez doručovací adresy zůstane adresa pobytu
+			radek.doruc_adr_cr = GInt32.Null;
+			vysledek.NastavRobDleRadku(radek, "role", "duvod");
+			Assert.Equal("1001 Vodičkova", vysledek.AdresaKod.Value + " " + vysledek.Ulice.Value);
 		}
 
 		[Fact]
