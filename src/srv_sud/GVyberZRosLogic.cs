@@ -45,7 +45,7 @@ namespace Telvovio.Esu.Client
                 OdpovedInfoType odpovedInfo = new OdpovedInfoType();
                 AplikacniStatusType errorStatus = new AplikacniStatusType();
                 this.OnWaitText("čekejte, probíhá vyzvednutí výsledku ověření v ROS");
-                GRosDataSet sourceDataset = services.IszrAsyncOdpovedZFrontyData(IszrZadostId, ref odpovedInfo, ref errorStatus, prevzateUdaje);
+                GRosDataSet sourceDataset = services.IszrAsyncOdpovedZFrontyData(iszrZadostId.Value, ref odpovedInfo, ref errorStatus, prevzateUdaje);
                 this.OnWaitHide();
                 if (errorStatus == null)
                 {
@@ -53,6 +53,7 @@ namespace Telvovio.Esu.Client
                 }
                 else if (this.JeAktivniZaznamVSzrsost(sourceDataset))
                 {
+                    this.m_oVystupData = sourceDataset;
                     this.m_oStatus = "OK čas odpovědi SZR: " + odpovedInfo.CasOdpovedi.ToString();
                     this.m_oVysledekOvereni = OvereniVSzrRob.OverenoVyzvednutimZFronty;
                     this.m_oOdpovedInfo = odpovedInfo;
