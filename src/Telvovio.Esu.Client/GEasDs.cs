@@ -112,6 +112,8 @@ namespace Telvovio.Esu.Client
                                             }
                                             catch (Exception err)
                                             {
+                                                logText = logText + System.Environment.NewLine + ixsEsu + ":" + err.Message;
+                                                ixsEsu = GString.Null;
                                             }
                                             if (!ixsEsu.IsNullOrEmpty)
                                             {
@@ -120,6 +122,9 @@ namespace Telvovio.Esu.Client
                                             else
                                             {
                                                 pocetDohledanoKnotcreatedVDataBoxech++;
+                                                pocitadloNactenych--;
+                                                chyby = chyby + s + System.Environment.NewLine;
+                                                pocitadloNenactenych++;
                                             }
                                             if (!ixsEsu.IsNullOrEmpty)
                                             {
@@ -226,6 +231,9 @@ namespace Telvovio.Esu.Client
                             }
                             catch (Exception err)
                             {
+                                pocitadloNactenych--;
+                                chyby = chyby + s + System.Environment.NewLine;
+                                pocitadloNenactenych++;
                                 continue;
                             }
                         }
@@ -327,6 +335,8 @@ namespace Telvovio.Esu.Client
                                             }
                                             catch (Exception err)
                                             {
+                                                docasnyText = err.Message;
+                                                l_sIsxEsu = GString.Null;
                                             }
                                             if (!l_sIsxEsu.IsNullOrEmpty)
                                             {
@@ -335,6 +345,9 @@ namespace Telvovio.Esu.Client
                                             else
                                             {
                                                 nenalezenoDleAres++;
+                                                pocitadloNactenych--;
+                                                chyby = chyby + s + " " + docasnyText + System.Environment.NewLine;
+                                                pocitadloNenactenych++;
                                             }
                                         }
 
@@ -392,6 +405,7 @@ namespace Telvovio.Esu.Client
                                     }
                                     catch (Exception err)
                                     {
+                                        docasnyText = err.Message;
                                     }
                                     if (!l_sIsxEsu.IsNullOrEmpty)
                                     {
@@ -423,6 +437,9 @@ namespace Telvovio.Esu.Client
                             }
                             catch (Exception err)
                             {
+                                pocitadloNactenych--;
+                                chyby = chyby + s + " " + err.Message + System.Environment.NewLine;
+                                pocitadloNenactenych++;
                                 continue;
                             }
                         }
