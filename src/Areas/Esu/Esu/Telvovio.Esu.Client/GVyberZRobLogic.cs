@@ -445,7 +445,7 @@ namespace Telvovio.Esu.Client
                                 DetailChyba += " " + odpovedInfo.Status.VysledekDetail[1].VysledekPopis.ToString();
                             }
                         }
-                        m_oStatus = poziadavka.ErrInfoTxt;
+                        m_oStatus = poziadavka.ErrInfoTxt + DetailChyba;
                     }
                     else
                     {
