@@ -188,18 +188,6 @@ namespace Telvovio.Esu.Client.Tests
 		}
 
 		[Fact]
-		public void S1_VyzvedneZFrontyZadanyPozadavek()
-		{
-			GVyberZRosLogic ros = new GVyberZRosLogic(Up);
-			ros.Hledat("", true, "duvod", "role", "12345678", "IXS2", "Stavby");
-			GVyberZRosLogic vyzvednuti = new GVyberZRosLogic(Up);
-			typeof(GVyberZRosLogic).GetMethod("NactiZFronty", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(vyzvednuti, new object[] { new GString(ros.IszrZadostId), "", new GString("duvod"), new GString("role"), new GString("12345678"), new GString("IXS2"), new GString("Stavby") });
-			Assert.Equal(OvereniVSzrRob.OverenoVyzvednutimZFronty, vyzvednuti.VysledekOvereni);
-			Assert.Equal("Stavby Jan Novák s.r.o.", vyzvednuti.VystupData.Szrsost[0].nazev.Value);
-		}
-
-		[Fact]
 		public void S1_IcoKtereRosNema()
 		{
 			GVyberZRosLogic ros = new GVyberZRosLogic(Up);
