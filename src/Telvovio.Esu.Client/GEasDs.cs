@@ -218,8 +218,8 @@ namespace Telvovio.Esu.Client
                             {
                                 if (!ixsEsu.IsNullOrEmpty)
                                 {
-                                    pocitadloNactenych++;
                                     l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, ixsEsu, GInt16.Null);
+                                    pocitadloNactenych++;
                                     pridano = true;
                                 }
                                 else
@@ -231,7 +231,6 @@ namespace Telvovio.Esu.Client
                             }
                             catch (Exception err)
                             {
-                                pocitadloNactenych--;
                                 chyby = chyby + s + System.Environment.NewLine;
                                 pocitadloNenactenych++;
                                 continue;
@@ -424,8 +423,8 @@ namespace Telvovio.Esu.Client
                             {
                                 if (!l_sIsxEsu.IsNullOrEmpty)
                                 {
-                                    pocitadloNactenych++;
                                     l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, l_sIsxEsu, GInt16.Null);
+                                    pocitadloNactenych++;
                                     pridano = true;
                                 }
                                 else
@@ -437,7 +436,6 @@ namespace Telvovio.Esu.Client
                             }
                             catch (Exception err)
                             {
-                                pocitadloNactenych--;
                                 chyby = chyby + s + " " + err.Message + System.Environment.NewLine;
                                 pocitadloNenactenych++;
                                 continue;
