@@ -3,7 +3,7 @@ using Telvovio.General;
 namespace Telvovio.Esu.Interface
 {
 	/// <summary>
-	/// Detail subjektu ESU pro porovnání; zde jen položky, které potřebuje gord_esu
+	/// Detail subjektu ESU pro porovnání; zde jen položky, které potřebuje klient
 	/// </summary>
 	public class DetailEsuDto
 	{

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Telvovio.Esu.Client.Tests
 {
-	/// <summary>Datové schránky přímo (D39–D49), pomůcky GEsuDs (Ds1–Ds5) a chyby z issue 6.</summary>
+	/// <summary>Datové schránky přímo (D39–D49), pomůcky GEsuDs (Ds1–Ds5).</summary>
 	public class IsdsTests : GEsuTest
 	{
 		public IsdsTests()
@@ -262,7 +262,7 @@ namespace Telvovio.Esu.Client.Tests
 		}
 
 		[Fact]
-		public void Slip_GetFullISDSType2_ZnalecHledaSchrankuZnalce()
+		public void GetFullISDSType2_ZnalecHledaSchrankuZnalce()
 		{
 			Osoba("zn12345", tDbType.PFO_ZNALEC, "Dvořák", "Petr");
 			Server.Configuration.Parametry["gin_esu_isdsof"] = "prijmeni";
@@ -319,7 +319,7 @@ namespace Telvovio.Esu.Client.Tests
 		}
 
 		[Fact]
-		public void Ds2_Slip_StreamPredaJenAktivni()
+		public void Ds2_StreamPredaJenAktivni()
 		{
 			GDetGinsesu neaktivni = Zanikly("47114983");
 			GEsuDs ds = new GEsuDs(Up);

@@ -17,7 +17,7 @@ namespace Telvovio.Esu.Client.Tests
 	/// <summary>
 	/// Historie, hromadné ověření, úpadci, osobní doklady a načítání souborů.
 	/// </summary>
-	public class FirstClassesTests : GEsuTest
+	public class HistorieADokladyTests : GEsuTest
 	{
 		[Fact]
 		public void H1_ZmenyAGdprSeZapisiDoHistorie()

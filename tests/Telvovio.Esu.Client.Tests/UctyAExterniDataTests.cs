@@ -13,9 +13,9 @@ using Nesp = Telvovio.Esu.Interface.GrozhraniCRPDPHTypes.NespolehlivyPlatceType;
 namespace Telvovio.Esu.Client.Tests
 {
 	/// <summary>
-	/// Třídy z gord_esu.cs: cizí účty, registr plátců DPH, ARES, VERA, ÚPVS, ISIR, kontroly GDPR, log hledání.
+	/// Cizí účty, registr plátců DPH, ARES, VERA, ÚPVS, ISIR, kontroly GDPR, log hledání.
 	/// </summary>
-	public class GordEsuTests : GEsuTest
+	public class UctyAExterniDataTests : GEsuTest
 	{
 		private static GrozhraniCRPDPHTypes.InformaceOPlatciType Platce(string dic, params GrozhraniCRPDPHTypes.UcetType[] ucty)
 		{
