@@ -25,25 +25,25 @@ namespace Telvovio.Esu.Client
 
     public Telvovio.General.GString Bic
     {
-      get { return (Telvovio.General.GString)Clone(m_sBic); }
+      get { return Clone(m_sBic); }
       set { CopyGValue(this.m_sBic, value); }
     }
 
     public Telvovio.General.GString BicPoznamka
     {
-      get { return (Telvovio.General.GString)Clone(m_sBicPoznamka); }
+      get { return Clone(m_sBicPoznamka); }
       set { CopyGValue(this.m_sBicPoznamka, value); }
     }
 
     public Telvovio.General.GInt16 BicAktivita
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nBicAktivita); }
+      get { return Clone(m_nBicAktivita); }
       set { CopyGValue(this.m_nBicAktivita, value); }
     }
 
     public Telvovio.General.GInt16 BicTypBan
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nBicTypBan); }
+      get { return Clone(m_nBicTypBan); }
       set { CopyGValue(this.m_nBicTypBan, value); }
     }
 
@@ -55,215 +55,215 @@ namespace Telvovio.Esu.Client
       set { m_bGenerateSt = value; }
     }
 
-    #region Propery
+    #region Property
 
     public Telvovio.General.GInt16 NahradniAifo
     {
-      get { return (Telvovio.General.GInt16)Clone(m_lNahradniAifo); }
+      get { return Clone(m_lNahradniAifo); }
       set { CopyGValue(this.m_lNahradniAifo, value); }
     }
 
     public Telvovio.General.GString RegOdpovedId
     {
-      get { return (Telvovio.General.GString)Clone(m_sRegOdpovedId); }
+      get { return Clone(m_sRegOdpovedId); }
       set { CopyGValue(this.m_sRegOdpovedId, value); }
     }
 
     public Telvovio.General.GString AgendaZadostId
     {
-      get { return (Telvovio.General.GString)Clone(m_sAgendaZadostId); }
+      get { return Clone(m_sAgendaZadostId); }
       set { CopyGValue(this.m_sAgendaZadostId, value); }
     }
 
     public Telvovio.General.GString FrontaIszrZadostId
     {
-      get { return (Telvovio.General.GString)Clone(m_sFrontaIszrZadostId); }
+      get { return Clone(m_sFrontaIszrZadostId); }
       set { CopyGValue(this.m_sFrontaIszrZadostId, value); }
     }
 
     public Telvovio.General.GString IszrZadostId
     {
-      get { return (Telvovio.General.GString)Clone(m_sIszrZadostId); }
+      get { return Clone(m_sIszrZadostId); }
       set { CopyGValue(this.m_sIszrZadostId, value); }
     }
 
     public Telvovio.General.GString TypUpadkuTxt
     {
-      get { return (Telvovio.General.GString)Clone(m_sTypUpadkuTxt); }
+      get { return Clone(m_sTypUpadkuTxt); }
       set { CopyGValue(this.m_sTypUpadkuTxt, value); }
     }
 
     public Telvovio.General.GString UrlUpadku
     {
-      get { return (Telvovio.General.GString)Clone(m_sUrlUpadku); }
+      get { return Clone(m_sUrlUpadku); }
       set { CopyGValue(this.m_sUrlUpadku, value); }
     }
 
     public Telvovio.General.GString GpsSirka
     {
-      get { return (Telvovio.General.GString)Clone(m_sGpsSirka); }
+      get { return Clone(m_sGpsSirka); }
       set { CopyGValue(this.m_sGpsSirka, value); }
     }
 
     public Telvovio.General.GString GpsDelka
     {
-      get { return (Telvovio.General.GString)Clone(m_sGpsDelka); }
+      get { return Clone(m_sGpsDelka); }
       set { CopyGValue(this.m_sGpsDelka, value); }
     }
 
     public Telvovio.General.GInt16 PrizUmrti
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nPrizUmrti); }
+      get { return Clone(m_nPrizUmrti); }
       set { CopyGValue(this.m_nPrizUmrti, value); }
     }
 
     public Telvovio.General.GDate DatUmrti
     {
-      get { return (Telvovio.General.GDate)Clone(m_dDatUmrti); }
+      get { return Clone(m_dDatUmrti); }
       set { CopyGValue(this.m_dDatUmrti, value); }
     }
 
     public Telvovio.General.GString Oc
     {
-      get { return (Telvovio.General.GString)Clone(m_sOc); }
+      get { return Clone(m_sOc); }
       set { CopyGValue(this.m_sOc, value); }
     }
 
     public Telvovio.General.GInt16 Pohlavi
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nPohlavi); }
+      get { return Clone(m_nPohlavi); }
       set { CopyGValue(this.m_nPohlavi, value); }
     }
 
     public Telvovio.General.GInt16 RodStav
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nRodStav); }
+      get { return Clone(m_nRodStav); }
       set { CopyGValue(this.m_nRodStav, value); }
     }
 
     public Telvovio.General.GInt16 TypAdr
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nTypAdr); }
+      get { return Clone(m_nTypAdr); }
       set { CopyGValue(this.m_nTypAdr, value); }
     }
 
     public Telvovio.General.GInt16 PrizVp
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nPrizVp); }
+      get { return Clone(m_nPrizVp); }
       set { CopyGValue(this.m_nPrizVp, value); }
     }
 
     public Telvovio.General.GInt16 PrizInt
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nPrizInt); }
+      get { return Clone(m_nPrizInt); }
       set { CopyGValue(this.m_nPrizInt, value); }
     }
 
     public Telvovio.General.GString RodPrijmeni
     {
-      get { return (Telvovio.General.GString)Clone(m_sRodPrijmeni); }
+      get { return Clone(m_sRodPrijmeni); }
       set { CopyGValue(this.m_sRodPrijmeni, value); }
     }
 
     public Telvovio.General.GString MistoNar
     {
-      get { return (Telvovio.General.GString)Clone(m_sMistoNar); }
+      get { return Clone(m_sMistoNar); }
       set { CopyGValue(this.m_sMistoNar, value); }
     }
 
     public Telvovio.General.GString Prezdivka
     {
-      get { return (Telvovio.General.GString)Clone(m_sPrezdivka); }
+      get { return Clone(m_sPrezdivka); }
       set { CopyGValue(this.m_sPrezdivka, value); }
     }
 
     public Telvovio.General.GString IxsEsuZam
     {
-      get { return (Telvovio.General.GString)Clone(m_sIxsEsuZam); }
+      get { return Clone(m_sIxsEsuZam); }
       set { CopyGValue(this.m_sIxsEsuZam, value); }
     }
 
     public Telvovio.General.GString IdDs
     {
-      get { return (Telvovio.General.GString)Clone(m_sIdDs); }
+      get { return Clone(m_sIdDs); }
       set { CopyGValue(this.m_sIdDs, value); }
     }
 
     public Telvovio.General.GString IdGex
     {
-      get { return (Telvovio.General.GString)Clone(m_sIdGex); }
+      get { return Clone(m_sIdGex); }
       set { CopyGValue(this.m_sIdGex, value); }
     }
 
     public Telvovio.General.GString PartnerUct
     {
-      get { return (Telvovio.General.GString)Clone(m_sPartnerUct); }
+      get { return Clone(m_sPartnerUct); }
       set { CopyGValue(this.m_sPartnerUct, value); }
     }
 
     public Telvovio.General.GString EuId
     {
-      get { return (Telvovio.General.GString)Clone(m_sEuId); }
+      get { return Clone(m_sEuId); }
       set { CopyGValue(this.m_sEuId, value); }
     }
 
     public Telvovio.General.GString Lei
     {
-      get { return (Telvovio.General.GString)Clone(m_sLei); }
+      get { return Clone(m_sLei); }
       set { CopyGValue(this.m_sLei, value); }
     }
 
     public Telvovio.General.GString Eori
     {
-      get { return (Telvovio.General.GString)Clone(m_sEori); }
+      get { return Clone(m_sEori); }
       set { CopyGValue(this.m_sEori, value); }
     }
 
     public Telvovio.General.GString SeedId
     {
-      get { return (Telvovio.General.GString)Clone(m_sSeedId); }
+      get { return Clone(m_sSeedId); }
       set { CopyGValue(this.m_sSeedId, value); }
     }
 
     public Telvovio.General.GString IdEu
     {
-      get { return (Telvovio.General.GString)Clone(m_sIdEu); }
+      get { return Clone(m_sIdEu); }
       set { CopyGValue(this.m_sIdEu, value); }
     }
 
     public Telvovio.General.GString SkEdeskId
     {
-      get { return (Telvovio.General.GString)Clone(m_sSkEdeskId); }
+      get { return Clone(m_sSkEdeskId); }
       set { CopyGValue(this.m_sSkEdeskId, value); }
     }
 
     public Telvovio.General.GString RodneJmeno
     {
-      get { return (Telvovio.General.GString)Clone(m_sRodneJmeno); }
+      get { return Clone(m_sRodneJmeno); }
       set { CopyGValue(this.m_sRodneJmeno, value); }
     }
 
     public Telvovio.General.GInt16 Aktivita
     {
-      get { return (Telvovio.General.GInt16)Clone(m_nAktivita); }
+      get { return Clone(m_nAktivita); }
       set { CopyGValue(this.m_nAktivita, value); }
     }
 
     public Telvovio.General.GDateTime DatZmena
     {
-      get { return (Telvovio.General.GDateTime)Clone(m_dDatZmena); }
+      get { return Clone(m_dDatZmena); }
       set { CopyGValue(this.m_dDatZmena, value); }
     }
 
     public Telvovio.General.GString MiJmeno
     {
-      get { return (Telvovio.General.GString)Clone(m_sMiJmeno); }
+      get { return Clone(m_sMiJmeno); }
       set { CopyGValue(this.m_sMiJmeno, value); }
     }
 
     public Telvovio.General.GString MiPrijmeni
     {
-      get { return (Telvovio.General.GString)Clone(m_sMiPrijmeni); }
+      get { return Clone(m_sMiPrijmeni); }
       set { CopyGValue(this.m_sMiPrijmeni, value); }
     }
 
@@ -353,7 +353,7 @@ namespace Telvovio.Esu.Client
             GGinspscDataSet.SeznamDataTable lPsc = new GReaderGinspsc(UserProcess).ReadData(new GFilter<FilterGinspsc>[] { new GFilter<FilterGinspsc>(FilterGinspsc.Stat, OperatorEnum.Equal, Stat), new GFilter<FilterGinspsc>(FilterGinspsc.Psc, OperatorEnum.Equal, Psc) });
             if (lPsc.Rows.Count == 1)
             {
-              m_sPosta = (GString)lPsc[0].posta.BaseValueTrimmed;
+              m_sPosta = lPsc[0].posta.BaseValueTrimmed;
               m_nPostaStat = Stat;
               m_sPostaPsc = Psc;
             }

@@ -70,12 +70,12 @@ namespace Telvovio.Esu.Client
                 }
                 sParamDb = sParamDb.Replace(" ", string.Empty);
                 string filtrovanaHodnota = string.Empty;
-                bool SHodnotou = false;
+                bool bIcoNalezeno = false;
                 foreach (string sParam in sParamDb.Split(','))
                 {
                     filtrovanaHodnota = string.Empty;
                     Log.Debug("GetOwnerInfo - dle položky: " + sParam);
-                    if (!SHodnotou)
+                    if (!bIcoNalezeno)
                     {
                         switch (sParam.Trim())
                         {
@@ -89,7 +89,7 @@ namespace Telvovio.Esu.Client
                                     filtrovanaHodnota = l_dbOwnerInfo.ic;
                                     if (filtrovanaHodnota.Trim() != "")
                                     {
-                                        SHodnotou = true;
+                                        bIcoNalezeno = true;
                                     }
                                 }
                                 break;
@@ -111,8 +111,8 @@ namespace Telvovio.Esu.Client
                                     filtrovanaHodnota = l_dbOwnerInfo.pnGivenNames;
                                     if (esu.Jmeno.ToString().Trim().IndexOf(" ") > 0)
                                     {
-                                        var dataJmeni = esu.Jmeno.ToString().Trim().Split(' ');
-                                        l_dbOwnerInfo.pnGivenNames = dataJmeni[0];
+                                        var aJmena = esu.Jmeno.ToString().Trim().Split(' ');
+                                        l_dbOwnerInfo.pnGivenNames = aJmena[0];
                                         filtrovanaHodnota = l_dbOwnerInfo.pnGivenNames;
                                     }
                                 }
@@ -189,9 +189,8 @@ namespace Telvovio.Esu.Client
                                 throw new GException("Neznámý parametr pro ověření DS " + sParam);
                         }
                     }
-                    string sDisplayValue = filtrovanaHodnota;
 
-                    sResultText += string.Format(", {0}: {1}", IDetGinsesu.DejNazevDBSloupceTxt(sParam), (sDisplayValue?.ToString()) ?? "NULL");
+                    sResultText += string.Format(", {0}: {1}", IDetGinsesu.DejNazevDBSloupceTxt(sParam), filtrovanaHodnota ?? "NULL");
                 }
             }
 
@@ -209,10 +208,10 @@ namespace Telvovio.Esu.Client
                 GEsuPolozkaConverter colParse = new GEsuPolozkaConverter();
                 string sParamVera = base.UserProcess.Configuration.GetDatabaseParameter("gin_esu_veraof", "");
                 sParamVera = sParamVera.Replace(" ", string.Empty);
-                foreach (string sParamister in sParamVera.Split(','))
+                foreach (string sPolozka in sParamVera.Split(','))
                 {
-                    Log.Debug("dle položky: " + sParamister);
-                    switch (sParamister)
+                    Log.Debug("dle položky: " + sPolozka);
+                    switch (sPolozka)
                     {
                         case "jmeno": veraObyvatel.firstname = ZkontrolujHodnotuPolozky(new GString((string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, colParse.GIN(ColGinsesu.jmeno)), true), false, false); break;
                         case "prijmeni": veraObyvatel.lastname = ZkontrolujHodnotuPolozky(new GString((string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, colParse.GIN(ColGinsesu.prijmeni)), true), false, true); break;
@@ -255,10 +254,10 @@ namespace Telvovio.Esu.Client
                 string sParamVera = base.UserProcess.Configuration.GetDatabaseParameter("gin_esu_veraop", "");
                 sParamVera = sParamVera.Replace(" ", string.Empty);
 
-                foreach (string sParamister in sParamVera.Split(','))
+                foreach (string sPolozka in sParamVera.Split(','))
                 {
-                    Log.Debug("dle položky: " + sParamister);
-                    switch (sParamister)
+                    Log.Debug("dle položky: " + sPolozka);
+                    switch (sPolozka)
                     {
                         case "nazev": veraOrganizace.name = ZkontrolujHodnotuPolozky(new GString((string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, colParse.GIN(ColGinsesu.nazev)), true), false, true); break;
                         case "ob_jmeno": veraOrganizace.official_name = ZkontrolujHodnotuPolozky(new GString((string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, colParse.GIN(ColGinsesu.ob_jmeno)), true), false, true); break;
@@ -524,11 +523,11 @@ namespace Telvovio.Esu.Client
             string sCpopDleRuian = cor;
             if (cor != "" && cislo == 0)
             {
-                string[] zbyvajici = cor.Split(' ');
-                if (zbyvajici.Length > 1)
+                string[] casti = cor.Split(' ');
+                if (casti.Length > 1)
                 {
-                    typ = zbyvajici[0];
-                    sCpopDleRuian = zbyvajici[1];
+                    typ = casti[0];
+                    sCpopDleRuian = casti[1];
                 }
             }
             return sCpopDleRuian;

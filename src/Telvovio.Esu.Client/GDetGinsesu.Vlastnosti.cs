@@ -26,7 +26,7 @@ namespace Telvovio.Esu.Client
             urlEsuVAres = new GString("", true);
             GDetGinsesu gDetGinste = new GDetGinsesu(UserProcess);
 
-            GString nazev, obec, casObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod;
+            GString nazev, obec, castObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod;
             GString titulPred, titulZa, jmeno, prijmeni;
             bool InsertTore;
 
@@ -40,7 +40,7 @@ namespace Telvovio.Esu.Client
             titulPred = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "tit_pred"), true);
             titulZa = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "tit_za"), true);
             obec = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "obec"), true);
-            casObce = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cast_obce"), true);
+            castObce = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cast_obce"), true);
             ulice = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ulice"), true);
             psc = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "psc"), true);
             cisloOrientacni = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cor"), true);
@@ -56,7 +56,7 @@ namespace Telvovio.Esu.Client
             if (InsertTore)
             {
                DataTable dtNaVypis;
-               dtNaVypis = ExtRegGinsteoVyhodnotOvereni(klic, nazev, prijmeni, jmeno, titulPred, titulZa, obec, casObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod, oSeznamSubjektuGinsteoRok);
+               dtNaVypis = ExtRegGinsteoVyhodnotOvereni(klic, nazev, prijmeni, jmeno, titulPred, titulZa, obec, castObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod, oSeznamSubjektuGinsteoRok);
                foreach (DataRow row in dtNaVypis.Rows)
                {
                   if (row["polozka"].ToString() == "nazev")

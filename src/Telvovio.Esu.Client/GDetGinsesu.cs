@@ -186,11 +186,11 @@ namespace Telvovio.Esu.Client
         public void SetDefaults()
         {
             m_sIdEsu.Value = "0000SE00000M";
-            m_nTypEsu.Value = (short)20;
+            m_nTypEsu.Value = 20;
             m_sNazev.IsNull = true;
             m_sZkratka.IsNull = true;
             m_sPoznamka.IsNull = true;
-            m_nStupenVerifikace.Value = (short)0;
+            m_nStupenVerifikace.Value = 0;
 
             // nastavení výchozího státu podle kultury databáze
             m_nStat.Value = 0;
@@ -241,7 +241,7 @@ namespace Telvovio.Esu.Client
             m_sSt7.IsNull = true;
             m_nUrPri = 0;
             m_sEsuTxt.IsNull = true;
-            m_nPrizDph.Value = (short)0;
+            m_nPrizDph.Value = 0;
             if (UserProcess.UserSettings.GetUserSetting("GDEV00N0BCYC", "AktObAdrModulemInt").ToString().ToLower() == "false")
             {
                 m_nNeaktObaInt.Value = 1;
@@ -270,9 +270,9 @@ namespace Telvovio.Esu.Client
             m_sIdDs.IsNull = true;
             m_sPartnerUct.IsNull = true;
             m_sIdGex.IsNull = true;
-            m_nPohlavi.Value = (short)0;
-            m_nRodStav.Value = (short)0;
-            m_nTypAdr.Value = (short)0;
+            m_nPohlavi.Value = 0;
+            m_nRodStav.Value = 0;
+            m_nTypAdr.Value = 0;
             m_sRodPrijmeni.IsNull = true;
             m_sMistoNar.IsNull = true;
             m_sPrezdivka.IsNull = true;
@@ -285,8 +285,8 @@ namespace Telvovio.Esu.Client
             m_nBicAktivita.Value = 100;
             m_nBicTypBan.Value = 0;
             m_oMailbox = new GString(100, true);
-            m_nPrizVp.Value = (short)0;
-            m_nPrizInt.Value = (short)0;
+            m_nPrizVp.Value = 0;
+            m_nPrizInt.Value = 0;
             m_sEuId.IsNull = true;
             m_sLei.IsNull = true;
             m_sEori.IsNull = true;
@@ -319,8 +319,8 @@ namespace Telvovio.Esu.Client
             // zjisteni DatAkt ze synchronizace
             datAkt = oRob.GetDatAkt();
             List<GFilter<ColSzrvrob>> filtr = new List<GFilter<ColSzrvrob>> { new GFilter<ColSzrvrob>(ColSzrvrob.Aifo, OperatorEnum.Equal, aifo), new GFilter<ColSzrvrob>(ColSzrvrob.SledovatDoIdpav, OperatorEnum.Equal, new GInt16(1)), new GFilter<ColSzrvrob>(ColSzrvrob.DossId, OperatorEnum.Equal, ixsEsu) };
-            GDataTable seznamsledovani = oRob.SeznamPrihlasenychKeZmenam(false, GString.Null, filtr.ToArray());
-            if ((seznamsledovani.Rows.Count > 0) && datAkt != null && !datAkt.IsNull && dtDatAktAifo != null && !dtDatAktAifo.IsNull && (datAkt > dtDatAktAifo))
+            GDataTable seznamSledovani = oRob.SeznamPrihlasenychKeZmenam(false, GString.Null, filtr.ToArray());
+            if ((seznamSledovani.Rows.Count > 0) && datAkt != null && !datAkt.IsNull && dtDatAktAifo != null && !dtDatAktAifo.IsNull && (datAkt > dtDatAktAifo))
             {
                 dtDatAktAifo = datAkt;
             }
@@ -341,12 +341,12 @@ namespace Telvovio.Esu.Client
                 szrDatAkt = this.GetSzrDatAktIco(ico, ixsEsu);
                 // zjisteni DatAkt ze synchronizace
                 GDateTime datAkt = GDateTime.Null;
-                GString szrTypResZadostAgendaZadostId = new GString("", true);
+                GString agendaZadostId = new GString("", true);
 
                 // zjisteni pokusu o zapsani do zudu nebo rosu
 
-                szrTypResZadostAgendaZadostId = oRos.GetAgendaZadostId(ixsEsu);
-                if (szrTypResZadostAgendaZadostId != null && !szrTypResZadostAgendaZadostId.IsNullOrEmpty)
+                agendaZadostId = oRos.GetAgendaZadostId(ixsEsu);
+                if (agendaZadostId != null && !agendaZadostId.IsNullOrEmpty)
                 {
                     datAkt = oRos.GetDatAkt();
                     if (datAkt != null && !datAkt.IsNull)
@@ -464,17 +464,17 @@ namespace Telvovio.Esu.Client
                 m_sAifo = oRob.GetAifo(ixsEsu, UserProcess.SharedLogic.IszrDefaultAgenda);
 
                 // read FrontaIszrZadostId tady
-                GSzrsascDataSet filtrY = null;
-                filtrY =
+                GSzrsascDataSet asyncPozadavky = null;
+                asyncPozadavky =
                     oRobBase.SeznamAsyncPozadavku(
                         new GFilter<FiltrAsyncPozadavku>(FiltrAsyncPozadavku.TypPozadavku, GInt16.Parse(10), new GInt16(15)),
                         new GFilter<FiltrAsyncPozadavku>(FiltrAsyncPozadavku.DossId, ixsEsu),
                         new GFilter<FiltrAsyncPozadavku>(FiltrAsyncPozadavku.Agenda, UserProcess.SharedLogic.IszrDefaultAgenda),
                         new GFilter<FiltrAsyncPozadavku>(FiltrAsyncPozadavku.Status, OperatorEnum.In,
                                                          GString.Parse("'E05','E20','E29','E258'"))); // Probíhající, Připraveno, Vyřízeno, Vyřizuje se
-                if (filtrY.Szrsasc.Count > 0)
+                if (asyncPozadavky.Szrsasc.Count > 0)
                 {
-                    FrontaIszrZadostId = filtrY.Szrsasc[0].iszr_zadost_id;
+                    FrontaIszrZadostId = asyncPozadavky.Szrsasc[0].iszr_zadost_id;
                 }
                 else
                 {
