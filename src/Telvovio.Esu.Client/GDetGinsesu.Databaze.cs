@@ -52,7 +52,7 @@ namespace Telvovio.Esu.Client
     
 		public GString WriteGinsesuDetail()
 		{
-			m_dDatAktDs = (GDateTime)new DateTime(2500, 1, 1);
+			m_dDatAktDs = new DateTime(2500, 1, 1);
             Log.Debug("ixs_esu:" + m_sIdEsu);
             Log.Debug("idDs:" + m_sIdDs);
             Log.Debug("Nazev:" + m_sNazev);
@@ -85,7 +85,7 @@ namespace Telvovio.Esu.Client
 		/// </summary>
 		public GString WriteGinsesuDetailTestWs(string idEu, string urlAutority)
 		{
-			m_dDatAktDs = (GDateTime)new DateTime(2500, 1, 1);
+			m_dDatAktDs = new DateTime(2500, 1, 1);
             Log.Debug("ixs_esu:" + m_sIdEsu);
             Log.Debug("idDs:" + m_sIdDs);
             Log.Debug("Nazev:" + m_sNazev);
@@ -206,20 +206,20 @@ namespace Telvovio.Esu.Client
 
 			//v závislosti výše uvedených voleb je vytvořen filtr pro vyhledávání
 #region NAZEV,OB_JMENO,JMENO,PRIJMENI,OBEC,ULICE,CPOP,CORIENT,TYP_OSOBY,TYP_ORG,DIC,RD_CISLO,IC,ZKRATKA
-			OperatorEnum ostrov = OperatorEnum.Equal;
-			if (filtr.Value.IndexOf("%nazev%") != -1) ostrov = OperatorEnum.LikeIgnoreCase;
+			OperatorEnum zpusobPorovnani = OperatorEnum.Equal;
+			if (filtr.Value.IndexOf("%nazev%") != -1) zpusobPorovnani = OperatorEnum.LikeIgnoreCase;
 			if ((filtr.Value.IndexOf("nazev") != -1) && (!l_oGinsesu.Nazev.IsNullOrEmpty))
 			{
-				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.Nazev, ostrov, l_oGinsesu.Nazev));
+				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.Nazev, zpusobPorovnani, l_oGinsesu.Nazev));
 			}
 
 
-			ostrov = OperatorEnum.Equal;
-			if (filtr.Value.IndexOf("%ob_jmeno%") != -1) ostrov = OperatorEnum.LikeIgnoreCase;
+			zpusobPorovnani = OperatorEnum.Equal;
+			if (filtr.Value.IndexOf("%ob_jmeno%") != -1) zpusobPorovnani = OperatorEnum.LikeIgnoreCase;
 			if ((filtr.Value.IndexOf("ob_jmeno") != -1) && (!l_oGinsesu.ObchodniJmeno.IsNullOrEmpty))
 			{
 				// porovnani bez casti nazvu do uvozovek - filter nastave se samostatne
-				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.ObchodniJmeno, ostrov, new GString(l_oGinsesu.ObchodniJmeno.ToString().ToLower()), false));
+				seznam.Add(new GFilter<ColGinsesu>(ColGinsesu.ObchodniJmeno, zpusobPorovnani, new GString(l_oGinsesu.ObchodniJmeno.ToString().ToLower()), false));
 			}
  
 			if (filtr.Value.Replace("ob_jmeno", "").IndexOf("jmeno") != -1 && (!l_oGinsesu.Jmeno.IsNullOrEmpty))
@@ -277,7 +277,7 @@ namespace Telvovio.Esu.Client
 			}
 			if (!l_oGinsesu.Ico.IsNullOrEmpty)
 			{
-                string strIco = (string)l_oGinsesu.Ico;
+                string strIco = l_oGinsesu.Ico;
                 int inIco = 0;
                 Int32.TryParse(strIco, out inIco);
                 

@@ -407,11 +407,11 @@ namespace Telvovio.Esu.Client
                 string prihlaseni = UserProcess.Configuration.GetDatabaseParameter("gin_pds_user", "");
                 string heslo = "";
 
-                var heslo2 = UserProcess.ServerVault.GetPasswordSecret("gin_pds_passwd", "");
+                var hesloZTrezoru = UserProcess.ServerVault.GetPasswordSecret("gin_pds_passwd", "");
 
-                if (heslo2.Exists)
+                if (hesloZTrezoru.Exists)
                 {
-                    heslo = heslo2.Secret;
+                    heslo = hesloZTrezoru.Secret;
                 }
 
                 if (url == "")
@@ -451,11 +451,7 @@ namespace Telvovio.Esu.Client
             string typJednotky)
         {
 
-            DataTable dtVysledek = new DataTable();
-
-            dtVysledek = l_PdsAdresar.HledejSsl(filtr, idDs, typJednotky, 1000);
-
-            return dtVysledek;
+            return l_PdsAdresar.HledejSsl(filtr, idDs, typJednotky, 1000);
         }
 
 
@@ -565,8 +561,8 @@ namespace Telvovio.Esu.Client
 
         public Telvovio.Ids2.Interface.Common.IsdsAuthenticatonType GetIsdsVersion(bool jeGex)
         {
-            GEsuDs typOrgDs = new GEsuDs(UserProcess);
-            return typOrgDs.GetIsdsVersion(jeGex);
+            GEsuDs esuDs = new GEsuDs(UserProcess);
+            return esuDs.GetIsdsVersion(jeGex);
         }
         public bool ExtRegVyhodnotOvereniDS2(
             GInt32 logPorCislo, 
@@ -611,7 +607,7 @@ namespace Telvovio.Esu.Client
             string userIsdsTypeSelection)
         {
             string typIsds = "";
-            string ixsEsuh="";
+            string ixsEsuZLogu="";
 
             if ((int)idReg == const_over_zdetailuesu_ds_lk)
             {
@@ -621,7 +617,7 @@ namespace Telvovio.Esu.Client
             }
             else
             {
-                ixsEsuh = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ixs_esu");
+                ixsEsuZLogu = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ixs_esu");
                 typIsds = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ");
             }
 
@@ -660,11 +656,11 @@ namespace Telvovio.Esu.Client
                         idReg,
                         overovaneIco,
                         dsPolozekKPorovnani0,
-                        (GInt16)0);
+                        0);
             }
 
 
-            ixsEsu = ixsEsuh;
+            ixsEsu = ixsEsuZLogu;
 
             return ret;
         }

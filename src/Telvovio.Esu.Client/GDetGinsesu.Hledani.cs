@@ -422,7 +422,7 @@ namespace Telvovio.Esu.Client {
         /// </summary>
         /// <returns>ixs_esu</returns>
         public GString NajdiNeboZalozAdresu(GString ixp, GString ixsEsuTrvala, Interface.DetailEsuDataSet.DetailEsuRow esuAdresa) {
-            GString ixs = GetIxsEko(ixsEsuTrvala);
+            GString ixsEko = GetIxsEko(ixsEsuTrvala);
             GString novyIxsEsu = new GString("", true);
 
             List<GFilter<ColGinsesu>> GFCol = new List<GFilter<ColGinsesu>>(0);
@@ -451,7 +451,7 @@ namespace Telvovio.Esu.Client {
 
             GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.Nazev, OperatorEnum.Contains, Nazev));
             GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.IxsEko, OperatorEnum.NotEquals, ixsEsuTrvala));
-            GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.IxsNad, OperatorEnum.Equals, ixs));
+            GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.IxsNad, OperatorEnum.Equals, ixsEko));
             if (!esuAdresa.ulice.IsNullOrEmpty) {
                 GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.Ulice, OperatorEnum.Contains, esuAdresa.ulice));
             }
@@ -470,9 +470,9 @@ namespace Telvovio.Esu.Client {
             if (!esuAdresa.id_ds.IsNullOrEmpty) {  // pokud mám dle čeho hledat   
                 GFCol.Add(new GFilter<ColGinsesu>(ColGinsesu.IdDs, OperatorEnum.Contains, esuAdresa.id_ds));
             }
-            var row = m_oAppLogic.SeznamExternichSubjektu(false, ixp, "", false, FavouriteCriteria.NotFavourite, GFCol.ToArray()).SeznamExternichSubjektu;
-            if (row.Rows.Count > 0) {
-                return row[0].ixs_esu;
+            var nalezene = m_oAppLogic.SeznamExternichSubjektu(false, ixp, "", false, FavouriteCriteria.NotFavourite, GFCol.ToArray()).SeznamExternichSubjektu;
+            if (nalezene.Rows.Count > 0) {
+                return nalezene[0].ixs_esu;
             } else {
                 NaplnEsuZDataRow(esuAdresa);
                 novyIxsEsu = WriteGinsesuDetail();
@@ -745,7 +745,7 @@ namespace Telvovio.Esu.Client {
         /// <param name="rozdil">Priznak, ze je hodnota ve SZR rozdila od hodnoty v GINS nebo ne</param>
         /// <returns>True pokud podařilo se záznam přidat do tmp tabulky</returns>
         public Boolean ExtRegZapisVysledekOvereni(GInt32 logPorCislo, GInt16 idReg, GString polozka, GString hodnota_reg, GInt16 rozdil) {
-            GString polozkaTxt = new GString(IDetGinsesu.DejNazevDBSloupceTxt(((GDbType)polozka).ToString()));
+            GString polozkaTxt = new GString(IDetGinsesu.DejNazevDBSloupceTxt(polozka.ToString()));
             return m_oAppLogic.ExtRegZapisVysledekOvereni(logPorCislo, idReg, polozka, polozkaTxt, hodnota_reg, new GInt16(1), rozdil);
         }
 

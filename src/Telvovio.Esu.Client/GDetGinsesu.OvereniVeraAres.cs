@@ -22,7 +22,7 @@ namespace Telvovio.Esu.Client
         {
             urlEsuVVera = new GString("", true);
             var returnOK = false;
-            var typEsuTemp = new GString((String)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ_esu"), true);
+            var typEsuTemp = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ_esu"), true);
             TypEsu = typEsuTemp;
             var esuData = new GEsuExtData(UserProcess);
 
@@ -99,9 +99,7 @@ namespace Telvovio.Esu.Client
                     GDetGinsesu esuData = new GDetGinsesu(UserProcess);
                     esuData.NactiEsuValues(this, logPorCislo, idReg);
                     var converter = new GEsuPolozkaConverter();
-                    var dtLogsum = new DataTable();
-
-                    dtLogsum = GEsuClientCommon.ExtRegVytvorDataTable();
+                    var dtLogsum = GEsuClientCommon.ExtRegVytvorDataTable();
                     var overovatOzdroj = UserProcess.Configuration.GetDatabaseParameter("gin_esu_overozd", (short)0) != 0;
                     if (TypEsu.BaseValue.Equals("10"))
                     {
@@ -154,7 +152,7 @@ namespace Telvovio.Esu.Client
         public List<GExtRegRozdilyDto> ExtRegVyhodnotOvereniVeraPorovnej(GString TypEsu, GInt32 logPorCislo, GInt16 idReg,GVERAOrganizacetDto Subjekt)
         {
             var typLogsum = EsuRegistry.eVera_Tore;
-            var LogsumRoy = new List<GExtRegRozdilyDto>();
+            var rozdily = new List<GExtRegRozdilyDto>();
             {
 
                     GDetGinsesu esuData = new GDetGinsesu(UserProcess);
@@ -164,68 +162,62 @@ namespace Telvovio.Esu.Client
                     var overovatOzdroj = UserProcess.Configuration.GetDatabaseParameter("gin_esu_overozd", (short)0) != 0;
                     if (TypEsu.BaseValue.Equals("10"))
                     {
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Nazev, esuData.Nazev, overovatOzdroj);
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.ObchodniJmeno, esuData.ObchodniJmeno, overovatOzdroj);
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Ico, esuData.Ico, false);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Nazev, esuData.Nazev, overovatOzdroj);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.ObchodniJmeno, esuData.ObchodniJmeno, overovatOzdroj);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Ico, esuData.Ico, false);
                     }
                     else
                     {
-                       GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Jmeno, esuData.Jmeno, overovatOzdroj);
-                       GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Prijmeni, esuData.Prijmeni, overovatOzdroj);
+                       GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Jmeno, esuData.Jmeno, overovatOzdroj);
+                       GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Prijmeni, esuData.Prijmeni, overovatOzdroj);
                         if (DateTime.TryParse(Convert.ToString(Subjekt.GetPropValue(converter.Vera(ColGinsesu.DatumNarozeni))), out DateTime datumNarozeniDt))
                         {
                             if (esuData.DatNar.IsNull)
                             {
-                                GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, converter.GIN(ColGinsesu.DatumNarozeni), string.Empty, datumNarozeniDt.ToShortDateString(), false);
+                                GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, converter.GIN(ColGinsesu.DatumNarozeni), string.Empty, datumNarozeniDt.ToShortDateString(), false);
                             }
                             else
                             {
-                                GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, converter.GIN(ColGinsesu.DatumNarozeni), esuData.DatNar.Value.ToShortDateString(), datumNarozeniDt.ToShortDateString(), false);
+                                GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, converter.GIN(ColGinsesu.DatumNarozeni), esuData.DatNar.Value.ToShortDateString(), datumNarozeniDt.ToShortDateString(), false);
                             }
                         }
 
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.RodneCislo, esuData.RodneCislo, false);
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.TitulPred, esuData.TitulPred, false);
-                        GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.TitulZa, esuData.TitulZa, false);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.RodneCislo, esuData.RodneCislo, false);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.TitulPred, esuData.TitulPred, false);
+                        GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.TitulZa, esuData.TitulZa, false);
                     }
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Obec, esuData.Obec, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.CastObce, esuData.CastObce, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Ulice, esuData.Ulice, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.CisloPopisne, esuData.CisloPopisne, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.CisloOrientacni, esuData.CisloOrientacni, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, Subjekt, typLogsum, ColGinsesu.Psc, esuData.Psc, false);
-                    GEsuClientCommon.ExtRegZapisNovyRadek(ref LogsumRoy, "typ_esu", esuData.TypEsuString, TypEsu, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Obec, esuData.Obec, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.CastObce, esuData.CastObce, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Ulice, esuData.Ulice, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.CisloPopisne, esuData.CisloPopisne, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.CisloOrientacni, esuData.CisloOrientacni, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, Subjekt, typLogsum, ColGinsesu.Psc, esuData.Psc, false);
+                    GEsuClientCommon.ExtRegZapisNovyRadek(ref rozdily, "typ_esu", esuData.TypEsuString, TypEsu, false);
 
-                    foreach (var itemDataRow in LogsumRoy)
+                    foreach (var itemDataRow in rozdily)
                     {
                         ExtRegZapisVysledekOvereni(logPorCislo, idReg, itemDataRow.polozka, itemDataRow.polozka_txt, itemDataRow.hodnota_ext, itemDataRow.rozdil);
                     }
 
             }
-            return (LogsumRoy);
+            return (rozdily);
         }
 
         public DataTable ExtRegVyhodnotOvereniAres(GString Ico, GString ObJmeno, GString Obec, GString CastObce, GString Ulice, GString Psc, GString Cor, GString Cpop, GDate DatZaniku, GString KodPrFormy, EsuEkonomickySubjektDataSet AresSubjekt )
         {
             GString adresaKod = new GString("", true);
-            var dtAres = ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, new GString("", true), new GString("", true), DatZaniku, KodPrFormy, AresSubjekt);
-
-            return dtAres;
+            return ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, new GString("", true), new GString("", true), DatZaniku, KodPrFormy, AresSubjekt);
         }
         public DataTable ExtRegVyhodnotOvereniAres(GString Ico, GString ObJmeno, GString Obec, GString CastObce, GString Ulice, GString Psc, GString Cor, GString Cpop, GString prizDph, GString dic, GString KodPrFormy, EsuEkonomickySubjektDataSet AresSubjekt )
         {
             GString adresaKod = new GString("", true);
-           var dtAres = ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, prizDph, dic, GDate.Null, KodPrFormy, AresSubjekt);
-
-            return dtAres;
+           return ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, prizDph, dic, GDate.Null, KodPrFormy, AresSubjekt);
         }
 
         public DataTable ExtRegVyhodnotOvereniAres(GString Ico, GString ObJmeno, GString Obec, GString CastObce, GString Ulice, GString Psc, GString Cor, GString Cpop, GString prizDph, GString dic, GDate datZaniku, GString KodPrFormy, EsuEkonomickySubjektDataSet AresSubjekt)
         {
             GString adresaKod = new GString("", true);
-            var dtAres = ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, prizDph, dic, datZaniku, KodPrFormy, AresSubjekt);
-
-            return dtAres;
+            return ExtRegVyhodnotOvereniAres(Ico, ObJmeno, Obec, CastObce, Ulice, Psc, Cor, Cpop, adresaKod, prizDph, dic, datZaniku, KodPrFormy, AresSubjekt);
         }
         public DataTable ExtRegVyhodnotOvereniAres(GString Ico, GString ObJmeno, GString Obec, GString CastObce, GString Ulice, GString Psc, GString Cor, GString Cpop, GString AdresaKod, GString PrizDph, GString Dic, GDate DatZaniku, GString KodPrFormy, EsuEkonomickySubjektDataSet AresSubjekt)
         {
@@ -242,10 +234,10 @@ namespace Telvovio.Esu.Client
             if (AresSubjekt.EkonomickySubjekt[0].DicSkDph != (GString)"" && AresSubjekt.EkonomickySubjekt[0].DicSkDph != (GString)"NA")
             {
                 DataRow itemDataRow = GEsuClientCommon.ExtRegZapisNovyRadek(ref dtLogsum, "dic_sk_dph", GString.Null, AresSubjekt.EkonomickySubjekt[0].DicSkDph.ToString(), false);
-                string ico = AresSubjekt.EkonomickySubjekt[0].Dic.ToString().ToLower();
-                string dic = AresSubjekt.EkonomickySubjekt[0].DicSkDph.ToString().ToLower();
+                string dic = AresSubjekt.EkonomickySubjekt[0].Dic.ToString().ToLower();
+                string dicSkDph = AresSubjekt.EkonomickySubjekt[0].DicSkDph.ToString().ToLower();
                 // když je dic a dic_sk_dph stejný kód 0 bez popisu
-                if (ico == dic)
+                if (dic == dicSkDph)
                 {
                     itemDataRow["rozdil"] = (short)0;
                     itemDataRow["rozdil_txt"] = "";
@@ -276,20 +268,20 @@ namespace Telvovio.Esu.Client
             }
             // separace orientačního čísla v ares odpovědi
             var text = (string)AresSubjekt.EkonomickySubjekt[0].NazevUlice;
-            if (ExtRegSeparujCisloOrientacniZUlice(text, out string separeovanaUlice, out string separeovaneCislo))
+            if (ExtRegSeparujCisloOrientacniZUlice(text, out string separovanaUlice, out string separovaneCislo))
             {
-                AresSubjekt.EkonomickySubjekt[0].CisloOrientacni = separeovaneCislo;
-                AresSubjekt.EkonomickySubjekt[0].NazevUlice = separeovanaUlice;
+                AresSubjekt.EkonomickySubjekt[0].CisloOrientacni = separovaneCislo;
+                AresSubjekt.EkonomickySubjekt[0].NazevUlice = separovanaUlice;
             }
 
-            if (AresSubjekt.EkonomickySubjekt[0].CisloDomu == "" && separeovaneCislo.LastIndexOf("/") > 0)
+            if (AresSubjekt.EkonomickySubjekt[0].CisloDomu == "" && separovaneCislo.LastIndexOf("/") > 0)
             {
-                var tempcpop = "";
-                var cpop = separeovaneCislo;
-                if (ExtRegSeparujCisloOrientacniADomovni(cpop, out separeovaneCislo, out tempcpop))
+                var cpop = "";
+                var cisla = separovaneCislo;
+                if (ExtRegSeparujCisloOrientacniADomovni(cisla, out separovaneCislo, out cpop))
                 {
-                    AresSubjekt.EkonomickySubjekt[0].CisloOrientacni = separeovaneCislo;
-                    AresSubjekt.EkonomickySubjekt[0].CisloDomu = tempcpop;
+                    AresSubjekt.EkonomickySubjekt[0].CisloOrientacni = separovaneCislo;
+                    AresSubjekt.EkonomickySubjekt[0].CisloDomu = cpop;
                 }
             }
             //Ulice
@@ -360,10 +352,10 @@ namespace Telvovio.Esu.Client
             GEsuClientCommon.ExtRegZapisNovyRadek(ref dtLogsum, "tit_za", TitZa, GinsteoSubjekt.SeznamSubjektuGinsteo[0].titulz.ToString(), false);
             // separace orientačního čísla v ginsteo odpovědi
             var text = GinsteoSubjekt.SeznamSubjektuGinsteo[0].nvkp.ToString();
-            if (ExtRegSeparujCisloOrientacniZUlice(text, out string separeovanaUlice, out string separeovaneCislo))
+            if (ExtRegSeparujCisloOrientacniZUlice(text, out string separovanaUlice, out string separovaneCislo))
             {
-                ExtRegSeparujCisla(separeovaneCislo, out string CO, out string CP);
-                GinsteoSubjekt.SeznamSubjektuGinsteo[0].nvkp = new GString(separeovanaUlice, true);
+                ExtRegSeparujCisla(separovaneCislo, out string CO, out string CP);
+                GinsteoSubjekt.SeznamSubjektuGinsteo[0].nvkp = new GString(separovanaUlice, true);
                 if (GinsteoSubjekt.SeznamSubjektuGinsteo[0].cor.ToString() == "" || GinsteoSubjekt.SeznamSubjektuGinsteo[0].cor.ToString() == "0")
                 {
                     if (CO != "")
