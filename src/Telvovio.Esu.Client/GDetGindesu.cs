@@ -13,7 +13,7 @@ namespace Telvovio.Esu.Client
     private IGDetGindesu m_oAppLogic = null;
 
     private bool m_bInitialised = false;
-    private bool m_oAutomatickeNacteniDetailu = false;
+    private bool m_bAutomatickeNacteniDetailu = false;
     
     private GString m_sIxsEsu = new GString("DEMOSE00AIZW", 12);
     private GString m_sLic = new GString(4, true);
@@ -620,12 +620,12 @@ namespace Telvovio.Esu.Client
     {
       get
       {
-        return m_oAutomatickeNacteniDetailu;
+        return m_bAutomatickeNacteniDetailu;
 
       }
       set
       {
-        m_oAutomatickeNacteniDetailu = value;
+        m_bAutomatickeNacteniDetailu = value;
       }
     }
 

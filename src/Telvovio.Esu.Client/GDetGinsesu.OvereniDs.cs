@@ -158,8 +158,8 @@ namespace Telvovio.Esu.Client
                 }
                 else
                 {
-                    sIxsEsu = (String)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ixs_esu");
-                    sTyp = (String)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ");
+                    sIxsEsu = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ixs_esu");
+                    sTyp = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ");
                 }
 
                 Log.Debug("GDSAddrParser.SetValue  ");
@@ -514,7 +514,7 @@ namespace Telvovio.Esu.Client
                 if (l_oPeriod != null)
                 {
                     //nasledujici metoda ulozi info o aktivite DS pro aktualni rok, preskoci neaktivni, data pro neaktivni se budou znova stahovat pro kazdy ESU
-                    new GGindads(this.UserProcess).UlozActivityStatus((GString)idDs, l_oPeriod);
+                    new GGindads(this.UserProcess).UlozActivityStatus(idDs, l_oPeriod);
                 }
              
             }

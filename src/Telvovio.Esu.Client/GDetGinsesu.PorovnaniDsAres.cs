@@ -23,12 +23,12 @@ namespace Telvovio.Esu.Client
 		GString gis;
 		if (idReg == const_over_zdetailuesu_ds_lk)
 		{
-			gis = (GString)ISDSGetTypEsuVIsds(TypOrganizace).ToString();
+			gis = ISDSGetTypEsuVIsds(TypOrganizace).ToString();
 		}
 		else
 		{
-			string value = (string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"typ");
-			gis = new GString(value, createObject: true);
+			string typ = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ");
+			gis = new GString(typ, createObject: true);
 		}
 		GDetGinsesu gDetGinsesu = new GDetGinsesu(base.UserProcess);
 		gDetGinsesu.NactiEsuValues(this, logPorCislo, idReg);
@@ -36,7 +36,7 @@ namespace Telvovio.Esu.Client
 		DataTable data = new DataTable();
 		data = GEsuClientCommon.ExtRegVytvorDataTable();
 		DataRow row = dsNalezeneDS.Rows[(int)porCisloRadkuKPorovnani];
-		bool flag = UserProcess.Configuration.GetDatabaseParameter("gin_esu_overozd", 0) != 0;
+		bool ignorujMaleRozdily = UserProcess.Configuration.GetDatabaseParameter("gin_esu_overozd", 0) != 0;
 		if (idReg == const_over_zdetailuesu_ds_lk)
 		{
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "ID", IxsEsu, null, showValue: false);
@@ -45,9 +45,9 @@ namespace Telvovio.Esu.Client
 		if (idReg == const_over_zdetailuesu_ds_lk)
 		{
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.IdGex, gDetGinsesu.IdGex, showValue: false, showText: false);
-			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "nazev", Nazev, null, flag);
+			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "nazev", Nazev, null, ignorujMaleRozdily);
 		}
-		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.ObchodniJmeno, gDetGinsesu.ObchodniJmeno, flag, showText: false);
+		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.ObchodniJmeno, gDetGinsesu.ObchodniJmeno, ignorujMaleRozdily, showText: false);
 		if (row["ic"].ToString().Length >= 8 || row["ic"].ToString().Length == 0)
 		{
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Ico, gDetGinsesu.Ico, showValue: false, showText: false);
@@ -56,22 +56,22 @@ namespace Telvovio.Esu.Client
 		{
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Ico, gDetGinsesu.Ico, showValue: false, showText: false);
 		}
-		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Jmeno, gDetGinsesu.Jmeno, flag, showText: false);
-		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Prijmeni, gDetGinsesu.Prijmeni, flag, showText: false);
+		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Jmeno, gDetGinsesu.Jmeno, ignorujMaleRozdily, showText: false);
+		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Prijmeni, gDetGinsesu.Prijmeni, ignorujMaleRozdily, showText: false);
 		if (idReg == const_over_zdetailuesu_ds_tezkynet || idReg == const_over_zdetailuesu_ds || idReg == const_over_zdetailuesu_ds_lk)
 		{
-			string value2 = "";
+			string datNarTxt = "";
 			if (!gDetGinsesu.DatNar.IsNull)
 			{
-				DateTime value3 = gDetGinsesu.DatNar.Value;
-				value2 = $"{value3:dd.MM.yyyy}";
+				DateTime datNar = gDetGinsesu.DatNar.Value;
+				datNarTxt = $"{datNar:dd.MM.yyyy}";
 			}
-			string value4 = "";
-			if (DateTime.TryParse(row["biDate"].ToString(), out var result))
+			string datNarDsTxt = "";
+			if (DateTime.TryParse(row["biDate"].ToString(), out var datNarDs))
 			{
-				value4 = $"{result:dd.MM.yyyy}";
+				datNarDsTxt = $"{datNarDs:dd.MM.yyyy}";
 			}
-			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "dat_nar", value2, value4, showValue: false);
+			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "dat_nar", datNarTxt, datNarDsTxt, showValue: false);
 		}
 		GEsuClientCommon.ExtRegZapisNovyRadekProTypISDS(ref data, "typ", gis, row["dbType"].ToString());
 		if (idReg == const_over_zdetailuesu_ds_lk)
@@ -80,7 +80,7 @@ namespace Telvovio.Esu.Client
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "tit_za", TitulZa, null, showValue: false);
 		}
 		bool showTxtFull = UserProcess.Configuration.GetDatabaseParameter("gin_esu_overozd", 0) == 2;
-		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Obec, gDetGinsesu.Obec, flag, showTxtFull);
+		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Obec, gDetGinsesu.Obec, ignorujMaleRozdily, showTxtFull);
 		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.Ulice, gDetGinsesu.Ulice, showValue: false, showText: false);
 		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.CastObce, gDetGinsesu.CastObce, showValue: false, showText: false);
 		GEsuClientCommon.ExtRegZapisNovyRadek(ref data, row, editacniRegistr, ColGinsesu.CisloOrientacni, gDetGinsesu.CisloOrientacni, showValue: false, showText: false);
@@ -90,9 +90,9 @@ namespace Telvovio.Esu.Client
 		{
 			GEsuClientCommon.ExtRegZapisNovyRadek(ref data, "aktivita ds", "", row["aktivita"].ToString(), showValue: false);
 		}
-		foreach (DataRow row2 in data.Rows)
+		foreach (DataRow radek in data.Rows)
 		{
-			ExtRegZapisVysledekOvereni(logPorCislo, idReg, row2["polozka"].ToString(), row2["polozka_txt"].ToString(), row2["hodnota_ext"].ToString(), GInt16.Parse(row2["rozdil"].ToString()));
+			ExtRegZapisVysledekOvereni(logPorCislo, idReg, radek["polozka"].ToString(), radek["polozka_txt"].ToString(), radek["hodnota_ext"].ToString(), GInt16.Parse(radek["rozdil"].ToString()));
 		}
 		return data;
 	}
@@ -107,12 +107,12 @@ namespace Telvovio.Esu.Client
 			{
 				this.TypOrganizace = 0;
 			}
-			gis = (GString)ISDSGetTypEsuVIsds(this.TypOrganizace).ToString();
+			gis = ISDSGetTypEsuVIsds(this.TypOrganizace).ToString();
 		}
 		else
 		{
-			string value = (string)ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"typ");
-			gis = new GString(value, createObject: true);
+			string typ = ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "typ");
+			gis = new GString(typ, createObject: true);
 		}
 		GDetGinsesu gDetGinsesu = new GDetGinsesu(this.UserProcess);
 		gDetGinsesu.NactiEsuValues(this, logPorCislo, idReg);
@@ -141,28 +141,28 @@ namespace Telvovio.Esu.Client
 		GEsuClientCommon.ExtRegZapisNovyRadek(ref list, Subjekt, editacniRegistr, ColGinsesu.Prijmeni, gDetGinsesu.Prijmeni, gocasti);
 		if (idReg == const_over_zdetailuesu_ds_lk)
 		{
-			string value2 = "";
+			string datNarTxt = "";
 			if (!gDetGinsesu.DatNar.IsNull)
 			{
-				DateTime value3 = gDetGinsesu.DatNar.Value;
-				value2 = $"{value3:dd.MM.yyyy H:mm:ss}";
+				DateTime datNar = gDetGinsesu.DatNar.Value;
+				datNarTxt = $"{datNar:dd.MM.yyyy H:mm:ss}";
 			}
-			GEsuClientCommon.ExtRegZapisNovyRadek(ref list, "dat_nar", value2, null, showValue: false);
+			GEsuClientCommon.ExtRegZapisNovyRadek(ref list, "dat_nar", datNarTxt, null, showValue: false);
 		}
 		if (idReg == const_over_zdetailuesu_ds)
 		{
-			string value4 = "";
+			string datNarTxt = "";
 			if (!gDetGinsesu.DatNar.IsNull)
 			{
-				DateTime value5 = gDetGinsesu.DatNar.Value;
-				value4 = $"{value5:dd.MM.yyyy}";
+				DateTime datNar = gDetGinsesu.DatNar.Value;
+				datNarTxt = $"{datNar:dd.MM.yyyy}";
 			}
-			string value6 = "";
-			if (DateTime.TryParse(Subjekt.GetPropValue("biDate").ToString(), out var result))
+			string datNarDsTxt = "";
+			if (DateTime.TryParse(Subjekt.GetPropValue("biDate").ToString(), out var datNarDs))
 			{
-				value6 = $"{result:dd.MM.yyyy}";
+				datNarDsTxt = $"{datNarDs:dd.MM.yyyy}";
 			}
-			GEsuClientCommon.ExtRegZapisNovyRadek(ref list, "dat_nar", value4, value6, showValue: false);
+			GEsuClientCommon.ExtRegZapisNovyRadek(ref list, "dat_nar", datNarTxt, datNarDsTxt, showValue: false);
 		}
 		GEsuClientCommon.ExtRegZapisNovyRadekProTypISDS(ref list, "typ", gis, Subjekt.GetPropValue("dbType").ToString());
 		if (idReg == const_over_zdetailuesu_ds_lk)
@@ -197,67 +197,67 @@ namespace Telvovio.Esu.Client
 			gDetGinsesu.ReadGinsesuDetail(ixsEsu);
 			Log.Debug((GLogString)"Načtený nazev: {0}", gDetGinsesu.Nazev);
 		}
-		GString gString = default(GString);
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "obec", out gString))
+		GString hodnota = default(GString);
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "obec", out hodnota))
 		{
-			gDetGinsesu.Obec = gString;
+			gDetGinsesu.Obec = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ob_jmeno", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ob_jmeno", out hodnota))
 		{
-			Log.Debug((GLogString)"Přebírám ob_jmeno: {0}", gString);
-			gDetGinsesu.Nazev = gString;
-			gDetGinsesu.ObchodniJmeno = gString;
+			Log.Debug((GLogString)"Přebírám ob_jmeno: {0}", hodnota);
+			gDetGinsesu.Nazev = hodnota;
+			gDetGinsesu.ObchodniJmeno = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "psc", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "psc", out hodnota))
 		{
-			gDetGinsesu.Psc = gString;
+			gDetGinsesu.Psc = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "id_ds", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "id_ds", out hodnota))
 		{
-			gDetGinsesu.IdDs = gString;
+			gDetGinsesu.IdDs = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cast_obce", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cast_obce", out hodnota))
 		{
-			gDetGinsesu.CastObce = gString;
+			gDetGinsesu.CastObce = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cor", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cor", out hodnota))
 		{
-			gDetGinsesu.CisloOrientacni = gString;
+			gDetGinsesu.CisloOrientacni = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cpop", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "cpop", out hodnota))
 		{
-			gDetGinsesu.CisloPopisne = gString;
+			gDetGinsesu.CisloPopisne = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ico", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ico", out hodnota))
 		{
-			gDetGinsesu.Ico = gString;
+			gDetGinsesu.Ico = hodnota;
 		}
-		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ulice", out gString))
+		if (ExtRegNactiPriznakPrevzit(logPorCislo, idReg, "ulice", out hodnota))
 		{
-			gDetGinsesu.Ulice = gString;
+			gDetGinsesu.Ulice = hodnota;
 		}
 		Log.Debug((GLogString)("obec " + gDetGinsesu.Obec.ToString()));
 		Log.Debug((GLogString)("nazev " + gDetGinsesu.Nazev.ToString()));
 		Log.Debug((GLogString)("psč " + gDetGinsesu.Psc.ToString()));
 		Log.Debug((GLogString)("id_ds " + gDetGinsesu.IdDs.ToString()));
 		Log.Debug((GLogString)("WriteGinsesuDetail " + gDetGinsesu.IdDs.ToString()));
-		GString gString2 = new GString(12, isFixedLength: true);
+		GString ulozeneIxsEsu = new GString(12, isFixedLength: true);
 		if (ixsEsu != "")
 		{
-			bool flag = gDetGinsesu.LzeOpravitSubjekt2(ixsEsu);
-			bool flag2 = gDetGinsesu.LzeDoplnitDataIsdsKSubjektuBezMoznostiOpravit(ixsEsu);
-			Log.Debug((GLogString)("LzeOpravitSubjekt2 " + flag.ToString()));
-			Log.Debug((GLogString)("LzeDoplnitDataIsdsKSubjektuBezMoznostiOpravit " + flag2.ToString()));
-			if (flag || flag2)
+			bool lzeOpravit = gDetGinsesu.LzeOpravitSubjekt2(ixsEsu);
+			bool lzeDoplnit = gDetGinsesu.LzeDoplnitDataIsdsKSubjektuBezMoznostiOpravit(ixsEsu);
+			Log.Debug((GLogString)("LzeOpravitSubjekt2 " + lzeOpravit.ToString()));
+			Log.Debug((GLogString)("LzeDoplnitDataIsdsKSubjektuBezMoznostiOpravit " + lzeDoplnit.ToString()));
+			if (lzeOpravit || lzeDoplnit)
 			{
 				if (gDetGinsesu.Aktivita == 900)
 				{
 					gDetGinsesu.IxsEsu = "0000SE00000M";
-					gString2 = gDetGinsesu.WriteGinsesuDetail();
+					ulozeneIxsEsu = gDetGinsesu.WriteGinsesuDetail();
 				}
 				else
 				{
-					gString2 = gDetGinsesu.WriteGinsesuDetail();
+					ulozeneIxsEsu = gDetGinsesu.WriteGinsesuDetail();
 				}
 			}
 			else
@@ -267,10 +267,10 @@ namespace Telvovio.Esu.Client
 		}
 		else
 		{
-			gString2 = gDetGinsesu.WriteGinsesuDetail();
+			ulozeneIxsEsu = gDetGinsesu.WriteGinsesuDetail();
 		}
 		Log.Debug((GLogString)("WriteGinsesuDetail konec " + gDetGinsesu.IxsEsu.ToString()));
-		ExtRegZapisVysledekOvereni(logPorCislo, idReg, "ixs_esu", "ID ESU", gString2.ToString(), 100);
+		ExtRegZapisVysledekOvereni(logPorCislo, idReg, "ixs_esu", "ID ESU", ulozeneIxsEsu.ToString(), 100);
 		return result;
 	}
 
@@ -338,75 +338,75 @@ namespace Telvovio.Esu.Client
 
 	public bool ExtRegVyhodnotOvereniAresTore(GInt32 logPorCislo, GInt16 idReg, GString overovaneIco, out GString urlEsuVAres)
 	{
-		bool flag = false;
+		bool jsouPriznaky = false;
 		urlEsuVAres = new GString("", createObject: true);
 		GEsuExtData gEsuExtData = new GEsuExtData(UserProcess);
-		EsuEkonomickySubjektDataSet detEkonomickyPracovisteslDataSet = gEsuExtData.DetailEkoSubjektu(overovaneIco, 1);
-		EsuEkonomickySubjektDataSet esuEkonomickySubjektDataSet = gEsuExtData.DetailEkoSubjektu(overovaneIco, 2);
-		UlozGinsare(overovaneIco, detEkonomickyPracovisteslDataSet, esuEkonomickySubjektDataSet);
+		EsuEkonomickySubjektDataSet aresSluzba1 = gEsuExtData.DetailEkoSubjektu(overovaneIco, 1);
+		EsuEkonomickySubjektDataSet aresSluzba2 = gEsuExtData.DetailEkoSubjektu(overovaneIco, 2);
+		UlozGinsare(overovaneIco, aresSluzba1, aresSluzba2);
 		GDetGinsesu l_oEsu = new GDetGinsesu(UserProcess);
-		UlozGinsare(overovaneIco, detEkonomickyPracovisteslDataSet, esuEkonomickySubjektDataSet);
-		string text = "";
-		if (esuEkonomickySubjektDataSet.EkonomickySubjekt.Count > 0 && detEkonomickyPracovisteslDataSet.EkonomickySubjekt.Count > 0)
+		UlozGinsare(overovaneIco, aresSluzba1, aresSluzba2);
+		string priznak = "";
+		if (aresSluzba2.EkonomickySubjekt.Count > 0 && aresSluzba1.EkonomickySubjekt.Count > 0)
 		{
-			if (esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Priznaky_subjektu.ToString() != "")
+			if (aresSluzba2.EkonomickySubjekt[0].Priznaky_subjektu.ToString() != "")
 			{
-				flag = true;
-				text = esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Priznaky_subjektu.ToString().Substring(5, 1);
-				detEkonomickyPracovisteslDataSet.EkonomickySubjekt[0].Priznaky_subjektu = (GString)(string)esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Priznaky_subjektu;
+				jsouPriznaky = true;
+				priznak = aresSluzba2.EkonomickySubjekt[0].Priznaky_subjektu.ToString().Substring(5, 1);
+				aresSluzba1.EkonomickySubjekt[0].Priznaky_subjektu = (GString)(string)aresSluzba2.EkonomickySubjekt[0].Priznaky_subjektu;
 			}
-			if (esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Dic.ToString() != "")
+			if (aresSluzba2.EkonomickySubjekt[0].Dic.ToString() != "")
 			{
-				detEkonomickyPracovisteslDataSet.EkonomickySubjekt[0].Dic = (GString)(string)esuEkonomickySubjektDataSet.EkonomickySubjekt[0].Dic;
+				aresSluzba1.EkonomickySubjekt[0].Dic = (GString)(string)aresSluzba2.EkonomickySubjekt[0].Dic;
 			}
 		}
-		if (text == "A")
+		if (priznak == "A")
 		{
-			text = "Ano";
+			priznak = "Ano";
 		}
-		if (text == "N")
+		if (priznak == "N")
 		{
-			text = "Ne";
+			priznak = "Ne";
 		}
-		bool flag2 = true;
-		GString gString = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"nazev"), createObject: true);
-		GString gString2 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"obec"), createObject: true);
-		GString gString3 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"cast_obce"), createObject: true);
-		GString gString4 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"ulice"), createObject: true);
-		GString gString5 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"psc"), createObject: true);
-		GString gString6 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"cor"), createObject: true);
-		GString gString7 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"cpop"), createObject: true);
-		GString gString8 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"prizdph"), createObject: true);
-		GString gString9 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"dic"), createObject: true);
-		GString gString10 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"dat_zaniku"), createObject: true);
-		GString pr_forma = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"pr_forma"), createObject: true);
-		GString gString11 = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, (GString)"adresa_kod"), createObject: true);
+		bool nalezeno = true;
+		GString nazev = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "nazev"), createObject: true);
+		GString obec = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "obec"), createObject: true);
+		GString castObce = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cast_obce"), createObject: true);
+		GString ulice = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "ulice"), createObject: true);
+		GString psc = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "psc"), createObject: true);
+		GString cisloOrientacni = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cor"), createObject: true);
+		GString cisloPopisne = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "cpop"), createObject: true);
+		GString prizDph = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "prizdph"), createObject: true);
+		GString dic = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "dic"), createObject: true);
+		GString datZanikuTxt = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "dat_zaniku"), createObject: true);
+		GString pr_forma = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "pr_forma"), createObject: true);
+		GString adresaKod = new GString(ExtRegNactiHodnotuPolozky(logPorCislo, idReg, "adresa_kod"), createObject: true);
 		GDate datum_zaniku = GDate.Null;
-		if (!gString10.IsNullOrEmpty && !gString10.Trim().IsNullOrEmpty)
+		if (!datZanikuTxt.IsNullOrEmpty && !datZanikuTxt.Trim().IsNullOrEmpty)
 		{
-			datum_zaniku = GDate.Parse(gString10);
+			datum_zaniku = GDate.Parse(datZanikuTxt);
 		}
-		if (detEkonomickyPracovisteslDataSet.EkonomickySubjekt.Count <= 0)
+		if (aresSluzba1.EkonomickySubjekt.Count <= 0)
 		{
-			flag2 = false;
+			nalezeno = false;
 		}
-		bool flag3 = detEkonomickyPracovisteslDataSet.EkonomickySubjekt.Count > 0 && detEkonomickyPracovisteslDataSet.EkonomickySubjekt[0].ICO.Trim() == "";
-		bool flag4 = esuEkonomickySubjektDataSet != null && esuEkonomickySubjektDataSet.EkonomickySubjekt.Count > 0 && esuEkonomickySubjektDataSet.EkonomickySubjekt[0].ICO.Trim() == "";
-		if (flag3 && flag4)
+		bool sluzba1BezIco = aresSluzba1.EkonomickySubjekt.Count > 0 && aresSluzba1.EkonomickySubjekt[0].ICO.Trim() == "";
+		bool sluzba2BezIco = aresSluzba2 != null && aresSluzba2.EkonomickySubjekt.Count > 0 && aresSluzba2.EkonomickySubjekt[0].ICO.Trim() == "";
+		if (sluzba1BezIco && sluzba2BezIco)
 		{
-			flag2 = false;
+			nalezeno = false;
 		}
-		if (flag2)
+		if (nalezeno)
 		{
 			urlEsuVAres = new GEsuExtData(UserProcess).UrlDetailuEsuVRegistru(overovaneIco);
 			DataTable source;
-			if (flag && UserProcess.Configuration.GetDatabaseParameter("gin_extd_typsl", 1) == 2 | flag3)
+			if (jsouPriznaky && UserProcess.Configuration.GetDatabaseParameter("gin_extd_typsl", 1) == 2 | sluzba1BezIco)
 			{
-				source = ExtRegVyhodnotOvereniAres(overovaneIco, gString, gString2, gString3, gString4, gString5, gString6, gString7, gString11, gString8, gString9, datum_zaniku, pr_forma, esuEkonomickySubjektDataSet);
+				source = ExtRegVyhodnotOvereniAres(overovaneIco, nazev, obec, castObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod, prizDph, dic, datum_zaniku, pr_forma, aresSluzba2);
 			}
 			else
 			{
-				source = ExtRegVyhodnotOvereniAres(overovaneIco, gString, gString2, gString3, gString4, gString5, gString6, gString7, gString11, gString8, gString9, datum_zaniku, pr_forma, detEkonomickyPracovisteslDataSet);
+				source = ExtRegVyhodnotOvereniAres(overovaneIco, nazev, obec, castObce, ulice, psc, cisloOrientacni, cisloPopisne, adresaKod, prizDph, dic, datum_zaniku, pr_forma, aresSluzba1);
 			}
 			foreach (DataRow row in source.Rows)
 			{
@@ -464,7 +464,7 @@ namespace Telvovio.Esu.Client
 				}
 			}
 		}
-		return flag2;
+		return nalezeno;
 	}
 }
 }

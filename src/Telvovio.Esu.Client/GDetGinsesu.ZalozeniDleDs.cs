@@ -121,15 +121,15 @@ namespace Telvovio.Esu.Client
                         Log.Debug("Nastavení proxy, p(Len):" + pwProxy.ToString().Length.ToString());
                     }
                 }
-                else if (typOvereni == 0)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                 {
                     its.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
-                else if (typOvereni == 10 || typOvereni == 20)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                 {
                     its.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
-                else if (typOvereni == 30)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                 {
                     its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
@@ -145,15 +145,15 @@ namespace Telvovio.Esu.Client
                 tDbReqStatus ret = null;
                 if (proxyUrl != "")
                 {
-                    if (typOvereni == 0)
+                    if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
                         ret = it.FindDataBox(db, ref ons, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
                     }
-                    else if (typOvereni == 10 || typOvereni == 20)
+                    else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
                         ret = it.FindDataBox(db, ref ons, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
-                    else if (typOvereni == 30)
+                    else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
                         ret = it.FindDataBox(db, ref ons, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
@@ -258,15 +258,15 @@ namespace Telvovio.Esu.Client
                         Log.Debug("Nastavení proxy, p(Len):" + pwProxy.ToString().Length.ToString());
                     }
                 }
-                else if (typOvereni == 0)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                 {
                     its.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
-                else if (typOvereni == 10 || typOvereni == 20)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                 {
                     its.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
-                else if (typOvereni == 30)
+                else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                 {
                     its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
@@ -278,15 +278,15 @@ namespace Telvovio.Esu.Client
                 Log.Debug("VyhledaniDS ");
                 if (proxyUrl != "")
                 {
-                    if (typOvereni == 0)
+                    if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
                         ret = it.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
                     }
-                    else if (typOvereni == 10 || typOvereni == 20)
+                    else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
                         ret = it.CheckDataBox(dbId, ref statusOvereni, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
-                    else if (typOvereni == 30)
+                    else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
                         ret = it.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
