@@ -191,7 +191,7 @@ namespace Telvovio.Esu.Client
 				if (this.UserProcess.Configuration.PrizIszr)
 					info += "SZR+";
 				else
-					info = info = "SZR";
+					info = "SZR";
 				if (this.UserProcess.Configuration.GetDatabaseParameter("gin_iszr_povole", 0) == 0)
 				{
 					info += "[jen prohlížení]";

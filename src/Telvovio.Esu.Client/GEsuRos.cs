@@ -162,12 +162,12 @@ namespace Telvovio.Esu.Client
 			{ //11870 RUIAN-525.2.0 <<
 				if ((detEsu.Ico != null) && !detEsu.Ico.IsNullOrEmpty)
 				{
-					GVyberZRosLogic oVyberZeSzrLogic = new GVyberZRosLogic(this.UserProcess);
-					oVyberZeSzrLogic.Hledat("", false, duvod, role, detEsu.Ico, detEsu.IxsPrev, detEsu.Nazev);
+					GVyberZRosLogic oVyberZeRosLogic = new GVyberZRosLogic(this.UserProcess);
+					oVyberZeRosLogic.Hledat("", false, duvod, role, detEsu.Ico, detEsu.IxsPrev, detEsu.Nazev);
 
 					//když selže => error, co neproběhlo
 					//RUIAN-2538 11870
-					ixsEsu = Aktualizuj1EsuDleIco(detEsu.IxsEsu, detEsu.Ico, oVyberZeSzrLogic.OdpovedInfo);
+					ixsEsu = Aktualizuj1EsuDleIco(detEsu.IxsEsu, detEsu.Ico, oVyberZeRosLogic.OdpovedInfo);
 					probehlPokusOOvereni = true;
 				}
 			}

@@ -105,16 +105,16 @@ namespace Telvovio.Esu.Client
                     this.m_AdresaKod2 = l_Row.adresni_misto_kod.ToString();
                     if (this.m_bPrevzitDorucAdr && !this.m_oAdresaKodDoruc.IsNull)
                     {
-                        this.m_AdresaKod = new GInt32((int) l_Row.doruc_adr_cr);
+                        this.m_AdresaKod = new GInt32(l_Row.doruc_adr_cr);
                     }
                     else
                     {
-                        this.m_AdresaKod = new GInt32((int) l_Row.adresni_misto_kod);
+                        this.m_AdresaKod = new GInt32(l_Row.adresni_misto_kod);
                     }
                     if (this.AdresaKod != 0)
                     {
                         this.m_bAdresaKod2Enabled = true;
-                        GSzrsadrDsDataSet.SeznamRow rowAdresaDleKodu = new GRuianServices(this.UserProcess).GetRowAdresaDleKodu((int) this.AdresaKod, AgendovaRole, Duvod);
+                        GSzrsadrDsDataSet.SeznamRow rowAdresaDleKodu = new GRuianServices(this.UserProcess).GetRowAdresaDleKodu(this.AdresaKod, AgendovaRole, Duvod);
                         if (rowAdresaDleKodu != null)
                         {
                             this.m_Obec = rowAdresaDleKodu.obec_nazev.ToString();
@@ -123,7 +123,7 @@ namespace Telvovio.Esu.Client
                             this.m_CisOrientacni2 = rowAdresaDleKodu.cislo_orientacni.ToString();
                             this.m_CisOrientacniPismeno2 = rowAdresaDleKodu.cislo_or_pismeno.ToString();
                             this.m_Cpop = rowAdresaDleKodu.cislo_domovni.ToString();
-                            this.m_PostaKod = (int) rowAdresaDleKodu.posta_kod;
+                            this.m_PostaKod = rowAdresaDleKodu.posta_kod;
                         }
                     }
                 }

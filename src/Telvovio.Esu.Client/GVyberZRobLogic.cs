@@ -316,8 +316,8 @@ namespace Telvovio.Esu.Client
             m_oAdresaKod = adresaKod;
             m_bAdresa = adresa;
 
-            m_oIxp = (string)ixp;
-            m_oAktZnacka = (string)aktZnacka;
+            m_oIxp = ixp;
+            m_oAktZnacka = aktZnacka;
 
             if (UserProcess.DebugMode)
             {
@@ -471,8 +471,7 @@ namespace Telvovio.Esu.Client
                 {
                     if (SzrsrobDataSet.Szrsrob.Count > 0)
                     {
-                        string Status = GResources.GetResourceText(27910308, new object[] { odpovedInfo.CasOdpovedi.ToString() });
-                        m_oStatus = Status;
+                        m_oStatus = GResources.GetResourceText(27910308, new object[] { odpovedInfo.CasOdpovedi.ToString() });
                         m_oVystupData = SzrsrobDataSet;
                         m_oVysledekOvereni = OvereniVSzrRob.OverenoSynchronne;
                         m_oOdpovedInfo = odpovedInfo;
@@ -688,14 +687,14 @@ namespace Telvovio.Esu.Client
                         {
                             delegatePocetPokusu(GResources.GetResourceText(23420029) + "1/3," + GResources.GetResourceText(23420030));
                             System.Threading.Thread.Sleep(1000);
-                            if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu ))
+                            if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu ))
                                 vsechnoOK = true;
 
                             if (!vsechnoOK)
                             {
                                 delegatePocetPokusu(GResources.GetResourceText(23420029) + "2/3," + GResources.GetResourceText(23420030));
                                 System.Threading.Thread.Sleep(5000);
-                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu))
+                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu))
                                     vsechnoOK = true;
                             }
 
@@ -703,7 +702,7 @@ namespace Telvovio.Esu.Client
                             {
                                 delegatePocetPokusu(GResources.GetResourceText(23420029) + "3/3," + GResources.GetResourceText(23420030));
                                 System.Threading.Thread.Sleep(10000);
-                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu))
+                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu))
                                     vsechnoOK = true;
                             }
 
@@ -740,7 +739,7 @@ namespace Telvovio.Esu.Client
             var paramAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
             paramAsync.Add(ParametryAsyncUlozeni.ESU_ID, ixsEsu);
 
-            var response = poziadavka.OdpovedZFronty((GString)iszrZadostId, paramAsync);
+            var response = poziadavka.OdpovedZFronty(iszrZadostId, paramAsync);
 
             if (response != null && 
                 response.IszrResult != null && 
@@ -813,14 +812,14 @@ namespace Telvovio.Esu.Client
                         {
                             delegatePocetPokusu(GResources.GetResourceText(23420029) + "1/3," + GResources.GetResourceText(23420030));
                             System.Threading.Thread.Sleep(1000);
-                            if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu))
+                            if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu))
                                 vsechnoOK = true;
 
                             if (!vsechnoOK)
                             {
                                 delegatePocetPokusu(GResources.GetResourceText(23420029) + "2/3," + GResources.GetResourceText(23420030));
                                 System.Threading.Thread.Sleep(5000);
-                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu))
+                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu))
                                     vsechnoOK = true;
                             }
 
@@ -828,7 +827,7 @@ namespace Telvovio.Esu.Client
                             {
                                 delegatePocetPokusu(GResources.GetResourceText(23420029) + "3/3," + GResources.GetResourceText(23420030));
                                 System.Threading.Thread.Sleep(10000);
-                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, (string)ixsEsu))
+                                if (this.VyzvednoutZFrontyOdhlaseni(IszrZadostId, ixsEsu))
                                     vsechnoOK = true;
                             }
                         }
@@ -858,7 +857,7 @@ namespace Telvovio.Esu.Client
                 if ((UserProcess.Configuration.PrizIszr) || (UserProcess.SessionInfo.LicAdr == "DEMO"))
                 {
                     var cfg = new GISZRConfigurationFactory(UserProcess).CreateISZRGINISConfiguration();
-                    cfg.ISZR_ZadostInfoIszr.DuvodUcel = (string)duvodUcel;
+                    cfg.ISZR_ZadostInfoIszr.DuvodUcel = duvodUcel;
                     cfg.WS_SyncMode = false;
 
                     var poziadavka = new GRobVypisVyuziti(UserProcess);
@@ -878,7 +877,7 @@ namespace Telvovio.Esu.Client
                             m_oStatus = "OK. ";
                             m_oMessageBoxText = "Požadavek na výpis údajů byl zpracován.";
                             m_oVysledekVypisuUdaju = VysledekVypisuUdaju.OK;
-                            iszrZadostId = (GString)odpovedInfo.IszrZadostId;
+                            iszrZadostId = odpovedInfo.IszrZadostId;
                         }
                         else
                         {
@@ -912,7 +911,7 @@ namespace Telvovio.Esu.Client
             ClearStatus();
 
             var cfg = new GISZRConfigurationFactory(UserProcess).CreateISZRGINISConfiguration();
-            cfg.ISZR_ZadostInfoIszr.DuvodUcel = (string)duvodUcel;
+            cfg.ISZR_ZadostInfoIszr.DuvodUcel = duvodUcel;
 
             GRobAsyncOdpovedZFronty poziadavka = new GRobAsyncOdpovedZFronty(UserProcess);
 
@@ -946,7 +945,7 @@ namespace Telvovio.Esu.Client
                         if ((datumDo != null) && (!datumDo.IsNull))
                             m_oMessageBoxText += " Výpis ale nebyl vyhotoven celý, pouze do datumu: " + datumDo.ToString();
                         m_oVysledekVypisuUdaju = VysledekVypisuUdaju.OK;
-                        iszrZadostId = (GString)odpovedInfo.IszrZadostId;
+                        iszrZadostId = odpovedInfo.IszrZadostId;
                         vratit = true;
                     }
                     else
@@ -989,7 +988,7 @@ namespace Telvovio.Esu.Client
                         row.doruc_adr_cr,
                         row.doruc_adr_ostatni,
                         row.stav_misto_naroz,
-                        ((GDbType)row.misto_naroz_cr).IsNull ? new GInt32(0) : row.misto_naroz_cr,
+                        row.misto_naroz_cr.IsNull ? new GInt32(0) : row.misto_naroz_cr,
                         row.misto_naroz_svet,
                         row.stav_misto_umrti,
                         row.misto_umrti_cr,

@@ -43,11 +43,11 @@ namespace Telvovio.Esu.Client
                     { ParametryAsyncUlozeni.IXSESU_ESUID, ico.Value + " " + obJmeno.Value }
                 };
                 OdpovedInfoType odpovedInfo = new OdpovedInfoType();
-                AplikacniStatusType errorStatus = new AplikacniStatusType();
+                AplikacniStatusType stavOdpovedi = new AplikacniStatusType();
                 this.OnWaitText("čekejte, probíhá vyzvednutí výsledku ověření v ROS");
-                GRosDataSet sourceDataset = services.IszrAsyncOdpovedZFrontyData(iszrZadostId.Value, ref odpovedInfo, ref errorStatus, prevzateUdaje);
+                GRosDataSet sourceDataset = services.IszrAsyncOdpovedZFrontyData(iszrZadostId.Value, ref odpovedInfo, ref stavOdpovedi, prevzateUdaje);
                 this.OnWaitHide();
-                if (errorStatus == null)
+                if (stavOdpovedi == null)
                 {
                     this.m_oStatus = services.ErrInfoTxt;
                 }
@@ -94,8 +94,8 @@ namespace Telvovio.Esu.Client
                 {
                     throw new GNonFatalException(0x1650e9c, 0x1a9e0b3, new object[] { esuNazev, ixsEsu });
                 }
-                int ico_ = 0;
-                int.TryParse(ico.Value, out ico_);
+                int icoCislo = 0;
+                int.TryParse(ico.Value, out icoCislo);
                 RosCtiIco2Type interfaceData = new RosCtiIco2Type {
                     AutorizaceInfo = new AutorizaceType1 {
                         SeznamUdaju = "",
@@ -105,7 +105,7 @@ namespace Telvovio.Esu.Client
                     Zadost = new RosCtiIco2TypeZadost
                     {
                         RosCtiIco2Data = new RosCtiIco2DataType {
-                            Ico = ico_
+                            Ico = icoCislo
                         }
                     }
                 };
@@ -122,11 +122,11 @@ namespace Telvovio.Esu.Client
                     this.OnWaitText(GResources.GetResourceText(0x1a9e0b1));
                 }
                 OdpovedInfoType odpovedInfo = new OdpovedInfoType();
-                AplikacniStatusType errorStatus = new AplikacniStatusType();
-                GRosDataSet sourceDataset = services.RosCtiIcoData2(interfaceData, ref odpovedInfo, ref errorStatus, prevzateUdaje);
+                AplikacniStatusType stavOdpovedi = new AplikacniStatusType();
+                GRosDataSet sourceDataset = services.RosCtiIcoData2(interfaceData, ref odpovedInfo, ref stavOdpovedi, prevzateUdaje);
                 this.OnWaitHide();
                 this.m_oOdpovedInfo = odpovedInfo;
-                if (errorStatus == null)
+                if (stavOdpovedi == null)
                 {
                     if (odpovedInfo.Status.VysledekDetail != null)
                     {
@@ -148,7 +148,7 @@ namespace Telvovio.Esu.Client
                         }
                     }
                 }
-                else if (((errorStatus.VysledekKod == VysledekKodType.OK) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0))) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0)))
+                else if (((stavOdpovedi.VysledekKod == VysledekKodType.OK) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0))) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0)))
                 {
                     this.m_oVystupData = sourceDataset;
                     this.m_oStatus = this.GetOdpovedInfoTextOK(odpovedInfo);
@@ -192,10 +192,10 @@ namespace Telvovio.Esu.Client
                 {
                     throw new GNonFatalException(0x1650ea2, 0x1a9e0b3, new object[] { esuNazev, ixsEsu });
                 }
-                int result = 0;
-                int.TryParse(ico.Value, out result);
-                RosCtiSeznamIco2DataType dataType = new RosCtiSeznamIco2DataType {
-                    Ico = new int[] { result }
+                int icoCislo = 0;
+                int.TryParse(ico.Value, out icoCislo);
+                RosCtiSeznamIco2DataType seznamIcoData = new RosCtiSeznamIco2DataType {
+                    Ico = new int[] { icoCislo }
                 };
                 RosCtiSeznamIco2Type interfaceData = new RosCtiSeznamIco2Type {
                     AutorizaceInfo = new AutorizaceType1 {
@@ -206,7 +206,7 @@ namespace Telvovio.Esu.Client
                     Zadost = new RosCtiSeznamIco2TypeZadost
                     {
                         RosCtiSeznamIco2Data = new RosCtiSeznamIco2DataType {
-                            Ico = dataType.Ico
+                            Ico = seznamIcoData.Ico
                         }
                     }
                 };
@@ -223,11 +223,11 @@ namespace Telvovio.Esu.Client
                     this.OnWaitText(GResources.GetResourceText(0x1a9e0b1));
                 }
                 OdpovedInfoType odpovedInfo = new OdpovedInfoType();
-                AplikacniStatusType errorStatus = new AplikacniStatusType();
-                GRosDataSet sourceDataset = services.RosCtiSeznamIco2Data(interfaceData, ref odpovedInfo, ref errorStatus, prevzateUdaje);
+                AplikacniStatusType stavOdpovedi = new AplikacniStatusType();
+                GRosDataSet sourceDataset = services.RosCtiSeznamIco2Data(interfaceData, ref odpovedInfo, ref stavOdpovedi, prevzateUdaje);
                 this.OnWaitHide();
                 this.m_oOdpovedInfo = odpovedInfo;
-                if (errorStatus == null)
+                if (stavOdpovedi == null)
                 {
                     if (odpovedInfo.Status.VysledekDetail != null)
                     {
@@ -249,7 +249,7 @@ namespace Telvovio.Esu.Client
                         }
                     }
                 }
-                else if (((errorStatus.VysledekKod == VysledekKodType.OK) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0))) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0)))
+                else if (((stavOdpovedi.VysledekKod == VysledekKodType.OK) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0))) && (this.JeAktivniZaznamVSzrsost(sourceDataset) || (sourceDataset.Szrsoag.Count > 0)))
                 {
                     this.m_oVystupData = sourceDataset;
                     this.m_oStatus = this.GetOdpovedInfoTextOK(odpovedInfo);
@@ -307,16 +307,16 @@ namespace Telvovio.Esu.Client
 
         public bool JeAktivniZaznamVSzrsost(GRosDataSet ds)
         {
-            bool flag = false;
+            bool jeAktivni = false;
             if (ds != null)
             {
-                flag = ds.Szrsost.Count > 0;
-                if (flag)
+                jeAktivni = ds.Szrsost.Count > 0;
+                if (jeAktivni)
                 {
-                    flag = ds.Szrsost[0].aktivita == 100;
+                    jeAktivni = ds.Szrsost[0].aktivita == 100;
                 }
             }
-            return flag;
+            return jeAktivni;
         }
 
         public void ClearStatus()
@@ -335,8 +335,7 @@ namespace Telvovio.Esu.Client
             EventHandler<GWaitTextEventArgs> waitText = this.WaitText;
             if (waitText != null)
             {
-                GWaitTextEventArgs e = new GWaitTextEventArgs(text);
-                waitText(this, e);
+                waitText(this, new GWaitTextEventArgs(text));
             }
         }
 
