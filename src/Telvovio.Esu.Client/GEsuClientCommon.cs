@@ -11,13 +11,13 @@ namespace Telvovio.Esu.Client
 {
     public class GEsuClientCommon : GAppLogicClient
     {
-        private GUserProcess userProcess2;
+        private GUserProcess m_oUserProcess;
 
         public string[] ColumnsGdpr = { "odesilatel", "esu_txt", "esu_txt_ext", "misto_vzniku", "jmeno", "prijmeni" };
 
         public GEsuClientCommon(GUserProcess userProcess) : base(userProcess)
         {
-            userProcess2 = userProcess;
+            m_oUserProcess = userProcess;
         }
 
         /// <summary>
@@ -286,8 +286,8 @@ namespace Telvovio.Esu.Client
             var pozadovanaHodnota = GUserProcess.Current.Configuration.GetDatabaseParameter("gin_esu_urprnp", "");
             if (pozadovanaHodnota != "")
             {
-                int num = short.Parse(pozadovanaHodnota);
-                i = seznamUrPristupu.IndexOf((short) num);
+                int pozadovanyUrPri = short.Parse(pozadovanaHodnota);
+                i = seznamUrPristupu.IndexOf((short) pozadovanyUrPri);
                 if (i > -1)
                     urPriOk = true;
             }
@@ -342,10 +342,10 @@ namespace Telvovio.Esu.Client
         {
             if (!ixsEsu.IsNullOrEmpty)
             {
-                GInt16 typAg = userProcess2.SessionInfo.TypAg;
-                if (userProcess2.Configuration.GetDatabaseParameter("gin_esu_lsezn", 0) != 0)
+                GInt16 typAg = m_oUserProcess.SessionInfo.TypAg;
+                if (m_oUserProcess.Configuration.GetDatabaseParameter("gin_esu_lsezn", 0) != 0)
                 {
-                    GGinhesu logika = new GGinhesu(userProcess2);
+                    GGinhesu logika = new GGinhesu(m_oUserProcess);
                     logika.PridejZmenuDoHistorieGdpr(ixsEsu, typEsu, EsuZmenaHistorie.GDPR_VyvolaniGdpr, typAg, 0, ixp, duvodUcel, seznamUdaju );
                 }
             }
@@ -355,10 +355,10 @@ namespace Telvovio.Esu.Client
         {
             if (!ixsEsu.IsNullOrEmpty)
             {
-                GInt16 typAg = userProcess2.SessionInfo.TypAg;
-                if (userProcess2.Configuration.GetDatabaseParameter("gin_esu_lsezn", 0) != 0)
+                GInt16 typAg = m_oUserProcess.SessionInfo.TypAg;
+                if (m_oUserProcess.Configuration.GetDatabaseParameter("gin_esu_lsezn", 0) != 0)
                 {
-                    GGinhesu logika = new GGinhesu(userProcess2);
+                    GGinhesu logika = new GGinhesu(m_oUserProcess);
                     logika.PridejZmenuDoHistorieZoGdpr(ixsEsu, licZast, porZast, typEsu, typZo, EsuZoZmenaHistorie.GDPR_VyvolaniZoGdpr, typAg, 0, ixp);
                 }
             }
@@ -403,9 +403,9 @@ namespace Telvovio.Esu.Client
         {
             get
             {
-                var prava = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esusa", string.Empty);
-                var novaPravaESU = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esus1").Trim();
-                var novaPravaESU2 = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esus2").Trim();
+                var prava = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esusa", string.Empty);
+                var novaPravaESU = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esus1").Trim();
+                var novaPravaESU2 = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esus2").Trim();
                 if (prava != "" && novaPravaESU != "")
                     prava = prava + "," + novaPravaESU;
                 if (prava != "" && novaPravaESU2 != "")
@@ -421,9 +421,9 @@ namespace Telvovio.Esu.Client
         {
             get
             {
-                var prava = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esusv0", string.Empty);
-                var novaPravaESU = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esusv1").Trim();
-                var novaPravaESU2 = userProcess2.Configuration.GetDatabaseParameter("gin_rad_esusv2").Trim();
+                var prava = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esusv0", string.Empty);
+                var novaPravaESU = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esusv1").Trim();
+                var novaPravaESU2 = m_oUserProcess.Configuration.GetDatabaseParameter("gin_rad_esusv2").Trim();
                 if (prava != "" && novaPravaESU != "")
                     prava = prava + "," + novaPravaESU;
                 if (prava != "" && novaPravaESU2 != "")
@@ -452,7 +452,7 @@ namespace Telvovio.Esu.Client
         {
             get
             {
-                if ((userProcess2.ApplicationInfo.Faze == "GSAADK01" || userProcess2.ApplicationInfo.Faze == "GWAADK05" || userProcess2.ApplicationInfo.Faze == "GSAUSU01" || userProcess2.ApplicationInfo.Faze == "GWAUSU05") && userProcess2.Configuration.GetDatabaseParameter("adk_esu_skuorg", 0) != 0)
+                if ((m_oUserProcess.ApplicationInfo.Faze == "GSAADK01" || m_oUserProcess.ApplicationInfo.Faze == "GWAADK05" || m_oUserProcess.ApplicationInfo.Faze == "GSAUSU01" || m_oUserProcess.ApplicationInfo.Faze == "GWAUSU05") && m_oUserProcess.Configuration.GetDatabaseParameter("adk_esu_skuorg", 0) != 0)
                     return true;
                 return false;
             }
@@ -465,7 +465,7 @@ namespace Telvovio.Esu.Client
         {
             get
             {
-                if ((userProcess2.ApplicationInfo.Faze == "GSAADK01" || userProcess2.ApplicationInfo.Faze == "GWAADK05") && userProcess2.Configuration.GetDatabaseParameter("adk_esu_skuorg", 0) != 0)
+                if ((m_oUserProcess.ApplicationInfo.Faze == "GSAADK01" || m_oUserProcess.ApplicationInfo.Faze == "GWAADK05") && m_oUserProcess.Configuration.GetDatabaseParameter("adk_esu_skuorg", 0) != 0)
                     return true;
                 return false;
             }

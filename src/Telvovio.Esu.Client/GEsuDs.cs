@@ -280,7 +280,7 @@ namespace Telvovio.Esu.Client
         {
             GString l_sIdDsEsu = new GString("", true);
             GString nazev = new GString("", true);
-            GString l_sIsxEsu = new GString("", true);
+            GString ixsEsu = new GString("", true);
 
             GGinRozdelovnikyEsu l_oGinRozd = new GGinRozdelovnikyEsu(this.UserProcess);
             GDetGinsesu l_oDetGinesu = new GDetGinsesu(this.UserProcess);
@@ -320,8 +320,8 @@ namespace Telvovio.Esu.Client
                             try
                             {
                                 l_oGinesu.ReadGinsesuDetail(s);
-                                l_sIsxEsu = s;
-                                if (!l_sIsxEsu.IsNullOrEmpty)
+                                ixsEsu = s;
+                                if (!ixsEsu.IsNullOrEmpty)
                                 {
                                     if (l_oGinesu.Aktivita == 100 || !jenAktivni)
                                     {
@@ -330,14 +330,14 @@ namespace Telvovio.Esu.Client
                                         {
                                             try
                                             {
-                                                l_sIsxEsu = l_oGinesu.WriteGinsesuDleAres(l_sIsxEsu, l_oGinesu.Ico, out docasnyText);
+                                                ixsEsu = l_oGinesu.WriteGinsesuDleAres(ixsEsu, l_oGinesu.Ico, out docasnyText);
                                             }
                                             catch (Exception err)
                                             {
                                                 docasnyText = err.Message;
-                                                l_sIsxEsu = GString.Null;
+                                                ixsEsu = GString.Null;
                                             }
-                                            if (!l_sIsxEsu.IsNullOrEmpty)
+                                            if (!ixsEsu.IsNullOrEmpty)
                                             {
                                                 nalezenoDleAres++;
                                             }
@@ -350,9 +350,9 @@ namespace Telvovio.Esu.Client
                                             }
                                         }
 
-                                        if (!l_sIsxEsu.IsNullOrEmpty)
+                                        if (!ixsEsu.IsNullOrEmpty)
                                         {
-                                            l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, l_sIsxEsu, GInt16.Null);
+                                            l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, ixsEsu, GInt16.Null);
                                         }
                                         pridano = true;
                                     }
@@ -385,28 +385,28 @@ namespace Telvovio.Esu.Client
                             //vezmi esko s mym idds/ico
                             if (l_bWebSluzba)
                             {
-                                l_sIsxEsu = l_oDetGinesu.NajdiEsuDleIdDs(l_sIdDsEsu,out nazev);
+                                ixsEsu = l_oDetGinesu.NajdiEsuDleIdDs(l_sIdDsEsu,out nazev);
                             }
                             else
                             {
-                                l_sIsxEsu = l_oDetGinesu.NajdiEsuDleICO(l_sIdDsEsu,GString.Null, out nazev);
+                                ixsEsu = l_oDetGinesu.NajdiEsuDleICO(l_sIdDsEsu,GString.Null, out nazev);
                             }
 
                             if (dohledavatVAres)
                             {
-                                if (l_sIsxEsu.IsNullOrEmpty)
+                                if (ixsEsu.IsNullOrEmpty)
                                 {
                                     try
                                     {
-                                        GDetGinsesu l_oGinesu2 = new GDetGinsesu(this.UserProcess);
-                                        l_sIsxEsu = GString.Null;
-                                        l_sIsxEsu = l_oGinesu2.WriteGinsesuDleAres(l_sIsxEsu, l_sIdDsEsu, out docasnyText);
+                                        GDetGinsesu l_oNovyGinesu = new GDetGinsesu(this.UserProcess);
+                                        ixsEsu = GString.Null;
+                                        ixsEsu = l_oNovyGinesu.WriteGinsesuDleAres(ixsEsu, l_sIdDsEsu, out docasnyText);
                                     }
                                     catch (Exception err)
                                     {
                                         docasnyText = err.Message;
                                     }
-                                    if (!l_sIsxEsu.IsNullOrEmpty)
+                                    if (!ixsEsu.IsNullOrEmpty)
                                     {
                                         nalezenoDleAres++;
 
@@ -421,9 +421,9 @@ namespace Telvovio.Esu.Client
 
                             try
                             {
-                                if (!l_sIsxEsu.IsNullOrEmpty)
+                                if (!ixsEsu.IsNullOrEmpty)
                                 {
-                                    l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, l_sIsxEsu, GInt16.Null);
+                                    l_oGinRozd.VlozSubjektDoRozdelovnikuEsu(ixsRzd, ixsEsu, GInt16.Null);
                                     pocitadloNactenych++;
                                     pridano = true;
                                 }

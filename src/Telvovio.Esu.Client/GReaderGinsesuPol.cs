@@ -266,14 +266,14 @@ namespace Telvovio.Esu.Client
 
                     if (base.UserProcess.Configuration.GetDatabaseParameter("gin_esu_inzobr", 0) == 1)
                     {
-                        dto.insolvence = (GString)"Zobrazit nenalezeno.";
-                        string end_sirjup = base.UserProcess.Configuration.GetDatabaseParameter("gin_rad_isirvar", string.Empty);
+                        dto.insolvence = "Zobrazit nenalezeno.";
+                        string stavyIsir = base.UserProcess.Configuration.GetDatabaseParameter("gin_rad_isirvar", string.Empty);
 
                         var l_oSeznamInsolvenci = new GInsolvencniRizeni(base.UserProcess).SeznamInsolvencnichRizeni(ico, rc, nazev, obec, ulice, cpop, dat_nar);
 
                         if (l_oSeznamInsolvenci.Rows.Count > 0)
                         {
-                            if (("," + end_sirjup + ",").Contains("," + l_oSeznamInsolvenci.Rows[0].druh_stav_rizeni.ToString() + ","))
+                            if (("," + stavyIsir + ",").Contains("," + l_oSeznamInsolvenci.Rows[0].druh_stav_rizeni.ToString() + ","))
                             {
                                 dto.insolvence = l_oSeznamInsolvenci.Rows[0].druh_stav_r_txt;
                             }
@@ -290,7 +290,7 @@ namespace Telvovio.Esu.Client
             foreach (GGinsesuPolDto dto in List)
             {
                 //pokud nemá uživatel právo prohlížení ESU tak anonymizace
-                if (!GEsuClientCommon.PravoProhlizeniEsu((short)dto.ur_pri))
+                if (!GEsuClientCommon.PravoProhlizeniEsu(dto.ur_pri))
                 {
                     dto.aktivita = GInt16.Null;
                     dto.nazev = GString.Null;
@@ -337,10 +337,10 @@ namespace Telvovio.Esu.Client
                 var l_oGincsesTable = new GReaderGincses(base.UserProcess).ReadData();
                 foreach (GGinsesuPolDto dto in List)
                 {
-                    dto.iszrTxt = (GString)GetIszrText(dto, l_oGincsesTable);
+                    dto.iszrTxt = GetIszrText(dto, l_oGincsesTable);
                     if (dto.iszrTxt != null && !dto.iszrTxt.IsNullOrEmpty)
                     {
-                        dto.iszrTxt = (GString)Telvovio.General.GResources.GetResourceText(31920004, dto.iszrTxt.Trim());
+                        dto.iszrTxt = Telvovio.General.GResources.GetResourceText(31920004, dto.iszrTxt.Trim());
                     }
                     if (dto.iszrTxt != null && !dto.iszrTxt.IsNullOrEmpty)
                     {
