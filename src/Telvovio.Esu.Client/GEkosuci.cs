@@ -122,7 +122,7 @@ namespace Telvovio.Esu.Client
 
             foreach (SeznamCizichUctuDataSet.SeznamCizichUctuRow row in m_oSeznamCizichUctuTable.Rows)
             {
-                string buCi = (string)row.bu_ci.Trim() + "/" + (string)row.sk_ci.Trim();
+                string buTxt = (string)row.bu_ci.Trim() + "/" + (string)row.sk_ci.Trim();
                 // Dle kódu, který je v appserveru
                 row.reg_dph_ok = new GInt16((short)-1); // nebyla nalezena shoda v registru => bude se hledat chyba při kontrole
                 // Jen pokud je v systému nějaký registr plátců a existoval, se kterým lze porovnat
@@ -130,7 +130,7 @@ namespace Telvovio.Esu.Client
                 {
                     continue;
                 }
-                GEkosducDataSet.SeznamRow registr = dicDataTable.FindBydic_czbu_txt((decimal)dicCz, buCi);
+                GEkosducDataSet.SeznamRow registr = dicDataTable.FindBydic_czbu_txt((decimal)dicCz, buTxt);
                 if (registr != null)
                 {
                     // je tam
@@ -150,7 +150,7 @@ namespace Telvovio.Esu.Client
                 }
                 if (row.reg_dph_ok != 0)
                 {
-                    chyba = (string)((GString)chyba + ((GString)"Nesoulad registru plátců DPH s bankovním účtem: " + row.bu_ci + (GString)"/" + row.sk_ci + (GString)" zadaným na ESU\n\r"));
+                    chyba = chyba + ("Nesoulad registru plátců DPH s bankovním účtem: " + row.bu_ci + "/" + row.sk_ci + " zadaným na ESU\n\r");
                 }
 
             }

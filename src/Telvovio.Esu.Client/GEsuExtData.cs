@@ -73,13 +73,13 @@ namespace Telvovio.Esu.Client
         /// <returns></returns>
         public GString UrlDetailuEsuVRegistru(GString ico)
         {
-            GString xmlEkonomickychSubjektu1Sql = new GString(@"http://wwwinfo.mfcr.cz/cgi-bin/ares/darv_res.cgi?ICO=" + ico.BaseValueTrimmed + "&odp=html&jazyk=cz&xml=true", true);
+            GString urlDetailu = new GString(@"http://wwwinfo.mfcr.cz/cgi-bin/ares/darv_res.cgi?ICO=" + ico.BaseValueTrimmed + "&odp=html&jazyk=cz&xml=true", true);
             //částečně převzato z ARESu
             string databaseParamValue = Configuration.GetDatabaseParameter("gin_ares1_url", "").Trim(); //pro jednu verzi appserveru
             if (databaseParamValue != "")
             {
-                xmlEkonomickychSubjektu1Sql = new GString(databaseParamValue
-                    .Replace("@(ico)", (string)ico), true);
+                urlDetailu = new GString(databaseParamValue
+                    .Replace("@(ico)", ico), true);
             }
             string gin_ares_url = Configuration.GetDatabaseParameter("gin_ares_url", "").Trim(); // pro jinou verzi appserveru
             if (gin_ares_url.Trim() != "")
@@ -90,14 +90,14 @@ namespace Telvovio.Esu.Client
                 }
                 if (UserProcess.DebugMode) //pokud je debugmode tak jedeme z demo url
                 {
-                    xmlEkonomickychSubjektu1Sql = (GString)(gin_ares_url + "ekonomicke-subjekty-v-be/rest/ekonomicke-subjekty/") + ico;
+                    urlDetailu = (GString)(gin_ares_url + "ekonomicke-subjekty-v-be/rest/ekonomicke-subjekty/") + ico;
                 }
                 else
                 {
-                    xmlEkonomickychSubjektu1Sql = (GString)(gin_ares_url + "ekonomicke-subjekty/res/") + ico;
+                    urlDetailu = (GString)(gin_ares_url + "ekonomicke-subjekty/res/") + ico;
                 }
             }
-            return xmlEkonomickychSubjektu1Sql;
+            return urlDetailu;
         }
     }
 }

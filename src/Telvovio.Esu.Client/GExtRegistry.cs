@@ -55,9 +55,9 @@ namespace Telvovio.Esu.Client {
                     GInt16 iTypIsds = new GDetGinsesu(UserProcess).ISDSGetTypOrgDleIsds(sTypIsds);
                     if (ginsesu.TypOrganizace.IsNull || ginsesu.TypOrganizace != iTypIsds) {
                         ginsesu.TypOrganizace = iTypIsds;
-                        var constTypEsu = new GReaderGinctyo(UserProcess);
-                        constTypEsu.SetValidData(iTypIsds);
-                        ginsesu.TypEsu = constTypEsu.TypEsu;
+                        var ginctyo = new GReaderGinctyo(UserProcess);
+                        ginctyo.SetValidData(iTypIsds);
+                        ginsesu.TypEsu = ginctyo.TypEsu;
                     }
                 }
                 //firma
@@ -126,9 +126,9 @@ namespace Telvovio.Esu.Client {
                 }
             }
             if (ginsesu.TypEsu == 30 && prijmeni != "" && jmeno != "") {
-                string s1 = prijmeni + " " + jmeno;
-                string s2 = jmeno + " " + prijmeni;
-                if (ob_nazev.IndexOf(s1) != -1 || ob_nazev.IndexOf(s2) != -1) {
+                string prijmeniJmeno = prijmeni + " " + jmeno;
+                string jmenoPrijmeni = jmeno + " " + prijmeni;
+                if (ob_nazev.IndexOf(prijmeniJmeno) != -1 || ob_nazev.IndexOf(jmenoPrijmeni) != -1) {
                     ginsesu.Nazev = new GString(prijmeni + " " + jmeno, 100);
                 }
             }

@@ -85,29 +85,28 @@ namespace Telvovio.Esu.Client
                 {
                     if (filter.OperatorValueList.Length > 0)
                     {
-                        foreach (GOperatorValue<IGDbType> var in filter.OperatorValueList)
+                        foreach (GOperatorValue<IGDbType> podminka in filter.OperatorValueList)
                         {
                             dotaz_slozeny = dotaz_slozeny + " " + filter.FilterId.ToString();
-                            if (var.Value.ToString().Length > 50)
+                            if (podminka.Value.ToString().Length > 50)
                             {
-                                dotaz_slozeny = dotaz_slozeny + ":" + var.Value.ToString().Substring(0, 50) + "... ";
+                                dotaz_slozeny = dotaz_slozeny + ":" + podminka.Value.ToString().Substring(0, 50) + "... ";
                             }
                             else
                             {
-                                dotaz_slozeny = dotaz_slozeny + ":" + var.Value.ToString();
+                                dotaz_slozeny = dotaz_slozeny + ":" + podminka.Value.ToString();
                             }
-                            dotaz_slozeny = dotaz_slozeny + ":" + Convert.ToString(var.Operator) + "; ";
+                            dotaz_slozeny = dotaz_slozeny + ":" + Convert.ToString(podminka.Operator) + "; ";
                         }
                     }
                 }
             }
 
             //rozdelmie před zápisem na části, jak jsou zděleny v DB
-            dotaz_1 = (string)GString.Left(dotaz_slozeny, (ushort)254);
-            dotaz_1 = (string)GString.Left(dotaz_slozeny, (ushort)254);
+            dotaz_1 = GString.Left(dotaz_slozeny, 254);
             if (dotaz_slozeny.Length >= 254)
             {
-                dotaz_1 = (string)GString.Left(dotaz_1, (ushort)254);
+                dotaz_1 = GString.Left(dotaz_1, 254);
                 dotaz_2 = dotaz_slozeny.Substring(254, Math.Min(254, dotaz_slozeny.Length - 254));
             }
             if (dotaz_slozeny.Length >= (2 * 254))
