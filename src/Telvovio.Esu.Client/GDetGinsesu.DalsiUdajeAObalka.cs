@@ -59,8 +59,8 @@ namespace Telvovio.Esu.Client
 
     public Telvovio.General.GInt16 NahradniAifo
     {
-      get { return Clone(m_lNahradniAifo); }
-      set { CopyGValue(this.m_lNahradniAifo, value); }
+      get { return Clone(m_nNahradniAifo); }
+      set { CopyGValue(this.m_nNahradniAifo, value); }
     }
 
     public Telvovio.General.GString RegOdpovedId
@@ -278,14 +278,14 @@ namespace Telvovio.Esu.Client
 
     public bool AutomatickeNacteniDetailu
     {
-      get { return m_oAutomatickeNacteniDetailu; }
-      set { m_oAutomatickeNacteniDetailu = value; }
+      get { return m_bAutomatickeNacteniDetailu; }
+      set { m_bAutomatickeNacteniDetailu = value; }
     }
 
     public string SearchByText
     {
-      get { return m_SearchByText; }
-      set { m_SearchByText = value; }
+      get { return m_sSearchByText; }
+      set { m_sSearchByText = value; }
     }
 
     #endregion PROPERTY

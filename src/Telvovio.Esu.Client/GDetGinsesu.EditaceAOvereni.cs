@@ -530,23 +530,23 @@ namespace Telvovio.Esu.Client
 
                 if (serializedCookie == null) //getter
                 {
-                    if ((isdsCookieContainer == null) || (isdsCookieContainer.Trim() != ""))
+                    if ((m_sIsdsCookie == null) || (m_sIsdsCookie.Trim() != ""))
                     {
-                        isdsCookieContainer = gintDs.NactiCookieIsds(0, m_oMailbox);
-                        if (isdsCookieContainer.Equals(string.Empty))
-                            isdsCookieContainer = null;
+                        m_sIsdsCookie = gintDs.NactiCookieIsds(0, m_sMailbox);
+                        if (m_sIsdsCookie.Equals(string.Empty))
+                            m_sIsdsCookie = null;
                     }
 
-                    return isdsCookieContainer;
+                    return m_sIsdsCookie;
                 }
                 else //setter
                 {
-                    if ((isdsCookieContainer == null) || (isdsCookieContainer != serializedCookie))
+                    if ((m_sIsdsCookie == null) || (m_sIsdsCookie != serializedCookie))
                     {
-                        gintDs.UlozCookieIsds(0, m_oMailbox, serializedCookie);
+                        gintDs.UlozCookieIsds(0, m_sMailbox, serializedCookie);
                     }
 
-                    isdsCookieContainer = serializedCookie;
+                    m_sIsdsCookie = serializedCookie;
                     return null;
                 }
             }

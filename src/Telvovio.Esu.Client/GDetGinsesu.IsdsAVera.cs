@@ -495,18 +495,18 @@ namespace Telvovio.Esu.Client
         private IdsCookieDelegate GetIdsCookieDelegate(string isdsCookie)
         {
             if (isdsCookie != null && isdsCookie.Equals(String.Empty)) isdsCookie = null;
-            this.isdsCookieContainer = isdsCookie;
+            this.m_sIsdsCookie = isdsCookie;
             return new IdsCookieDelegate(this.IdsCookieDelegate);
         }
 
         private string NactiCookieIsds()
         {
-            return new GGintcoo(UserProcess).NactiCookieIsds(0, m_oMailbox);
+            return new GGintcoo(UserProcess).NactiCookieIsds(0, m_sMailbox);
         }
 
         private bool UlozCookieIsds(string cookie)
         {
-            return new GGintcoo(UserProcess).UlozCookieIsds(0, cookie, m_oMailbox);
+            return new GGintcoo(UserProcess).UlozCookieIsds(0, cookie, m_sMailbox);
         }
 
         private string GetUrlWs(Telvovio.Gin.Interface.TypWsIsds typWs, bool jeGex, int typAut)

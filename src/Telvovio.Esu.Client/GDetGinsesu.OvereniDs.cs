@@ -71,7 +71,7 @@ namespace Telvovio.Esu.Client
 
                 
 
-                dsEsu.NactiAutorizacniUdaje(jeGex? 40 : 30, out m_oMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
+                dsEsu.NactiAutorizacniUdaje(jeGex? 40 : 30, out m_sMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
 
                 Log.Debug("nacitani URL");
 
@@ -139,7 +139,7 @@ namespace Telvovio.Esu.Client
                     }
                 }
 
-                isdsCookieParam = this.isdsCookieContainer;
+                isdsCookieParam = this.m_sIsdsCookie;
 
                 Log.Debug("isdsCookieParam(Len):" + (isdsCookieParam ?? "").Length.ToString());
 
@@ -370,7 +370,7 @@ namespace Telvovio.Esu.Client
         {
             ReqStatusMsg = string.Empty;
 
-            bool bOK = false;
+            bool jeGex = false;
             
             GDsCommon dsCommon = new GDsCommon(UserProcess);
             try
@@ -383,12 +383,12 @@ namespace Telvovio.Esu.Client
                 IsdsDataBoxSearchWs ws2 = new IsdsDataBoxSearchWs(UserProcess);
                 tDbReqStatus l_oDbReqStatus = null;
       
-                dsEsu.NactiAutorizacniUdaje(bOK ? 40 : 30, out m_oMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
+                dsEsu.NactiAutorizacniUdaje(jeGex ? 40 : 30, out m_sMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
 
                 Log.Debug("nacitani URL");
 
-                String urlWs = GetUrlWs(TypWsIsds.IdsTyp, bOK, iIsdsType);
-                String proxyUrl = GetUrlWs(TypWsIsds.ProxyTyp, bOK, iIsdsType);
+                String urlWs = GetUrlWs(TypWsIsds.IdsTyp, jeGex, iIsdsType);
+                String proxyUrl = GetUrlWs(TypWsIsds.ProxyTyp, jeGex, iIsdsType);
 
                 Log.Debug("urlWs: " + urlWs);
                 Log.Debug("proxyUrl: " + proxyUrl);
@@ -397,7 +397,7 @@ namespace Telvovio.Esu.Client
 
                 if (proxyUrl != "")
                 {
-                    if (bOK)
+                    if (jeGex)
                     {
                         string sec = "";
                         Telvovio.General.IPasswordSecret objSec = UserProcess.ServerVault.GetPasswordSecret("gin_gex_proxp", "");
@@ -408,7 +408,7 @@ namespace Telvovio.Esu.Client
                         ws.SetConfig(proxyUrl,
                             UserProcess.Configuration.GetDatabaseParameter("gin_gex_proxu", ""),                            
                             sec,
-                            GetIsdsVersion(bOK),
+                            GetIsdsVersion(jeGex),
                             GetIdsCookieDelegate(isdsCookieParam),
                             (string)UserProcess.SessionInfo.IxsLpc);
                     }
@@ -422,7 +422,7 @@ namespace Telvovio.Esu.Client
                         ws.SetConfig(proxyUrl,
                             UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""),                            
                             sec,
-                            GetIsdsVersion(bOK),
+                            GetIsdsVersion(jeGex),
                             GetIdsCookieDelegate(isdsCookieParam),
                             (string)UserProcess.SessionInfo.IxsLpc);
 
@@ -436,19 +436,19 @@ namespace Telvovio.Esu.Client
                 {
                     if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
-                        ws2.SetConfig(urlWs, userName, userPassword, GetIsdsVersion(bOK), GetIdsCookieDelegate(isdsCookieParam));
+                        ws2.SetConfig(urlWs, userName, userPassword, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                     }
                     else if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
-                        ws2.SetConfig(urlWs, certPassword, GetIsdsVersion(bOK), GetIdsCookieDelegate(isdsCookieParam));
+                        ws2.SetConfig(urlWs, certPassword, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                     }
                     else if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
-                        ws2.SetConfig(urlWs, certPassword, userName, userPassword, GetIsdsVersion(bOK), GetIdsCookieDelegate(isdsCookieParam));
+                        ws2.SetConfig(urlWs, certPassword, userName, userPassword, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                     }
                 }
 
-                isdsCookieParam = this.isdsCookieContainer;
+                isdsCookieParam = this.m_sIsdsCookie;
 
           
                 Log.Debug("GetDataBoxActivityStatus");
@@ -463,15 +463,15 @@ namespace Telvovio.Esu.Client
                 {
                     if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
-                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(userName, userPassword,null, urlWs, GetIsdsVersion(bOK), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
+                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(userName, userPassword,null, urlWs, GetIsdsVersion(jeGex), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
                     }
                     else if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
-                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(null,null,certPassword, urlWs, GetIsdsVersion(bOK), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
+                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(null,null,certPassword, urlWs, GetIsdsVersion(jeGex), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
                     }
                     else if (iIsdsType == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
-                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(userName, userPassword,certPassword, urlWs, GetIsdsVersion(bOK), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
+                        l_oDbReqStatus = ws.GetDataBoxActivityStatus(userName, userPassword,certPassword, urlWs, GetIsdsVersion(jeGex), idDs, datumOd, datumDo, ref dbStatusSubmitDate, ref l_oPeriod);
                     }
                 }
                 else
@@ -565,7 +565,7 @@ namespace Telvovio.Esu.Client
                 ProxyWs ws = new ProxyWs(UserProcess);
                 IsdsDataBoxSearchWs ws2 = new IsdsDataBoxSearchWs(UserProcess);
 
-                dsEsu.NactiAutorizacniUdaje(jeGex ? 40 : 30, out m_oMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
+                dsEsu.NactiAutorizacniUdaje(jeGex ? 40 : 30, out m_sMailbox, out String userName, out String userPassword, out String certPassword, out int iIsdsType);
 
                 Log.Debug("NaplnEsuDleISDS urlWs 1");
 
@@ -648,7 +648,7 @@ namespace Telvovio.Esu.Client
                 }
 
 
-                isdsCookieParam = this.isdsCookieContainer;
+                isdsCookieParam = this.m_sIsdsCookie;
 
                 // zkus najit DS
 

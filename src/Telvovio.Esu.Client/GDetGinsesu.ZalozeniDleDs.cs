@@ -89,7 +89,7 @@ namespace Telvovio.Esu.Client
 
                 int typOvereni;
 
-                dsEsu.NactiAutorizacniUdaje(jeGex ? new GInt16(40) : new GInt16(30), out m_oMailbox, out var uzivatelWsIsds, out var heslo, out var certPath, out typOvereni);
+                dsEsu.NactiAutorizacniUdaje(jeGex ? new GInt16(40) : new GInt16(30), out m_sMailbox, out var uzivatelWsIsds, out var heslo, out var certPath, out typOvereni);
                 
                 var urlWs = GetUrlWs(TypWsIsds.ISDS_SEARCH, jeGex, typOvereni);
 
@@ -134,7 +134,7 @@ namespace Telvovio.Esu.Client
                     its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
 
-                isdsCookieParam = this.isdsCookieContainer;
+                isdsCookieParam = this.m_sIsdsCookie;
 
                 tDbOwnerInfo db = new tDbOwnerInfo();
                 db.dbID = idDs;
@@ -227,7 +227,7 @@ namespace Telvovio.Esu.Client
                 var its = new Telvovio.Ids2.Client.IsdsDataBoxSearchWs(UserProcess);
                 string isdsCookieParam = NactiCookieIsds();
                 int typOvereni;
-                dsEsu.NactiAutorizacniUdaje(jeGex ? new GInt16(40) : new GInt16(30), out m_oMailbox, out var uzivatelWsIsds, out var heslo, out var certPath, out typOvereni);
+                dsEsu.NactiAutorizacniUdaje(jeGex ? new GInt16(40) : new GInt16(30), out m_sMailbox, out var uzivatelWsIsds, out var heslo, out var certPath, out typOvereni);
 
                 string urlWs = GetUrlWs(TypWsIsds.ISDS_SEARCH, jeGex, typOvereni);
                 string proxyUrl = GetUrlWs(TypWsIsds.ISDS_GUARD, jeGex, 0);
@@ -271,7 +271,7 @@ namespace Telvovio.Esu.Client
                     its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
 
-                isdsCookieParam = this.isdsCookieContainer;
+                isdsCookieParam = this.m_sIsdsCookie;
 
                 Log.Debug("isdsCookieParam(Len):" + (isdsCookieParam ?? String.Empty).Length.ToString());
 
@@ -575,11 +575,11 @@ namespace Telvovio.Esu.Client
             return zast;
         }
 
-        public string GetNazevExtRegistru(int m_nIdReg)
+        public string GetNazevExtRegistru(int idReg)
         {
             string nazevRegistru = "";
-            Log.Debug("idReg: " + m_nIdReg.ToString());
-            if ((m_nIdReg == const_over_esu_ds) || (m_nIdReg == const_over_zdetailuesu_ds) || (m_nIdReg == const_over_zdetailuesu_ds_tezkynet))
+            Log.Debug("idReg: " + idReg.ToString());
+            if ((idReg == const_over_esu_ds) || (idReg == const_over_zdetailuesu_ds) || (idReg == const_over_zdetailuesu_ds_tezkynet))
             {
                 nazevRegistru = "Systém datových schránek ISDS ";
                 if (UserProcess.Configuration.GetDatabaseParameter("gin_esu_isdsns", 1) == 1)
@@ -591,7 +591,7 @@ namespace Telvovio.Esu.Client
                     nazevRegistru += " (všechny DS)";
                 }
             }
-            else if ((m_nIdReg == const_over_zdetailuesu_vera) || (m_nIdReg == const_over_zdetailuesu_vera_tezkynet) || (m_nIdReg == const_over_zdetailuesu_triada))
+            else if ((idReg == const_over_zdetailuesu_vera) || (idReg == const_over_zdetailuesu_vera_tezkynet) || (idReg == const_over_zdetailuesu_triada))
             {
                 if (UserProcess.Configuration.GetDatabaseParameter("gin_esu_overtri", "0") == "1")
                 {

@@ -121,7 +121,7 @@ namespace Telvovio.Esu.Client
         private GString m_sAifoIseo = new GString("", 24);
         private GString m_sAifoIsc = new GString("", 24);
 
-        private GInt16 m_lNahradniAifo = new GInt16(1);
+        private GInt16 m_nNahradniAifo = new GInt16(1);
 
         private GString m_sIszrZadostId = new GString("", 36);
         private GString m_sFrontaIszrZadostId = new GString("", 36);
@@ -284,7 +284,7 @@ namespace Telvovio.Esu.Client
             m_sBicPoznamka.IsNull = true;
             m_nBicAktivita.Value = 100;
             m_nBicTypBan.Value = 0;
-            m_oMailbox = new GString(100, true);
+            m_sMailbox = new GString(100, true);
             m_nPrizVp.Value = 0;
             m_nPrizInt.Value = 0;
             m_sEuId.IsNull = true;
@@ -487,7 +487,7 @@ namespace Telvovio.Esu.Client
                 {
                     if (UserProcess.Configuration.GetDatabaseParameter("gin_szr_aiseo", 0) != 0)
                     {
-                        m_sAifoIseo = oRob.GetAifoIseo(ixsEsu, UserProcess.SharedLogic.IszrOvm, UserProcess.SharedLogic.IszrAis, UserProcess.SharedLogic.IszrDefaultAgenda, out m_lNahradniAifo);
+                        m_sAifoIseo = oRob.GetAifoIseo(ixsEsu, UserProcess.SharedLogic.IszrOvm, UserProcess.SharedLogic.IszrAis, UserProcess.SharedLogic.IszrDefaultAgenda, out m_nNahradniAifo);
 
                     }
                     else
@@ -564,14 +564,14 @@ namespace Telvovio.Esu.Client
         public int const_over_existenci_ds = 60;
         #endregion
 
-        private string isdsCookieContainer = string.Empty;
+        private string m_sIsdsCookie = string.Empty;
 
         public string Ixp = "";
         public string DuvodUcel = "";
-        private string m_SearchByText = string.Empty;
+        private string m_sSearchByText = string.Empty;
         public GEsuDs dsEsu;
         private GWflLog wflLog;
-        private GString m_oMailbox;
-        private bool m_oAutomatickeNacteniDetailu;
+        private GString m_sMailbox;
+        private bool m_bAutomatickeNacteniDetailu;
     }
 }

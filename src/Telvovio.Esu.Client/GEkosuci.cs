@@ -108,9 +108,9 @@ namespace Telvovio.Esu.Client
         /// Zkontroluje účty v seznamu, zda jsou v registru plátců DPH. Pokud nejsou, přidá chybu na vstupní data
         /// </summary>
         /// <param name="dic">DIČ dle kterého budeme účty kontrolovat.</param>
-        /// <param name="m_oSeznamCizichUctuTable">Seznam výpisů dle kterých se účty kontrolují</param>
+        /// <param name="seznamCizichUctu">Seznam výpisů dle kterých se účty kontrolují</param>
         /// <returns>Vrací text chyby, která nastala při kontrole nebo prázdný string</returns>
-        public string KontrolaRegistruPlatcuDph(GString dic, SeznamCizichUctuDataSet.SeznamCizichUctuDataTable m_oSeznamCizichUctuTable)
+        public string KontrolaRegistruPlatcuDph(GString dic, SeznamCizichUctuDataSet.SeznamCizichUctuDataTable seznamCizichUctu)
         {
             GEkosdic ekosdic = new GEkosdic(UserProcess);
             GEkosducDataSet.SeznamDataTable dicDataTable;
@@ -120,7 +120,7 @@ namespace Telvovio.Esu.Client
 
             dicDataTable = ekosduc.Seznam(new GFilter<FilterEkosduc>(FilterEkosduc.DIC, dicCz));
 
-            foreach (SeznamCizichUctuDataSet.SeznamCizichUctuRow row in m_oSeznamCizichUctuTable.Rows)
+            foreach (SeznamCizichUctuDataSet.SeznamCizichUctuRow row in seznamCizichUctu.Rows)
             {
                 string buTxt = (string)row.bu_ci.Trim() + "/" + (string)row.sk_ci.Trim();
                 // Dle kódu, který je v appserveru

@@ -476,9 +476,9 @@ namespace Telvovio.Esu.Client
             return m_oAppLogic.WriteDetailEsuDleIdDs(ixsEsu, idDs,jeGex, out chyba);
         }
 
-        public string WriteDetailEsuDleIc(GString ixsEsu, string ico, bool jeGex, bool aktualizovatIKdyzJsouShondeNazvy,out string chyba)
+        public string WriteDetailEsuDleIc(GString ixsEsu, string ico, bool jeGex, bool aktualizovatIKdyzJsouShodneNazvy,out string chyba)
         {
-            return m_oAppLogic.WriteDetailEsuDleIc(ixsEsu, ico, jeGex, aktualizovatIKdyzJsouShondeNazvy, out chyba);
+            return m_oAppLogic.WriteDetailEsuDleIc(ixsEsu, ico, jeGex, aktualizovatIKdyzJsouShodneNazvy, out chyba);
         }
 
         public bool GetInfoDataboxById(string idDs, bool jeGex, out tDbOwnerInfo l_oInfo)

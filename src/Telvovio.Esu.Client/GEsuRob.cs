@@ -286,9 +286,9 @@ namespace Telvovio.Esu.Client
 		/// <summary>
 		/// Aktualizuje pole do zdrojové a cílové tabulky adresy
 		/// </summary>
-		public void AktualizujAdresuDoPolozek(SzrRuian.Interface.GSzrsadrDsDataSet.SeznamRow ds, ref GString m_sObec, ref GString m_sUlice, ref GString m_sCastObce, ref GString m_sCisloOrientacni, ref GString m_sCisloPopisne, ref GString m_sPsc)
+		public void AktualizujAdresuDoPolozek(SzrRuian.Interface.GSzrsadrDsDataSet.SeznamRow ds, ref GString obec, ref GString ulice, ref GString castObce, ref GString cisloOrientacni, ref GString cisloPopisne, ref GString psc)
 		{
-			m_oAppLogic.AktualizujAdresuDoPolozek(ds, ref m_sObec, ref m_sUlice, ref m_sCastObce, ref m_sCisloOrientacni, ref m_sCisloPopisne, ref m_sPsc);
+			m_oAppLogic.AktualizujAdresuDoPolozek(ds, ref obec, ref ulice, ref castObce, ref cisloOrientacni, ref cisloPopisne, ref psc);
 		}
 
 		/// <summary>

@@ -24,11 +24,11 @@ namespace Telvovio.Esu.Client
 		/// <param name="typUpadce">typ upadce</param>
 		/// <param name="typUpadku">typ upadku</param>
 		/// <param name="akceUpadku">akce upadku</param>
-		/// <param name="datPodmetu">datum podnětu</param>
+		/// <param name="datPodnetu">datum podnětu</param>
 		/// <param name="urlUpadku">URL k detailu upadce</param>
-		public void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodmetu, GString urlUpadku)
+		public void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodnetu, GString urlUpadku)
 		{
-			m_oAppLogic.ZalozeniOpravaUpadce(idUpadku, ico, rc, typUpadce, typUpadku, akceUpadku, datPodmetu, urlUpadku);
+			m_oAppLogic.ZalozeniOpravaUpadce(idUpadku, ico, rc, typUpadce, typUpadku, akceUpadku, datPodnetu, urlUpadku);
 		}
 	}
 }

@@ -7,6 +7,6 @@ namespace Telvovio.Esu.Interface
 	/// </summary>
 	public interface IGGinsrup
 	{
-		void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodmetu, GString urlUpadku);
+		void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodnetu, GString urlUpadku);
 	}
 }

@@ -32,7 +32,7 @@ namespace Telvovio.Esu.Server
 		public GinsrupDataTable Upadci { get; } = new GinsrupDataTable();
 
 		/// <summary>Založí záznam úpadku, nebo ho opraví, je-li už uložen</summary>
-		public void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodmetu, GString urlUpadku)
+		public void ZalozeniOpravaUpadce(GInt32 idUpadku, GString ico, GString rc, GInt16 typUpadce, GInt16 typUpadku, GInt16 akceUpadku, GDateTime datPodnetu, GString urlUpadku)
 		{
 			GinsrupRow r = Upadci.FirstOrDefault(u => u.id_upadku == idUpadku);
 			if (r == null)
@@ -46,7 +46,7 @@ namespace Telvovio.Esu.Server
 			r.typ_upadce = typUpadce;
 			r.typ_upadku = typUpadku;
 			r.akce_upadku = akceUpadku;
-			r.dat_podnetu = datPodmetu;
+			r.dat_podnetu = datPodnetu;
 			r.url_upadku = urlUpadku;
 			r.dat_zmeny = DateTime.Now;
 		}
