@@ -1,5 +1,5 @@
 namespace Telvovio.Esu.Impl
 {
-	/// <summary>Jmenný prostor implementace serveru ESU; klient (nhibernateold/…/GDetGinsesu.cs) ho jen importuje.</summary>
+	/// <summary>Jmenný prostor implementace serveru ESU; klient (GDetGinsesu.OvereniDs.cs) ho jen importuje.</summary>
 	internal static class GJmennyProstor { }
 }
