@@ -84,8 +84,8 @@ namespace Telvovio.Esu.Client
             {
                 Log.Debug(@"tvorba objektu IsdsDataBoxManipulationWs");
 
-                var it = new Telvovio.Ids2.Client.ProxyWs(UserProcess);
-                var its = new Telvovio.Ids2.Client.IsdsDataBoxSearchWs(UserProcess);
+                var ws = new Telvovio.Ids2.Client.ProxyWs(UserProcess);
+                var ws2 = new Telvovio.Ids2.Client.IsdsDataBoxSearchWs(UserProcess);
 
                 int typOvereni;
 
@@ -107,14 +107,14 @@ namespace Telvovio.Esu.Client
                         string pwProxy = "";
                         IPasswordSecret psProxy = UserProcess.ServerVault.GetPasswordSecret("gin_gex_proxp", "");
                         if (psProxy.Exists) { pwProxy = psProxy.Secret; }
-                        it.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_gex_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
+                        ws.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_gex_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
                     }
                     else
                     {
                         string pwProxy = "";
                         IPasswordSecret psProxy = UserProcess.ServerVault.GetPasswordSecret("gin_isds_proxp", "");
                         if (psProxy.Exists) { pwProxy = psProxy.Secret; }
-                        it.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
+                        ws.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
 
                         Log.Debug("Nastavení proxy, url:" + proxyUrl);
                         Log.Debug("Nastavení proxy, u:" + UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""));
@@ -123,15 +123,15 @@ namespace Telvovio.Esu.Client
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                 {
-                    its.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                 {
-                    its.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                 {
-                    its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
 
                 isdsCookieParam = this.m_sIsdsCookie;
@@ -141,26 +141,26 @@ namespace Telvovio.Esu.Client
 
                 Log.Debug("VyhledaniDS idDs: {0}", idDs);
 
-                var ons = new tDbOwnersArray();
+                var ownersArray = new tDbOwnersArray();
                 tDbReqStatus ret = null;
                 if (proxyUrl != "")
                 {
                     if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
-                        ret = it.FindDataBox(db, ref ons, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.FindDataBox(db, ref ownersArray, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
                     }
                     else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
-                        ret = it.FindDataBox(db, ref ons, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.FindDataBox(db, ref ownersArray, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
                     else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
-                        ret = it.FindDataBox(db, ref ons, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.FindDataBox(db, ref ownersArray, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
                 }
                 else
                 {
-                    ret = its.FindDataBox(db, ref ons);
+                    ret = ws2.FindDataBox(db, ref ownersArray);
                 }
 
                 if (!DSVysledekOK(ret, out pw))
@@ -168,13 +168,13 @@ namespace Telvovio.Esu.Client
                     throw new Exception(ret.dbStatusMessage + " - " + ret.dbStatusCode);
                 }
 
-                if (ons == null)
+                if (ownersArray == null)
                 {
                     return null;
                 }
 
                 Log.Debug("Konec");
-                return ons;
+                return ownersArray;
             }
             catch (Exception ex)
             {
@@ -223,8 +223,8 @@ namespace Telvovio.Esu.Client
             try
             {
                 Log.Debug(@"tvorba objektu IsdsDataBoxManipulationWs");
-                var it = new Telvovio.Ids2.Client.ProxyWs(UserProcess);
-                var its = new Telvovio.Ids2.Client.IsdsDataBoxSearchWs(UserProcess);
+                var ws = new Telvovio.Ids2.Client.ProxyWs(UserProcess);
+                var ws2 = new Telvovio.Ids2.Client.IsdsDataBoxSearchWs(UserProcess);
                 string isdsCookieParam = NactiCookieIsds();
                 int typOvereni;
                 dsEsu.NactiAutorizacniUdaje(jeGex ? new GInt16(40) : new GInt16(30), out m_sMailbox, out var uzivatelWsIsds, out var heslo, out var certPath, out typOvereni);
@@ -244,14 +244,14 @@ namespace Telvovio.Esu.Client
                         string pwProxy = "";
                         IPasswordSecret psProxy = UserProcess.ServerVault.GetPasswordSecret("gin_gex_proxp", "");
                         if (psProxy.Exists) { pwProxy = psProxy.Secret; }
-                        it.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_gex_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
+                        ws.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_gex_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
                     }
                     else
                     {
                         string pwProxy = "";
                         IPasswordSecret psProxy = UserProcess.ServerVault.GetPasswordSecret("gin_isds_proxp", "");
                         if (psProxy.Exists) { pwProxy = psProxy.Secret; }
-                        it.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
+                        ws.SetConfig(proxyUrl, UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""), pwProxy, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam), UserProcess.SessionInfo.IxsLpc);
 
                         Log.Debug("Nastavení proxy, url:" + proxyUrl);
                         Log.Debug("Nastavení proxy, u:" + UserProcess.Configuration.GetDatabaseParameter("gin_isds_proxu", ""));
@@ -260,15 +260,15 @@ namespace Telvovio.Esu.Client
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                 {
-                    its.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                 {
-                    its.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, certPath, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
                 else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                 {
-                    its.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
+                    ws2.SetConfig(urlWs, certPath, uzivatelWsIsds, heslo, GetIsdsVersion(jeGex), GetIdsCookieDelegate(isdsCookieParam));
                 }
 
                 isdsCookieParam = this.m_sIsdsCookie;
@@ -280,20 +280,20 @@ namespace Telvovio.Esu.Client
                 {
                     if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebService)
                     {
-                        ret = it.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, null, urlWs, GetIsdsVersion(jeGex));
                     }
                     else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikat || typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceCertifikatKrajskyUrad)
                     {
-                        ret = it.CheckDataBox(dbId, ref statusOvereni, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.CheckDataBox(dbId, ref statusOvereni, null, null, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
                     else if (typOvereni == (int)GDatovaSchrankaTypPristupu.WebServiceSnilCertifikat)
                     {
-                        ret = it.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
+                        ret = ws.CheckDataBox(dbId, ref statusOvereni, uzivatelWsIsds, heslo, certPath, urlWs, GetIsdsVersion(jeGex));
                     }
                 }
                 else
                 {
-                    ret = its.CheckDataBox(dbId, ref statusOvereni);
+                    ret = ws2.CheckDataBox(dbId, ref statusOvereni);
                 }
 
                 if (!DSVysledekOK(ret, out ReqStatusMsg))
